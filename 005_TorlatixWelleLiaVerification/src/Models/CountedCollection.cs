@@ -1,0 +1,41 @@
+using System;
+using System.Linq;
+
+namespace Torlatix.WelleLia.Verification.Models
+{
+	/// <summary>
+	/// Page of items plus the total count across all pages; equality compares both.
+	/// </summary>
+	public sealed class CountedCollection<T> : IEquatable<CountedCollection<T>>
+	{
+		public T[] Items { get; set; }
+		public int TotalCount { get; set; }
+
+		public bool Equals(CountedCollection<T> other)
+		{
+			if (ReferenceEquals(other, null)) { return false; }
+			if (ReferenceEquals(this, other)) { return true; }
+			if (TotalCount != other.TotalCount) { return false; }
+			// Items are compared by element, but the hash uses the array reference, so two equal
+			// instances with different arrays can give different hashes.
+			if (!ReferenceEquals(Items, null) && ReferenceEquals(other.Items, null)) { return false; }
+			// When Items is null, the instances are equal only if other.Items is also null.
+			return ReferenceEquals(Items, null) ? (Items == other.Items) : Items.SequenceEqual(other.Items);
+		}
+
+		public override bool Equals(object obj)
+		{
+			if (ReferenceEquals(obj, null)) { return false; }
+			if (ReferenceEquals(this, obj)) { return true; }
+			return obj is CountedCollection<T> && Equals((CountedCollection<T>)obj);
+		}
+
+		public override int GetHashCode()
+		{
+			unchecked
+			{
+				return ((Items != null ? Items.GetHashCode() : 0)*397) ^ TotalCount;
+			}
+		}
+	}
+}

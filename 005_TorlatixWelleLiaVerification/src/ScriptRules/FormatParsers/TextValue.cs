@@ -1,0 +1,8 @@
+namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
+{
+	public class TextValue : FormattedValueBase
+	{
+		public string Value { get; set; }
+		public override object ValueObject => Value;
+	}
+}

@@ -1,0 +1,303 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+
+namespace Torlatix.WelleLia.WebCommonNew.ServerTools
+{
+    /// <summary>
+    /// Роут для мультиарендного сайта.
+    /// </summary>
+    public class TenantRoute : Route     
+    {
+        private const string TennantRouteDataKey = "tennant";
+        private const string WinAuthRouteDataKey = "winAuth";
+        private const string WinAuthUrlPart = "winauth";
+
+        private readonly string _controllerAssemblyFullName;
+
+        /// <summary>
+        /// .ctor
+        /// </summary>
+        /// <param name="controllerAssemblyFullName">Полное имя сборки с контроллерами.</param>
+        public TenantRoute(string controllerAssemblyFullName, string url, IRouteHandler routeHandler) : base(url, routeHandler)
+        {
+            _controllerAssemblyFullName = controllerAssemblyFullName;
+        }
+
+        /// <summary>
+        /// .ctor
+        /// </summary>
+        /// <param name="controllerAssemblyFullName">Полное имя сборки с контроллерами.</param>
+        public TenantRoute(string controllerAssemblyFullName, string url, RouteValueDictionary defaults, IRouteHandler routeHandler) : base(url, defaults, routeHandler)
+        {
+            _controllerAssemblyFullName = controllerAssemblyFullName;
+        }
+
+        /// <summary>
+        /// .ctor
+        /// </summary>
+        /// <param name="controllerAssemblyFullName">Полное имя сборки с контроллерами.</param>
+        public TenantRoute(string controllerAssemblyFullName, string url, RouteValueDictionary defaults, RouteValueDictionary constraints, IRouteHandler routeHandler) : base(url, defaults, constraints, routeHandler)
+        {
+            _controllerAssemblyFullName = controllerAssemblyFullName;
+        }
+
+        /// <summary>
+        /// .ctor
+        /// </summary>
+        /// <param name="controllerAssemblyFullName">Полное имя сборки с контроллерами.</param>
+        public TenantRoute(string controllerAssemblyFullName, string url, RouteValueDictionary defaults, RouteValueDictionary constraints, RouteValueDictionary dataTokens ,IRouteHandler routeHandler) : base(url, defaults, constraints, dataTokens, routeHandler)
+        {
+            _controllerAssemblyFullName = controllerAssemblyFullName;
+        }
+
+        /// <summary>
+        /// Override, чтобы сработал параметр tennant из шаблона роутинга.
+        /// </summary>
+        public override RouteData GetRouteData(HttpContextBase httpContext)
+        {
+            string tennant;
+            var isWinAuth = httpContext.Request.AppRelativeCurrentExecutionFilePath.IndexOf(WinAuthUrlPart, StringComparison.OrdinalIgnoreCase) >= 0;
+            RouteData routeData;
+            if (Url.StartsWith("{controller}") || Url.StartsWith("{action}"))
+            {
+                routeData = getRouteDataControllerActionRoute(httpContext, out tennant);
+            }
+            else
+            {
+                routeData = getRouteDataConstRoute(httpContext, out tennant);
+            }
+
+            if (routeData != null)
+            {
+                routeData.Values.Add(TennantRouteDataKey, tennant);
+                routeData.Values.Add(WinAuthRouteDataKey, isWinAuth);
+            }
+
+            return routeData;
+        }
+
+        /// <summary>
+        /// Override, чтобы сработал параметр tennant из шаблона роутинга.
+        /// </summary>
+        public override VirtualPathData GetVirtualPath(RequestContext requestContext, RouteValueDictionary values)
+        {
+            var vpd = base.GetVirtualPath(requestContext, values);
+            if (vpd != null)
+            {
+                object tennant;
+                if (requestContext.RouteData.Values.TryGetValue(TennantRouteDataKey, out tennant))
+                {
+                    var tennantStr = Convert.ToString(tennant);
+                    if (!String.IsNullOrEmpty(tennantStr))
+                    {
+                        vpd.VirtualPath = tennantStr + "/" + vpd.VirtualPath;
+                    }
+                }
+                object isWinAuth;
+                if (!requestContext.RouteData.Values.TryGetValue(WinAuthRouteDataKey, out isWinAuth))
+                {
+                    return vpd;
+                }
+
+                if ((bool) isWinAuth && (vpd.VirtualPath.IndexOf(WinAuthUrlPart, StringComparison.OrdinalIgnoreCase) < 0))
+                {
+                    vpd.VirtualPath = WinAuthUrlPart + "/" + vpd.VirtualPath;
+                }
+            }
+            return vpd;
+        }
+
+        /// <summary>
+        /// Проверка на существование контроллера и действия.
+        /// </summary>
+        /// <param name="controllerName">Контроллер.</param>
+        /// <param name="actionName">Действие.</param>
+        /// <returns><c>true</c>, если контроллер и действие существуют.</returns>
+        private bool checkControllerActionExistance(string controllerName, string actionName)
+        {
+            var assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.FullName == _controllerAssemblyFullName);
+            if (assembly == null)
+                return false;
+            var controllerClass = assembly.GetTypes()
+                    .Where(type => typeof(Controller).IsAssignableFrom(type))
+                    .FirstOrDefault(x => x.Name.Replace("Controller", "").Equals(controllerName, StringComparison.InvariantCultureIgnoreCase));
+            MethodInfo actionMethod = null;
+            if (controllerClass != null)
+                actionMethod = controllerClass.GetMethods()
+                    .Where(method => method.IsPublic && !method.IsDefined(typeof(NonActionAttribute)))
+                    .FirstOrDefault(x => x.Name.Equals(actionName, StringComparison.InvariantCultureIgnoreCase));
+            return controllerClass != null && actionMethod != null;
+        }
+
+        private RouteData getRouteDataControllerActionRoute(HttpContextBase httpContext, out string tennant)
+        {
+            var absoluteCurrentPath = httpContext.Request.AppRelativeCurrentExecutionFilePath.Substring(2);
+            absoluteCurrentPath = Regex.Replace(absoluteCurrentPath, WinAuthUrlPart, "", RegexOptions.IgnoreCase).Replace("//", "/");
+            if (absoluteCurrentPath.StartsWith("/"))
+                absoluteCurrentPath = absoluteCurrentPath.Substring(1);
+
+            var isWithTwoSegments = !Url.StartsWith("{controller}/{action}");
+            var hasTableReverse = Url.StartsWith("{action}/{controller}");
+            var hasActionControllerToken = Url.StartsWith("{action}") && !hasTableReverse;
+
+            tennant = String.Empty;
+            if (httpContext.Request.Url == null)
+            {
+                return null;
+            }
+            var absoluteUrl = Regex.Replace(httpContext.Request.Url.ToString(), WinAuthUrlPart, "", RegexOptions.IgnoreCase);
+
+            if (absoluteCurrentPath.Length > 0)
+            {
+                var slugs = absoluteCurrentPath.Split('/');
+
+                var controller = String.Empty;
+                var action = String.Empty;
+
+                if (hasActionControllerToken || (hasTableReverse && (slugs.Length < 2)))
+                {
+                    if (Defaults != null)
+                    {
+                        object co;
+                        if (Defaults.TryGetValue("controller", out co))
+                        {
+                            controller = Convert.ToString(co);
+                        }
+                        else
+                        {
+                            return null;
+                        }
+                    }
+                    if (String.IsNullOrEmpty(controller))
+                        return null;
+                }
+                else
+                {
+                    controller = slugs[hasTableReverse ? 1 : 0];
+                }
+
+                if ((!hasActionControllerToken && (slugs.Length < 2)) || isWithTwoSegments)
+                {
+                    object a;
+                    if (Defaults != null && Defaults.TryGetValue("action", out a))
+                    {
+                        action = Convert.ToString(a);
+                    }
+                    if (String.IsNullOrEmpty(action))
+                    {
+                        action = "Index";
+                    }
+                }
+                else
+                {
+                    action = slugs[hasActionControllerToken ? 0 : 1];
+                }
+
+                if (!checkControllerActionExistance(controller, action))
+                {
+                    tennant = controller;
+                    var origUrl = absoluteCurrentPath;
+                    var ctrl = absoluteCurrentPath.IndexOf("/", StringComparison.Ordinal);
+                    var newUrl = String.Empty;
+                    if (ctrl > 0 && ctrl != (absoluteCurrentPath.Length - 1))
+                    {
+                        newUrl = absoluteCurrentPath.Substring(ctrl + 1);
+                    }
+                    absoluteUrl = absoluteUrl.Replace(origUrl, newUrl);
+                }
+            }
+            var newHttpRequest = new HttpRequest(httpContext.Request.FilePath, absoluteUrl, httpContext.Request.QueryString.ToString());
+            var newHttpResponse = new HttpResponse(new StreamWriter(new MemoryStream()));
+            var newHttpContext = new HttpContextWrapper(new HttpContext(newHttpRequest, newHttpResponse));
+            return base.GetRouteData(newHttpContext);
+        }
+
+        private RouteData getRouteDataConstRoute(HttpContextBase httpContext, out string tennant)
+        {
+            var routeData = base.GetRouteData(httpContext);
+            tennant = string.Empty;
+            if (routeData != null)
+            {
+                object c;
+                routeData.Values.TryGetValue("controller", out c);
+                object a;
+                routeData.Values.TryGetValue("action", out a);
+                var controller = Convert.ToString(c);
+                var action = Convert.ToString(a);
+                if (String.IsNullOrEmpty(controller))
+                {
+                    routeData = null;
+                }
+                else
+                {
+                    if (String.IsNullOrEmpty(action))
+                    {
+                        action = "Index";
+                    }
+                    if (!checkControllerActionExistance(controller, action))
+                    {
+                        routeData = null;
+                    }
+                }
+            }
+            if (routeData == null)
+            {
+                if (httpContext.Request.Url == null)
+                {
+                    return null;
+                }
+                var handler = RouteHandler as PageRouteHandler;
+                if (handler == null || !httpContext.Request.Url.AbsoluteUri.Contains(".aspx"))
+                {
+                    var absoluteUrl = httpContext.Request.Url.ToString();
+                    var absoluteCurrentPath = httpContext.Request.AppRelativeCurrentExecutionFilePath.Substring(2);
+                    absoluteCurrentPath = Regex.Replace(absoluteCurrentPath, "winauth/", "", RegexOptions.IgnoreCase);
+                    if (absoluteCurrentPath.Length > 0)
+                    {
+                        var ctrl = absoluteCurrentPath.IndexOf("/", StringComparison.Ordinal);
+                        var newUrl = String.Empty;
+                        if (ctrl > 0 && ctrl != (absoluteCurrentPath.Length - 1))
+                        {
+                            newUrl = absoluteCurrentPath.Substring(ctrl + 1);
+                        }
+                        if(ctrl > 0)
+                        {
+                            tennant = absoluteCurrentPath.Substring(0, ctrl);
+                        }
+
+                        absoluteUrl = absoluteUrl.Replace(absoluteCurrentPath, newUrl);
+                        var newHttpRequest = new HttpRequest(httpContext.Request.FilePath, absoluteUrl, httpContext.Request.QueryString.ToString());
+                        var newHttpResponse = new HttpResponse(new StreamWriter(new MemoryStream()));
+                        var newHttpContext = new HttpContextWrapper(new HttpContext(newHttpRequest, newHttpResponse));
+                        routeData = base.GetRouteData(newHttpContext);
+                    }
+                }
+                else
+                {
+                    var physicalFilePath = httpContext.Server.MapPath(handler.VirtualPath);
+                    var absoluteUrl = httpContext.Request.Url.ToString();
+                    var absoluteCurrentPath = httpContext.Request.AppRelativeCurrentExecutionFilePath.Substring(2);
+                    if (absoluteCurrentPath.Length > 0 && absoluteCurrentPath.Contains("WebForms"))
+                    {
+                        var newVirtCurrentPath = absoluteCurrentPath.Substring(0, absoluteCurrentPath.IndexOf("WebForms", StringComparison.Ordinal));
+                        absoluteCurrentPath = Regex.Replace(absoluteCurrentPath, "winauth/", "", RegexOptions.IgnoreCase);
+                        tennant = absoluteCurrentPath.Substring(0, absoluteCurrentPath.IndexOf("WebForms", StringComparison.Ordinal));
+                        tennant = tennant.Replace("/", "");
+                        absoluteUrl = Regex.Replace(absoluteUrl, newVirtCurrentPath, "", RegexOptions.IgnoreCase);
+                        var newHttpRequest = new HttpRequest(physicalFilePath, absoluteUrl, httpContext.Request.QueryString.ToString());
+                        var newHttpResponse = new HttpResponse(new StreamWriter(new MemoryStream()));
+                        var newHttpContext = new HttpContextWrapper(new HttpContext(newHttpRequest, newHttpResponse));
+                        return base.GetRouteData(newHttpContext);
+                    }
+                }
+            }
+            return routeData;
+        }
+    }
+}
