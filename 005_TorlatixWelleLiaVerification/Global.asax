@@ -1,0 +1,1 @@
+<%@ Application Inherits="Torlatix.WelleLia.Verification.Global" Language="C#" %>
