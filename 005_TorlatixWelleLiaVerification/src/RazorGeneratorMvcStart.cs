@@ -1,7 +1,5 @@
 using System.Web;
 using Torlatix.WelleLia.WebCommon;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.Events;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.EventsLogger;
 using RazorGenerator.Mvc;
 using System.Web.Mvc;
 using System.Web.WebPages;

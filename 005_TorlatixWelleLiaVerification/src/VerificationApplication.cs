@@ -64,6 +64,14 @@ namespace Torlatix.WelleLia.Verification
             Torlatix.WelleLia.BatchEditorNew.AppStart.Start();
             Torlatix.WelleLia.DocumentEditor.AppStart.Start();
             Torlatix.WelleLia.BatchLayout.AppStart.Start();
+            // The precompiled-page engines read the request, which the host gives to the start
+            // that the first request triggers.
+            RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.ContextMenu.RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.BatchEditor.RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.BatchEditorNew.RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.DocumentEditor.RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.BatchLayout.RazorGeneratorMvcStart.Start();
             // StationType comes from the container, so it must be registered in ServicesConfig
             // before area and route registration reads it.
             var stationType = container.Resolve<StationType>();
@@ -152,7 +160,7 @@ namespace Torlatix.WelleLia.Verification
             var langInfo = LanguagesTools.GetCurrentLanguage(new HttpContextWrapper(HttpContext.Current), config.TechWriterMode);
             // Tech-writer mode is active only when the config allows it and the current language
             // asks for it. The value is written to the shared config object on every request.
-            config.TechWriterModeActive = config.TechWriterMode && langInfo.IsTechWriterMode();
+            config.TechWriterModeActive = config.TechWriterMode && LanguagesTools.IsTechWriterMode(langInfo);
 
             LanguagesTools.SetRequestLanguage(langInfo);
         }

@@ -285,7 +285,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 
 			try
 			{
-				await _licenseManager.UpdateCurrentLicenseAsync(_authInfoStorage.CurrentRequestSessionId).ConfigureAwait(false);
+				await _licenseManager.UpdateCurrentLicenseAsync(_authInfoStorage.CurrentRequestSessionId, false).ConfigureAwait(false);
 			}
 			catch (InvalidOperationException ex)
 			{

@@ -9,7 +9,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
         /// MaxJsonLength is raised to int.MaxValue so large payloads are not rejected by the
         /// default serializer limit. GET is denied unless the caller allows it.
         /// </summary>
-        public static JsonResult GetResult<T>(T result, JsonRequestBehavior requestBehavior = JsonRequestBehavior.DenyGet)
+        public static JsonResult GetResult<T>(this T result, JsonRequestBehavior requestBehavior = JsonRequestBehavior.DenyGet)
         {
             return new JsonResult
             {
@@ -22,7 +22,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
         /// <summary>
         /// Same as GetResult, but the client also receives RedirectUrl alongside the result.
         /// </summary>
-        public static JsonResult GetResultAndRedirect<T>(T result, string redirectUrl, JsonRequestBehavior requestBehavior = JsonRequestBehavior.DenyGet)
+        public static JsonResult GetResultAndRedirect<T>(this T result, string redirectUrl, JsonRequestBehavior requestBehavior = JsonRequestBehavior.DenyGet)
         {
             return new JsonResult
             {

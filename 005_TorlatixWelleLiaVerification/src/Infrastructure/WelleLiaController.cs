@@ -19,6 +19,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
         private const string TokenCookieAnnex = "Ticket=";
         private const string SessionCookieName = "SessionInfo";
         private const string UserActivityCookieName = "UserActivity";
+        protected const string UtcCookieFormat = "yyyy-MM-ddTHH:mm:ssZ";
 
         /// <summary>
         /// These helpers always return JSON with the given status code, so clients read the outcome
@@ -26,17 +27,17 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
         /// </summary>
         protected ActionResult Ok(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.OK);
+            return new JsonStatusResult(data, HttpStatusCode.OK, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult BadRequest(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.BadRequest);
+            return new JsonStatusResult(data, HttpStatusCode.BadRequest, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult PaymentRequired(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.PaymentRequired);
+            return new JsonStatusResult(data, HttpStatusCode.PaymentRequired, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -48,27 +49,27 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
             return new JsonStatusResult(new UnauthorizedResponseBody()
             {
                 Result = UnauthorizedResponseType.Unauthenticated,
-            }, HttpStatusCode.Forbidden);
+            }, HttpStatusCode.Forbidden, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult NotFound(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.NotFound);
+            return new JsonStatusResult(data, HttpStatusCode.NotFound, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult NotAcceptable(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.NotAcceptable);
+            return new JsonStatusResult(data, HttpStatusCode.NotAcceptable, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult RequestTimeout(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.RequestTimeout);
+            return new JsonStatusResult(data, HttpStatusCode.RequestTimeout, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult InternalServerError(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.InternalServerError);
+            return new JsonStatusResult(data, HttpStatusCode.InternalServerError, JsonRequestBehavior.AllowGet);
         }
         
         protected ActionResult RedirectToUrl(string url)
@@ -77,7 +78,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
             {
                 Message = url,
                 Result = UnauthorizedResponseType.Redirect
-            }, HttpStatusCode.Forbidden);
+            }, HttpStatusCode.Forbidden, JsonRequestBehavior.AllowGet);
         }
 
         //do some additional operations after controller's Action was executed

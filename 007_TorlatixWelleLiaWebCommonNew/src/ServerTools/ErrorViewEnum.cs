@@ -4,6 +4,10 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
     {
         ShortView = 1,
         DetailedView = 2,
-        LocalOnlyDetailedView = 3
+        LocalOnlyDetailedView = 3,
+        // The names the verification station's settings use for the same views.
+        Client = ShortView,
+        Evolved = DetailedView,
+        Smart = LocalOnlyDetailedView
     }
 }
