@@ -12,6 +12,8 @@ namespace Torlatix.WelleLia.Verification.BusinessModels
         Normal = 0,
         Low = -1,
         Lowest = -2,
-        Invalid = -3
+        Invalid = -3,
+        // A task at normal priority shows no priority mark.
+        None = Normal
     }
 }
