@@ -19,27 +19,6 @@ namespace Torlatix.WelleLia.WebCommon.Markup {
     #line 2 "..\..\..\Source\Code\Torlatix.WelleLia.WebCommon\_Svgs.cshtml"
     using Torlatix.WelleLia.WebCommon;
     
-    #line 3 "..\..\..\Source\Code\Torlatix.WelleLia.WebCommon\_Svgs.cshtml"
-    using Torlatix.WelleLia.WebCommon.Controls;
-    
-    #line 4 "..\..\..\Source\Code\Torlatix.WelleLia.WebCommon\_Svgs.cshtml"
-    using Torlatix.WelleLia.WebCommon.Handlers;
-    
-    #line 5 "..\..\..\Source\Code\Torlatix.WelleLia.WebCommon\_Svgs.cshtml"
-    using Torlatix.WelleLia.WebCommon.Helpers;
-    
-    #line 6 "..\..\..\Source\Code\Torlatix.WelleLia.WebCommon\_Svgs.cshtml"
-    using Torlatix.WelleLia.WebCommon.Logic;
-    
-    #line 7 "..\..\..\Source\Code\Torlatix.WelleLia.WebCommon\_Svgs.cshtml"
-    using Torlatix.WelleLia.WebCommon.Model;
-    
-    #line 8 "..\..\..\Source\Code\Torlatix.WelleLia.WebCommon\_Svgs.cshtml"
-    using Torlatix.WelleLia.WebCommon.Support;
-    
-    #line 9 "..\..\..\Source\Code\Torlatix.WelleLia.WebCommon\_Svgs.cshtml"
-    using Torlatix.WelleLia.WebCommon.Support.Controls;
-    
     #line 10 "..\..\..\Source\Code\Torlatix.WelleLia.WebCommon\_Svgs.cshtml"
     using Newtonsoft.Json;
     

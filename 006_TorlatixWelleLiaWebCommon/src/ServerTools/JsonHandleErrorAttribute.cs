@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Web.Mvc;
 using Torlatix.WelleLia.WebCommon.Infrastructure.Logging;
+using Torlatix.WelleLia.WebCommon.ViewModels.Common;
 using NLog;
 
 namespace Torlatix.WelleLia.WebCommon.ServerTools

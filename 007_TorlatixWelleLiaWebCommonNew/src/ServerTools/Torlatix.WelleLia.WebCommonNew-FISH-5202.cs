@@ -1,3 +1,4 @@
+using Torlatix.WelleLia.WebCommon.ServerTools;
 namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 {
     public sealed class ButtonInfo
@@ -5,19 +6,6 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
         public string Title { get; set; }
         public string Action { get; set; }
         public bool IsDefault { get; set; }
-    }
-}
-namespace Torlatix.WelleLia.WebCommonNew.ServerTools
-{
-    public sealed class ErrorModel
-    {
-        public string Message { get; set; }
-        public string Description { get; set; }
-        public string BaseTypeName { get; set; }
-        public int Code { get; set; }
-        public string Origin { get; set; }
-        public bool IsInline { get; set; }
-        public bool IsDetailed { get; set; }
     }
 }
 namespace Torlatix.WelleLia.WebCommonNew.ServerTools
@@ -293,39 +281,6 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 }
 namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 {
-    using System.Security.Cryptography.X509Certificates;
-    using System.Text.RegularExpressions;
-
-    public class CertificateTools
-    {
-        /// <summary>
-        /// This never returns null. Empty or null input gives an empty collection, and so does a
-        /// thumbprint that matches no certificate.
-        /// </summary>
-        public static X509Certificate2Collection FindClientCertificate(string thumbprint)
-        {
-            if (string.IsNullOrEmpty(thumbprint))
-            {
-                return new X509Certificate2Collection();
-            }
-
-            var store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-            var regex = new Regex("[^a-zA-Z0-9]");
-            // Every character that is not a letter or digit is removed, such as spaces, colons or
-            // other separators, and the result is uppercased. For example "ab:cd 12" becomes
-            // "ABCD12", the form FindByThumbprint compares against.
-            thumbprint = regex.Replace(thumbprint, "").ToUpper();
-            store.Open(OpenFlags.ReadOnly);
-            // Passing true returns only certificates that pass validation. An expired or untrusted
-            // certificate with the right thumbprint gives an empty result.
-            var ret = store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, true);
-            store.Close();
-            return ret;
-        }
-    }
-}
-namespace Torlatix.WelleLia.WebCommonNew.ServerTools
-{
     public class CookieStore
     {
         /// <summary>
@@ -412,18 +367,6 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
         public System.Collections.Generic.Dictionary<string, string> GetAdditionalHeaders(string[] additionalHeaders = null)
         {
             return _headers.GetAdditionalHeaders(additionalHeaders);
-        }
-    }
-}
-namespace Torlatix.WelleLia.WebCommonNew.ServerTools
-{
-    public static class EncodingTools
-    {
-        public static string ConvertToBase64(string unicodeString)
-        {
-            // The text is encoded as UTF-16 little-endian bytes before Base64 encoding, so each
-            // character takes two bytes. For example "ab" becomes 4 bytes, "YQBiAA==".
-            return System.Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(unicodeString));
         }
     }
 }

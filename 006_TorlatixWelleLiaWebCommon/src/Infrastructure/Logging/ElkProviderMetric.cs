@@ -21,5 +21,8 @@ namespace Torlatix.WelleLia.WebCommon.Infrastructure.Logging
 	{
 		RefuseRequest,
 		IgnoreAndGenerateNew,
+		// Names the callers use: ThrowException refuses the request (HTTP 400), ReportErrorToUser keeps the value.
+		ThrowException = RefuseRequest,
+		ReportErrorToUser,
 	}
 }

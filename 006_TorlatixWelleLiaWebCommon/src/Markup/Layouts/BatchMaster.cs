@@ -18,46 +18,46 @@ namespace Torlatix.WelleLia.WebCommon.Markup.Layouts
             return new System.Web.WebPages.HelperResult(__razor_helper_writer => {
                 System.Web.WebPages.HelperPage.WriteTo(__razor_helper_writer, ProjectMaster.Content(
                 new System.Func<object, System.Web.WebPages.HelperResult>(@item => new System.Web.WebPages.HelperResult(__razor_template_writer => {
-__razor_template_writer.WriteLiteral("\r\n");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "\r\n");
 
 System.Web.WebPages.HelperPage.WriteTo(__razor_template_writer, body(null));
 
-__razor_template_writer.WriteLiteral("\r\n            ");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "\r\n            ");
 
-__razor_template_writer.WriteLiteral("\r\n");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "\r\n");
 
 }
 )), 
                 projectHeader: new System.Func<object, System.Web.WebPages.HelperResult>(@item => new System.Web.WebPages.HelperResult(__razor_template_writer => {
-__razor_template_writer.WriteLiteral("\r\n                <div");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "\r\n                <div");
 
-__razor_template_writer.WriteLiteral(" id=\"batchinfoContainer\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " id=\"batchinfoContainer\"");
 
-__razor_template_writer.WriteLiteral(" class=\"batchinfoContainer leftBordered\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " class=\"batchinfoContainer leftBordered\"");
 
-__razor_template_writer.WriteLiteral(" data-bind=\"click: showAllBatches\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-bind=\"click: showAllBatches\"");
 
-__razor_template_writer.WriteLiteral(">\r\n                    <span");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, ">\r\n                    <span");
 
-__razor_template_writer.WriteLiteral(" id=\"batchRealValue\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " id=\"batchRealValue\"");
 
-__razor_template_writer.WriteLiteral(" class=\"menuTopLabel\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " class=\"menuTopLabel\"");
 
-__razor_template_writer.WriteLiteral(" data-bind=\"text: batchName, visible: !minimizeBatch()\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-bind=\"text: batchName, visible: !minimizeBatch()\"");
 
-__razor_template_writer.WriteLiteral("></span>\r\n                    <span");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "></span>\r\n                    <span");
 
-__razor_template_writer.WriteLiteral(" id=\"batchMinValue\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " id=\"batchMinValue\"");
 
-__razor_template_writer.WriteLiteral(" class=\"menuTopLabel\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " class=\"menuTopLabel\"");
 
-__razor_template_writer.WriteLiteral(" data-bind=\"visible: minimizeBatch()\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-bind=\"visible: minimizeBatch()\"");
 
-__razor_template_writer.WriteLiteral(">");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, ">");
 
-__razor_template_writer.Write(Torlatix.WelleLia.WebCommon.App_GlobalResources.WebCommonLocalization.MinBatchString);
+System.Web.WebPages.HelperPage.WriteTo(__razor_template_writer, Torlatix.WelleLia.WebCommon.App_GlobalResources.WebCommonLocalization.MinBatchString);
 
-__razor_template_writer.WriteLiteral("</span>\r\n                </div>\r\n                \r\n             ");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "</span>\r\n                </div>\r\n                \r\n             ");
 
 }
 ))));

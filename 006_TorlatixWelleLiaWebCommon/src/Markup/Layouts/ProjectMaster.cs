@@ -18,76 +18,76 @@ namespace Torlatix.WelleLia.WebCommon.Markup.Layouts
             return new System.Web.WebPages.HelperResult(__razor_helper_writer => {
                 System.Web.WebPages.HelperPage.WriteTo(__razor_helper_writer, OperatorMaster.Content(
                 new System.Func<object, System.Web.WebPages.HelperResult>(@item => new System.Web.WebPages.HelperResult(__razor_template_writer => {
-__razor_template_writer.WriteLiteral("\r\n");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "\r\n");
 
 System.Web.WebPages.HelperPage.WriteTo(__razor_template_writer, projectBody(null));
 
-__razor_template_writer.WriteLiteral("\r\n            ");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "\r\n            ");
 
-__razor_template_writer.WriteLiteral("\r\n");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "\r\n");
 
 }
 )), 
-                operatorHeader: new System.Func<object, System.Web.WebPages.HelperResult>(@item => new System.Web.WebPages.HelperResult(__razor_template_writer => {
-__razor_template_writer.WriteLiteral("\r\n                <div");
+                leftPart: new System.Func<object, System.Web.WebPages.HelperResult>(@item => new System.Web.WebPages.HelperResult(__razor_template_writer => {
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "\r\n                <div");
 
-__razor_template_writer.WriteLiteral(" id=\"projectContainer\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " id=\"projectContainer\"");
 
-__razor_template_writer.WriteLiteral(" class=\"projectContainer leftBordered\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " class=\"projectContainer leftBordered\"");
 
-__razor_template_writer.WriteLiteral(" data-bind=\"click: showAllProjects\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-bind=\"click: showAllProjects\"");
 
-__razor_template_writer.WriteLiteral(">\r\n                    <span");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, ">\r\n                    <span");
 
-__razor_template_writer.WriteLiteral(" id=\"projectRealValue\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " id=\"projectRealValue\"");
 
-__razor_template_writer.WriteLiteral(" class=\"dropDownable menuTopLabel\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " class=\"dropDownable menuTopLabel\"");
 
-__razor_template_writer.WriteLiteral(" data-bind=\"visible: !minimizeProject(),text: projectName\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-bind=\"visible: !minimizeProject(),text: projectName\"");
 
-__razor_template_writer.WriteLiteral("></span>\r\n                    <span");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "></span>\r\n                    <span");
 
-__razor_template_writer.WriteLiteral(" id=\"projectMinValue\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " id=\"projectMinValue\"");
 
-__razor_template_writer.WriteLiteral(" class=\"dropDownable menuTopLabel\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " class=\"dropDownable menuTopLabel\"");
 
-__razor_template_writer.WriteLiteral(" data-bind=\"visible: minimizeProject()\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-bind=\"visible: minimizeProject()\"");
 
-__razor_template_writer.WriteLiteral(">");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, ">");
 
-__razor_template_writer.Write(Torlatix.WelleLia.WebCommon.App_GlobalResources.WebCommonLocalization.MinProjectString);
+System.Web.WebPages.HelperPage.WriteTo(__razor_template_writer, Torlatix.WelleLia.WebCommon.App_GlobalResources.WebCommonLocalization.MinProjectString);
 
-__razor_template_writer.WriteLiteral("</span>\r\n                    <div");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "</span>\r\n                    <div");
 
-__razor_template_writer.WriteLiteral(" id=\"projectMenu\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " id=\"projectMenu\"");
 
-__razor_template_writer.WriteLiteral(" class=\"headerTooltip largeTooltip mainMenu\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " class=\"headerTooltip largeTooltip mainMenu\"");
 
-__razor_template_writer.WriteLiteral(" data-for=\"projectContainer\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-for=\"projectContainer\"");
 
-__razor_template_writer.WriteLiteral(">\r\n                        <ul");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, ">\r\n                        <ul");
 
-__razor_template_writer.WriteLiteral(" id=\"projectMenuItems\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " id=\"projectMenuItems\"");
 
-__razor_template_writer.WriteLiteral(" class=\"header-menuItems-list\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " class=\"header-menuItems-list\"");
 
-__razor_template_writer.WriteLiteral(" data-bind=\"foreach: projectsInfo\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-bind=\"foreach: projectsInfo\"");
 
-__razor_template_writer.WriteLiteral(">\r\n                            <li");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, ">\r\n                            <li");
 
-__razor_template_writer.WriteLiteral(" data-bind=\"text: Name, click: $parent.goToProject, css:{\'current\':IsCurrent()}\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-bind=\"text: Name, click: $parent.goToProject, css:{\'current\':IsCurrent()}\"");
 
-__razor_template_writer.WriteLiteral("></li>\r\n                        </ul>\r\n                        <a");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "></li>\r\n                        </ul>\r\n                        <a");
 
-__razor_template_writer.WriteLiteral(" class=\"menuControl\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " class=\"menuControl\"");
 
-__razor_template_writer.WriteLiteral(" data-bind=\"click: showAllProjects, text: \'");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " data-bind=\"click: showAllProjects, text: \'");
 
-__razor_template_writer.Write(Torlatix.WelleLia.WebCommon.App_GlobalResources.WebCommonLocalization.ViewAllButton);
+System.Web.WebPages.HelperPage.WriteTo(__razor_template_writer, Torlatix.WelleLia.WebCommon.App_GlobalResources.WebCommonLocalization.ViewAllButton);
 
-__razor_template_writer.WriteLiteral(" (\' +projectsCount()+\')\'\"");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, " (\' +projectsCount()+\')\'\"");
 
-__razor_template_writer.WriteLiteral("></a>\r\n                    </div>\r\n                </div>\r\n");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "></a>\r\n                    </div>\r\n                </div>\r\n");
 
 if (projectHeader != null)
 {
@@ -95,7 +95,7 @@ System.Web.WebPages.HelperPage.WriteTo(__razor_template_writer, projectHeader(nu
 
 }
 
-__razor_template_writer.WriteLiteral("\r\n\r\n             ");
+System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_template_writer, "\r\n\r\n             ");
 
 }
 ))));
