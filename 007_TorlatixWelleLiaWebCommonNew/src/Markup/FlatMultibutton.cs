@@ -13,11 +13,6 @@ namespace Torlatix.WelleLia.WebCommonNew.Markup
     #line hidden
     using System.Web.WebPages.Html;
 
-#line 2 "..\..\Markup\FlatMultibutton.cshtml"
-    using System.Web.WebPages.Scopes;
-
-#line default
-    #line hidden
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     public class FlatMultibutton : System.Web.WebPages.HelperPage
     {

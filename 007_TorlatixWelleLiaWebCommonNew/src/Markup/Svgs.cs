@@ -12,26 +12,8 @@ namespace Torlatix.WelleLia.WebCommonNew.Markup
     using System.Web.UI;
     using System.Web.WebPages;
     
-    #line 1 "..\..\Markup\Svgs.cshtml"
-    using Ninject;
-    
-    #line default
-    #line hidden
-    
-    #line 2 "..\..\Markup\Svgs.cshtml"
-    using Torlatix.WelleLia.WebCommon.Interfaces;
-    
-    #line default
-    #line hidden
-    
     #line 3 "..\..\Markup\Svgs.cshtml"
     using Torlatix.WelleLia.WebCommonNew.Infrastructure;
-    
-    #line default
-    #line hidden
-    
-    #line 4 "..\..\Markup\Svgs.cshtml"
-    using Torlatix.WelleLia.WebCommonNew.Models;
     
     #line default
     #line hidden

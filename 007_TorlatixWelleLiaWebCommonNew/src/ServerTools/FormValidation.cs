@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Torlatix.WelleLia.WebCommon.Utils;
 
 namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 {

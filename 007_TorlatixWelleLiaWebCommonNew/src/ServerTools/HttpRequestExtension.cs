@@ -63,7 +63,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
             return new HttpRequestWrapper(request).IsWindowsAuthentication();
         }
 
-        public static Dictionary<string, string> GetAdditionalHeaders(NameValueCollection headersCollection, string[] headers) {
+        public static Dictionary<string, string> GetAdditionalHeaders(this NameValueCollection headersCollection, string[] headers) {
             Dictionary<string, string> additionalHeaders = new Dictionary<string, string>();
             // Only headers present with a non-empty value are copied. A duplicate name in headers
             // makes Add throw.

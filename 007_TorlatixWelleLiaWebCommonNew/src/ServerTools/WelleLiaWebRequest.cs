@@ -5,6 +5,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Principal;
 using System.Threading.Tasks;
 using NLog;
+using Torlatix.WelleLia.WebCommon.ServerTools;
 
 namespace Torlatix.WelleLia.WebCommonNew.ServerTools {
     /// <summary>
