@@ -13,13 +13,8 @@ namespace Torlatix.WelleLia.BatchEditor.Markup {
     using Torlatix.WelleLia.BatchEditor;
     using Torlatix.WelleLia.ContextMenu;
     using Torlatix.WelleLia.ContextMenu.Markup;
-    using Torlatix.WelleLia.ContextMenu.ServerCore;
     using Torlatix.WelleLia.WebCommon;
-    using Torlatix.WelleLia.WebCommon.ClientTools;
-    using Torlatix.WelleLia.WebCommon.Descriptions;
-    using Torlatix.WelleLia.WebCommon.Extensions;
     using Torlatix.WelleLia.WebCommon.Markup;
-    using Torlatix.WelleLia.WebCommon.Security;
     using Torlatix.WelleLia.WebCommon.ServerTools;
     using System.CodeDom.Compiler;
     
