@@ -10,7 +10,7 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 		/// Builds the application root plus optional "WinAuth" and tenant segments, always ending
 		/// in "/"; e.g. "/app" with a tenant becomes "/app/WinAuth/t1/".
 		/// </summary>
-		public static string GetAbsoluteAppPath(this HttpRequestBase request, bool includeTennant)
+		public static string GetAbsoluteAppPath(this HttpRequestBase request, bool includeTennant = false)
 		{
 			if (request == null)
 			{

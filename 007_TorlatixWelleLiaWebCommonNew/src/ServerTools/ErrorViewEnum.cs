@@ -4,6 +4,10 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
     {
         ShortView = 1,
         DetailedView = 2,
-        LocalOnlyDetailedView = 3
+        LocalOnlyDetailedView = 3,
+        // The names the configuration uses (appSetting "ErrorView").
+        Client = ShortView,
+        Evolved = DetailedView,
+        Smart = LocalOnlyDetailedView
     }
 }

@@ -18,6 +18,13 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 		CustomPageAttachment,
 		CustomBatchAttachment,
 		SourceFile,
-		GlobalSettings
+		GlobalSettings,
+		// The names the Verification callers use; Image and ImageThumbnail are the page objects above.
+		Image = PageImage,
+		ImageThumbnail = PageThumbnail,
+		ExternalBatchType = GlobalSettings + 1,
+		Eula,
+		Original,
+		VerificationScriptToDocument
 	}
 }

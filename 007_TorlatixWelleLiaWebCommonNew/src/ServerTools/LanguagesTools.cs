@@ -287,7 +287,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
         /// <summary>
         /// Проверка режима обработки техрайтера.
         /// </summary>
-        public static bool IsTechWriterMode(LanguageInfo lang)
+        public static bool IsTechWriterMode(this LanguageInfo lang)
         {
             return lang.Id.Contains(TechWriterModificator);
         }

@@ -456,7 +456,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
         /// <summary>
         /// This returns the raw response bytes from the file service without decoding them.
         /// </summary>
-        protected byte[] LoadObject(int sessionId, int projectId, int batchId, FileServiceObjectType objectType, string streamName, int objectId, int objectVersion, int parentId)
+        protected byte[] LoadObject(int sessionId, int projectId, int batchId, FileServiceObjectType objectType, string streamName, int objectId, int objectVersion = 0, int parentId = 0)
         {
             var req = string.Format(FileServiceLoadObjectFormat,
                 sessionId, projectId, batchId, (int) objectType, streamName,
@@ -468,7 +468,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
             return _serviceProxy.ExecuteRequest(req, FileServiceLoadObjectContentType);
         }
 
-        protected async System.Threading.Tasks.Task<byte[]> LoadObjectAsync(int sessionId, int projectId, int batchId, FileServiceObjectType objectType, string streamName, int objectId, int objectVersion, int parentId)
+        protected async System.Threading.Tasks.Task<byte[]> LoadObjectAsync(int sessionId, int projectId, int batchId, FileServiceObjectType objectType, string streamName, int objectId, int objectVersion = 0, int parentId = 0)
         {
             var req = string.Format(FileServiceLoadObjectFormat,
                 sessionId, projectId, batchId, (int)objectType, streamName,
@@ -480,7 +480,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
             return await _serviceProxy.ExecuteRequestAsync(req, FileServiceLoadObjectContentType).ConfigureAwait(false);
         }
 
-        protected void SaveObject(int sessionId, int projectId, int batchId, FileServiceObjectType objectType, string streamName, int objectId, int objectVersion, string objectBody, int parentId)
+        protected void SaveObject(int sessionId, int projectId, int batchId, FileServiceObjectType objectType, string streamName, int objectId, int objectVersion, string objectBody, int parentId = 0)
         {
             var sb = new System.Text.StringBuilder();
             // The boundary is the current tick count, an 18 or 19 digit number. The same value is
@@ -512,7 +512,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
             _serviceProxy.ExecuteRequest(sb.ToString(), string.Format(MultipartContentTypeFormat, boundaryTicks));
         }
 
-        protected async System.Threading.Tasks.Task SaveObjectAsync(int sessionId, int projectId, int batchId, FileServiceObjectType objectType, string streamName, int objectId, int objectVersion, string objectBody, int parentId)
+        protected async System.Threading.Tasks.Task SaveObjectAsync(int sessionId, int projectId, int batchId, FileServiceObjectType objectType, string streamName, int objectId, int objectVersion, string objectBody, int parentId = 0)
         {
             var sb = new System.Text.StringBuilder();
             // This builds the same multipart body as SaveObject. Both must be changed together to
