@@ -275,11 +275,27 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 		/// <returns>New instance</returns>
 		private HttpContextWrapper CreateHttpContextWrapper(string filename, string url, string queryString)
 		{
-			var request = new HttpRequest(filename, url, queryString);
-			// The response writes to a throwaway memory stream; only the request part is needed
-			// for matching.
-			var response = new HttpResponse(new StreamWriter(new MemoryStream()));
-			return new HttpContextWrapper(new HttpContext(request, response));
+			// Built on a worker request that reports the whole URL path as the file path: a request
+			// made from the URL alone keeps no path under Mono. The output goes to a throwaway
+			// writer; only the request part is needed for matching.
+			return new HttpContextWrapper(new HttpContext(new UrlWorkerRequest(url, queryString)));
+		}
+
+		private sealed class UrlWorkerRequest : System.Web.Hosting.SimpleWorkerRequest
+		{
+			private readonly string _path;
+
+			public UrlWorkerRequest(string url, string queryString)
+				: base(string.Empty, queryString, TextWriter.Null)
+			{
+				_path = Uri.UnescapeDataString(new Uri(url).AbsolutePath);
+			}
+
+			public override string GetUriPath() => _path;
+
+			public override string GetFilePath() => _path;
+
+			public override string GetPathInfo() => string.Empty;
 		}
 
 		/// <summary>
