@@ -2,16 +2,6 @@
 
 namespace Torlatix.WelleLia.Verification.App_Code.Pages
 {
-    #line 1 "..\..\Pages\DocumentEditor.cshtml"
-    using Microsoft.Web.WebPages.OAuth;
-    
-    #line default
-    #line hidden
-    #line 2 "..\..\Pages\DocumentEditor.cshtml"
-    using WebMatrix.WebData;
-    
-    #line default
-    #line hidden
     using System.Web;
     using System.Web.Helpers;
     using System.Web.Security;
