@@ -5,7 +5,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
         ShortView = 1,
         DetailedView = 2,
         LocalOnlyDetailedView = 3,
-        // The names the verification station's settings use for the same views.
+        // The names the configuration uses (appSetting "ErrorView").
         Client = ShortView,
         Evolved = DetailedView,
         Smart = LocalOnlyDetailedView
