@@ -160,7 +160,7 @@ namespace Torlatix.WelleLia.Verification
             var langInfo = LanguagesTools.GetCurrentLanguage(new HttpContextWrapper(HttpContext.Current), config.TechWriterMode);
             // Tech-writer mode is active only when the config allows it and the current language
             // asks for it. The value is written to the shared config object on every request.
-            config.TechWriterModeActive = config.TechWriterMode && LanguagesTools.IsTechWriterMode(langInfo);
+            config.TechWriterModeActive = config.TechWriterMode && langInfo.IsTechWriterMode();
 
             LanguagesTools.SetRequestLanguage(langInfo);
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Web;
-using Torlatix.WelleLia.WebCommonNew.ServerTools;
+using Torlatix.WelleLia.WebCommon.ViewModels.Common;
 
 namespace Torlatix.WelleLia.Verification.Infrastructure
 {
