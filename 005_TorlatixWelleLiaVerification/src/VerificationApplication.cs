@@ -18,6 +18,7 @@ using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.WebCommon;
 using Torlatix.WelleLia.WebCommon.Infrastructure.Logging;
+using Torlatix.WelleLia.WebCommon.ViewModels.Common;
 using Torlatix.WelleLia.WebCommonNew;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using Autofac;

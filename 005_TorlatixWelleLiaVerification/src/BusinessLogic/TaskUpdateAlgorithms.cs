@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Torlatix.WelleLia.Verification.App_GlobalResources;
 using Torlatix.WelleLia.Verification.BusinessLogic.BusinessLogicTypes;
-using Torlatix.WelleLia.Verification.BusinessLogic.Extensions;
+using Torlatix.WelleLia.Verification.Extensions;
 using Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces;
 using Torlatix.WelleLia.Verification.BusinessModels;
 using Torlatix.WelleLia.Verification.BusinessModels.BatchTypeScheme;

@@ -8,6 +8,7 @@ using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.Verification.Utils;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
+using Torlatix.WelleLia.WebCommon.ViewModels.Common;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -11,7 +11,6 @@ using Torlatix.WelleLia.Verification.Infrastructure.ModelBinders;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.Verification.Models.Document;
 using Torlatix.WelleLia.Verification.Models.Document.Ocr;
-using Torlatix.WelleLia.Verification.Models.TaskHelpers;
 using Torlatix.WelleLia.Verification.ScriptRules;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using Newtonsoft.Json;

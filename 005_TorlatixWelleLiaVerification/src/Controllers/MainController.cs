@@ -13,7 +13,8 @@ using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
 using Torlatix.WelleLia.Verification.BusinessModels.WebCapture;
 using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.Security;
+using Torlatix.WelleLia.WebCommon.ViewModels.Common;
+using ServerTools = Torlatix.WelleLia.WebCommonNew.ServerTools;
 
 namespace Torlatix.WelleLia.Verification.Controllers
 {

@@ -21,6 +21,9 @@ using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.WebCommon.ServerTools;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
+using JsonHandleErrorAttribute = Torlatix.WelleLia.WebCommonNew.ServerTools.JsonHandleErrorAttribute;
+using LanguagesTools = Torlatix.WelleLia.WebCommonNew.ServerTools.LanguagesTools;
+using RedirectingException = Torlatix.WelleLia.WebCommonNew.ServerTools.RedirectingException;
 using NLog;
 
 namespace Torlatix.WelleLia.Verification.Controllers

@@ -13,6 +13,7 @@ using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
 using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Utils;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
+using Torlatix.WelleLia.WebCommon.ViewModels.Common;
 using Newtonsoft.Json;
 using NLog;
 

@@ -1,4 +1,5 @@
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
+using Torlatix.WelleLia.WebCommon.ViewModels.Common;
 
 namespace Torlatix.WelleLia.Verification.Models
 {
