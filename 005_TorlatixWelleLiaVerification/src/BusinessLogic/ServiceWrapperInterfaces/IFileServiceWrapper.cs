@@ -11,6 +11,7 @@ using Torlatix.WelleLia.Verification.BusinessModels.RoutingScheme;
 using Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using DocumentDefinition = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.DocumentDefinition;
+using Document = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Document;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces
 {

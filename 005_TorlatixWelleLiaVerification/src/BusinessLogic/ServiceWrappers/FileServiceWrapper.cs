@@ -21,6 +21,7 @@ using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using System.Runtime.Caching;
 using Torlatix.WelleLia.Verification.BusinessModels.FormScheme;
 using Torlatix.WelleLia.Verification.BusinessModels.InvoiceSettings;
+using Document = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Document;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 {

@@ -96,7 +96,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.BatchOperationScheme
 		/// </summary>
 		public bool ShouldSerializePosition() { return !_ignorePosition; }
 
-		public bool ShouldSerializeRecognizeCommand() { return RecognizeCommand != DocumentRecognitionCommand.None; }
+		public bool ShouldSerializeRecognizeCommand() { return RecognizeCommand != DocumentRecognitionCommand.NoCommand; }
 
 		public bool ShouldSerializeTemplateName()
 		{
@@ -105,7 +105,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.BatchOperationScheme
 			// as no pages.
 			return RecognizeCommand == DocumentRecognitionCommand.ApplyTemplate ||
 				   RecognizeCommand == DocumentRecognitionCommand.Recognize ||
-				   (Page?.Any(p => p.RecognizeCommand != PageRecognitionCommand.None) ?? false);
+				   (Page?.Any(p => p.RecognizeCommand != PageRecognitionCommand.NoCommand) ?? false);
 		}
 
 		/// <summary>
@@ -191,9 +191,9 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.BatchOperationScheme
 
 		public bool ShouldSerializeNeedTemplateVerification() { return !_ignoreNeedTemplateVerification; }
 
-		public bool ShouldSerializeTransformImage() { return TransformImage != ImageTransformation.None; }
+		public bool ShouldSerializeTransformImage() { return TransformImage != ImageTransformation.NoOperation; }
 
-		public bool ShouldSerializeRecognizeCommand() { return RecognizeCommand != PageRecognitionCommand.None; }
+		public bool ShouldSerializeRecognizeCommand() { return RecognizeCommand != PageRecognitionCommand.NoCommand; }
 
 		public bool ShouldSerializeTemplateName()
 		{

@@ -45,6 +45,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.BatchOperationScheme
         ApplyTemplate = 1,
         Recognize = 2,
         ClearResults = 3,
-        SetAsAnnex = 4
+        SetAsAnnex = 4,
+        ProcessAsAttachment = 5
     }
 }

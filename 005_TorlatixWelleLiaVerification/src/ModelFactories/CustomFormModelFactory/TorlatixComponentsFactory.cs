@@ -1,5 +1,4 @@
 using System;
-using Torlatix.WelleLia.Verification.BusinessModels.ClassificationScheme;
 using Torlatix.WelleLia.Verification.BusinessModels.FormScheme;
 using Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
 using Torlatix.WelleLia.Verification.Models.CustomFormModels;

@@ -9,6 +9,7 @@ using Torlatix.WelleLia.Verification.Models.Document.Rules;
 using Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
 using Error = Torlatix.WelleLia.Verification.Models.Document.Errors.Error;
 using ErrorType = Torlatix.WelleLia.Verification.Models.Document.Errors.ErrorType;
+using Document = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Document;
 
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory

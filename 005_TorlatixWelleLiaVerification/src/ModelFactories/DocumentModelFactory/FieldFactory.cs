@@ -6,6 +6,7 @@ using Table = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.T
 using TableRow = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.TableRow;
 using Torlatix.WelleLia.Verification.Models.Document.Fields;
 using Torlatix.WelleLia.Verification.Models.Document;
+using FieldType = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.FieldType;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 {

@@ -8,6 +8,7 @@ using Torlatix.WelleLia.Verification.Models.Document.Fields;
 using Torlatix.WelleLia.Verification.Models.Document.Regions;
 using Torlatix.WelleLia.Verification.Models.Document.Validators;
 using Suggest = Torlatix.WelleLia.Verification.Models.Document.Fields.Suggest;
+using Region = Torlatix.WelleLia.Verification.Models.Document.Regions.Region;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 {

@@ -5,6 +5,7 @@ using Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme;
 using Torlatix.WelleLia.Verification.Models.Document.Rules;
 using Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
 using SectionDef = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.SectionDef;
+using Region = Torlatix.WelleLia.Verification.Models.Document.Regions.Region;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 {

@@ -16,6 +16,6 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
         /// Builds summarized errors for the whole document rather than converting one stored error.
         /// </summary>
         SummarizedError[] Create(DocumentDefinition template,
-            BusinessModels.DocumentDataScheme.Document document, RuleBase[] rules);
+            BusinessModels.DocumentDataScheme.Document document, RuleBase[] rules = null);
     }
 }

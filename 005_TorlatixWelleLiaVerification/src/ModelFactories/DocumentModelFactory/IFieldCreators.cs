@@ -3,6 +3,7 @@ using Torlatix.WelleLia.Verification.Models.Document.Fields;
 using Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme;
 using Field = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Field;
 using Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
+using TableRow = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.TableRow;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 {

@@ -4,6 +4,7 @@ using Field = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.F
 using Page = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Page;
 using PageText = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.PageText;
 using Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme;
+using Region = Torlatix.WelleLia.Verification.Models.Document.Regions.Region;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 {

@@ -8,6 +8,13 @@ using System.Text;
 using TemplateScheme = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
 using DatabaseCheckRuleField = Torlatix.WelleLia.Verification.Models.Document.Rules.DatabaseCheckRuleField;
 using ScriptRuleField = Torlatix.WelleLia.Verification.Models.Document.Rules.ScriptRuleField;
+using DateComponentsOrder = Torlatix.WelleLia.Verification.Models.Document.Validators.DateComponentsOrder;
+using CheckSumRule = Torlatix.WelleLia.Verification.Models.Document.Rules.CheckSumRule;
+using CompareFieldsRule = Torlatix.WelleLia.Verification.Models.Document.Rules.CompareFieldsRule;
+using DatabaseCheckRule = Torlatix.WelleLia.Verification.Models.Document.Rules.DatabaseCheckRule;
+using MergeFieldsRule = Torlatix.WelleLia.Verification.Models.Document.Rules.MergeFieldsRule;
+using NumberCompareRule = Torlatix.WelleLia.Verification.Models.Document.Rules.NumberCompareRule;
+using ScriptRule = Torlatix.WelleLia.Verification.Models.Document.Rules.ScriptRule;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 {

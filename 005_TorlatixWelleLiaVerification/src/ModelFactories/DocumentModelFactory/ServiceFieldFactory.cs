@@ -7,6 +7,8 @@ using Torlatix.WelleLia.Verification.Models.Document.Fields;
 using Field = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Field;
 using Table = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Table;
 using TableRow = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.TableRow;
+using Document = Torlatix.WelleLia.Verification.Models.Document.Document;
+using Page = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Page;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 {

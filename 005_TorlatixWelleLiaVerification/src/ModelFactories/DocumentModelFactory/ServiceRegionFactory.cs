@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme;
-using Torlatix.WelleLia.Verification.Interfaces;
 using Torlatix.WelleLia.Verification.Models.Document;
 using Torlatix.WelleLia.Verification.Models.Document.Fields;
 using Torlatix.WelleLia.Verification.Models.Document.Regions;
 using Rect = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Rect;
 using Region = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Region;
 using TableRegion = Torlatix.WelleLia.Verification.Models.Document.Regions.TableRegion;
+using Document = Torlatix.WelleLia.Verification.Models.Document.Document;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 {

@@ -7,7 +7,6 @@ using Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
 using Torlatix.WelleLia.Verification.Models.Document;
 using Torlatix.WelleLia.Verification.Models.Document.Validators;
 using NLog;
-using ValueType = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.ValueType;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 {

@@ -1,6 +1,7 @@
 using System.Linq;
 using Torlatix.WelleLia.Verification.Models.Document.Assembly;
 using Assemblies = Torlatix.WelleLia.Verification.Models.Document.Assembly.Assemblies;
+using AssemblyReferenceType = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.AssemblyReferenceType;
 
 namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory.Converters
 {

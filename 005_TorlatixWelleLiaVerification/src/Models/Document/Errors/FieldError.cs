@@ -1,4 +1,5 @@
 using System;
+using Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme;
 
 namespace Torlatix.WelleLia.Verification.Models.Document.Errors
 {

@@ -1,4 +1,5 @@
 using System;
+using Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
 
 namespace Torlatix.WelleLia.Verification.Models.Document.Rules {
     /// <summary>

@@ -1,0 +1,12 @@
+namespace Torlatix.WelleLia.Verification.Models.CustomFormModels
+{
+    public enum NodeTypes
+    {
+        TorlatixInput,
+        TorlatixStaticText,
+        TorlatixButton,
+        TorlatixTable,
+        TorlatixGroup,
+        TorlatixPicture
+    }
+}

@@ -1,0 +1,9 @@
+namespace Torlatix.WelleLia.Verification.Models.CustomFormModels
+{
+    public enum TorlatixInputType
+    {
+        Text,
+        Select,
+        Checkbox
+    }
+}
