@@ -9,6 +9,7 @@ using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.Verification.ModelFactories.CustomFormModelFactory;
 using Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory;
 using Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory.Converters;
+using Torlatix.WelleLia.Verification.RuleInteraction;
 using Torlatix.WelleLia.Verification.ScriptRules;
 using Torlatix.WelleLia.Verification.ScriptRules.RunnerContext;
 using Torlatix.WelleLia.WebCommonNew.Abstract.Services;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Torlatix.WelleLia.Verification.Models.Document;
 using Torlatix.WelleLia.Verification.Models.Document.Fields;
+using Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory;
 
 namespace Torlatix.WelleLia.Verification.RuleInteraction
 {

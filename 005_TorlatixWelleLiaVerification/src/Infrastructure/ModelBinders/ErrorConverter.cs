@@ -33,8 +33,14 @@ namespace Torlatix.WelleLia.Verification.Infrastructure.ModelBinders
 
 			switch (type)
 			{
-				// These five error kinds all become FieldError. Adding a kind that needs its own
-				// fields requires a separate case.
+				// These error kinds all become FieldError, the service's error types among them, as
+				// ErrorFactory builds them. Adding a kind that needs its own fields requires a
+				// separate case.
+				case ErrorType.RuleError:
+				case ErrorType.FormatError:
+				case ErrorType.MergeVersionError:
+				case ErrorType.UnmatchedRegionError:
+				case ErrorType.ErrorInChildDocument:
 				case ErrorType.FieldsError:
 				case ErrorType.RepeatableFieldsError:
 				case ErrorType.AnnotatedFieldsError:

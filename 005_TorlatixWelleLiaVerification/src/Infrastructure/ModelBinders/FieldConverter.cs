@@ -51,11 +51,13 @@ namespace Torlatix.WelleLia.Verification.Infrastructure.ModelBinders
 					return JsonConvert.DeserializeObject<RepeatableField>(jsonObject.ToString(), SpecifiedSubclassConversion);
 				case FieldType.Section:
 					return JsonConvert.DeserializeObject<Section>(jsonObject.ToString(), SpecifiedSubclassConversion);
-				// Table and SectionsGroup share RepeatableGroup with RepeatableGroupParent. Any
-				// difference between them has to come from the JSON properties, not the class.
+				// Table, SectionsGroup and a table-like RepeatableGroup share RepeatableGroup with
+				// RepeatableGroupParent. Any difference between them has to come from the JSON
+				// properties, not the class.
 				case FieldType.Table:
 					return JsonConvert.DeserializeObject<RepeatableGroup>(jsonObject.ToString(), SpecifiedSubclassConversion);
 				case FieldType.SectionsGroup:
+				case FieldType.RepeatableGroup:
 					return JsonConvert.DeserializeObject<RepeatableGroup>(jsonObject.ToString(), SpecifiedSubclassConversion);
 				// TableRow keeps its own class, unlike the table it belongs to.
 				case FieldType.TableRow:
