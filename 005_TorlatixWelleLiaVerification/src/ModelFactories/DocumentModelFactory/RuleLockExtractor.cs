@@ -174,7 +174,7 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 							break;
 						}
 
-						var parent = fields[fieldMap.ParentFieldId];
+						var parent = fields.FirstOrDefault(x => x.UniqueId == fieldMap.ParentFieldId);
 						if (parent != null)
 						{
 							if (parent.FieldType is FieldType.RepeatableFieldParent or FieldType.RepeatableGroupParent 
