@@ -1,0 +1,1 @@
+<%@ Application Inherits="AppServer.Global" Language="C#" %>
