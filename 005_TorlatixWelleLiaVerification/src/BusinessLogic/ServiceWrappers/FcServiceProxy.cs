@@ -109,7 +109,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 					// the awaiting request would hang.
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			// ConfigureAwait(false) keeps the continuation off the ASP.NET request context. This
 			// avoids deadlocks when a caller blocks on the task.
 			return (await tcs.Task.ConfigureAwait(false));
@@ -154,7 +154,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return (await tcs.Task.ConfigureAwait(false));
 
 		}
@@ -255,7 +255,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			// The file is returned as the service's own Api.File type, without conversion.
 			return await tcs.Task
 			                .ConfigureAwait(false);
@@ -311,7 +311,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			await tcs.Task
 			         .ConfigureAwait(false);
 		}
@@ -603,7 +603,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task
 			                .ConfigureAwait(false);
 		}
@@ -630,7 +630,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			await tcs.Task.ConfigureAwait(false);
 		}
 		#endregion
@@ -683,7 +683,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return (await tcs.Task.ConfigureAwait(false));
 
 		}
@@ -873,7 +873,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task.ConfigureAwait(false);
 		}
 
@@ -1019,7 +1019,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			await tcs.Task
 			         .ConfigureAwait(false);
 		}
@@ -1401,7 +1401,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task.ConfigureAwait(false);
 		}
 
@@ -1432,7 +1432,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task.ConfigureAwait(false);
 		}
 
@@ -1519,7 +1519,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task
 			                .ConfigureAwait(false);
 		}
@@ -1546,7 +1546,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task
 			                .ConfigureAwait(false);
 		}
@@ -1659,7 +1659,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task
 			                .ConfigureAwait(false);
 		}
@@ -1873,7 +1873,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task
 			                .ConfigureAwait(false);
 		}
@@ -1994,7 +1994,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task
 			                .ConfigureAwait(false);
 		}
@@ -2021,7 +2021,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state: null);
+			}, asyncState: null);
 			return await tcs.Task
 			                .ConfigureAwait(false);
 		}
