@@ -348,7 +348,7 @@ namespace AppServer
             document.Priority = priority;
         }
 
-        public int AddNewDocument(int sessionId, Document document, File file, bool isRecognized, int prevDocId)
+        public int AddNewDocument(int sessionId, Document document, Page[] pages, bool processDocument, int prevDocId)
         {
             Store.RequireSession(sessionId);
             var batch = Store.FindBatch(document?.BatchId ?? 0) ?? throw new InvalidOperationException("No batch " + document?.BatchId + ".");
@@ -360,6 +360,8 @@ namespace AppServer
             for (var i = 0; i < siblings.Count; i++)
                 siblings[i].DocIndex = i;
             document.StageExternalId = batch.StageExternalId;
+            if (pages != null)
+                document.Pages = pages;
             Store.Documents.Add(document);
             var task = Store.FindTask(document.TaskId);
             if (task != null && !task.DocIds.Contains(document.Id))

@@ -26,13 +26,13 @@ namespace AppServer
             table.Rows.Where(row => (filters ?? new SearchPair[0]).All(f =>
                 Value(row, Column(table, f.FieldName)).StartsWith(f.FieldValue ?? "", StringComparison.OrdinalIgnoreCase)));
 
-        public SearchRow[] Search(int projectId, int templateId, int templateVersion, string cacheName, SearchPair[] filters, int maxRows)
+        public SearchResultRow[] Search(int projectId, int templateId, int templateVersion, string cacheName, SearchPair[] filters, int maxRows)
         {
             var table = Table(projectId, cacheName);
             return Matching(table, filters).Take(maxRows > 0 ? maxRows : int.MaxValue)
-                .Select(row => new SearchRow
+                .Select(row => new SearchResultRow
                 {
-                    Fields = table.Columns.Select((c, i) => new FieldValuePair { FieldName = c, FieldValue = Value(row, i) }).ToArray()
+                    Fields = table.Columns.Select((c, i) => new SearchPair { FieldName = c, FieldValue = Value(row, i) }).ToArray()
                 }).ToArray();
         }
 
@@ -40,7 +40,7 @@ namespace AppServer
         /// Rows whose editable column starts with the text before the cursor (and that match the other
         /// filters); SymbolHits marks with '1' the characters of each value that its filter matched.
         /// </summary>
-        public LookupRow[] Lookup(int projectId, int templateId, int templateVersion, string cacheName, SearchPair[] filters,
+        public LookupResultRow[] Lookup(int projectId, int templateId, int templateVersion, string cacheName, SearchPair[] filters,
             string editableFieldName, int editableFieldCursorPos, bool allowMultipleColumnResults)
         {
             var table = Table(projectId, cacheName);
@@ -54,13 +54,13 @@ namespace AppServer
             var columns = allowMultipleColumnResults || string.IsNullOrEmpty(editableFieldName)
                 ? Enumerable.Range(0, table.Columns.Count).ToArray()
                 : new[] { Column(table, editableFieldName) };
-            return Matching(table, typed).Select(row => new LookupRow
+            return Matching(table, typed).Select(row => new LookupResultRow
             {
                 ResultFields = columns.Select(i =>
                 {
                     var value = Value(row, i);
                     var hit = typed.FirstOrDefault(f => string.Equals(f.FieldName, table.Columns[i], StringComparison.OrdinalIgnoreCase))?.FieldValue.Length ?? 0;
-                    return new LookupField
+                    return new LookupResultField
                     {
                         FieldName = table.Columns[i],
                         FieldValue = value,

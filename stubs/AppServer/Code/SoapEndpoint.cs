@@ -38,6 +38,11 @@ namespace AppServer
                 var op = new Operation(method, attr, _defaultNs);
                 _operations[op.RequestNs + " " + op.RequestName] = op;
             }
+            // One serializer assembly for every operation of the service: Mono compiles one per call.
+            var operations = _operations.Values.ToList();
+            var serializers = XmlSerializer.FromMappings(operations.SelectMany(o => o.Mappings).ToArray());
+            for (var i = 0; i < operations.Count; i++)
+                operations[i].SetSerializers(serializers[2 * i], serializers[2 * i + 1]);
         }
 
         public void Process(HttpContext context, CallContext call)
@@ -86,8 +91,9 @@ namespace AppServer
             readonly MethodInfo _method;
             readonly ParameterInfo[] _inParams;
             readonly ParameterInfo[] _outParams;
-            readonly XmlSerializer _in;
-            readonly XmlSerializer _out;
+            XmlSerializer _in;
+            XmlSerializer _out;
+            public readonly XmlMapping[] Mappings;
             public readonly string RequestName;
             public readonly string RequestNs;
 
@@ -118,14 +124,20 @@ namespace AppServer
                         XmlAttributes = new XmlAttributes(method.ReturnTypeCustomAttributes)
                     });
                 outMembers.AddRange(_outParams.Select(Member));
-                var mappings = new XmlMapping[]
+                Mappings = new XmlMapping[]
                 {
                     importer.ImportMembersMapping(RequestName, RequestNs, inMembers, true),
                     importer.ImportMembersMapping(responseName, responseNs, outMembers.ToArray(), true)
                 };
-                var serializers = XmlSerializer.FromMappings(mappings);
-                _in = serializers[0];
-                _out = serializers[1];
+                // Mapping keys come from the member types, so two operations can share one; keep them apart.
+                Mappings[0].SetKey("in " + RequestNs + " " + RequestName);
+                Mappings[1].SetKey("out " + responseNs + " " + responseName);
+            }
+
+            public void SetSerializers(XmlSerializer input, XmlSerializer output)
+            {
+                _in = input;
+                _out = output;
             }
 
             static XmlReflectionMember Member(ParameterInfo p) => new XmlReflectionMember

@@ -12,8 +12,11 @@ using File = System.IO.File;
 
 namespace AppServer
 {
-    /// <summary>Root of Data/seed.xml. Contract types are written as the client's XmlSerializer writes them.</summary>
-    [XmlRoot("Seed")]
+    /// <summary>
+    /// Root of Data/seed.xml. Contract types are written as the client's XmlSerializer writes them, so the
+    /// file uses the contract's namespace throughout.
+    /// </summary>
+    [XmlRoot("Seed", Namespace = Store.Ns)]
     public class Seed
     {
         [XmlAttribute] public string ServerVersion { get; set; }
@@ -32,6 +35,7 @@ namespace AppServer
         [XmlElement("DbCache")] public CacheTable[] DbCaches { get; set; }
     }
 
+    [XmlType(Namespace = Store.Ns)]
     public class UserRec
     {
         [XmlAttribute] public int Id { get; set; }
@@ -44,6 +48,7 @@ namespace AppServer
     }
 
     /// <summary>A user holds a role in a project.</summary>
+    [XmlType(Namespace = Store.Ns)]
     public class Member
     {
         [XmlAttribute] public int UserId { get; set; }
@@ -51,6 +56,7 @@ namespace AppServer
         [XmlAttribute] public int RoleId { get; set; }
     }
 
+    [XmlType(Namespace = Store.Ns)]
     public class BatchTypeRec
     {
         [XmlAttribute] public int ProjectId { get; set; }
@@ -58,12 +64,14 @@ namespace AppServer
         [XmlElement("TemplateId")] public int[] TemplateIds { get; set; }
     }
 
+    [XmlType(Namespace = Store.Ns)]
     public class TemplateRec
     {
         [XmlAttribute] public int ProjectId { get; set; }
         public Template Info { get; set; }
     }
 
+    [XmlType(Namespace = Store.Ns)]
     public class TaskRec
     {
         public Task Info { get; set; }
@@ -78,6 +86,7 @@ namespace AppServer
         [XmlAttribute] public bool IsSubtask { get; set; }
     }
 
+    [XmlType(Namespace = Store.Ns)]
     public class Setting
     {
         [XmlAttribute] public int UserId { get; set; }
@@ -88,6 +97,7 @@ namespace AppServer
     }
 
     /// <summary>A data file served by the file service: object type (FileServiceObjectType name), object id, stream, version.</summary>
+    [XmlType(Namespace = Store.Ns)]
     public class SeedFile
     {
         [XmlAttribute] public string Type { get; set; }
@@ -97,6 +107,7 @@ namespace AppServer
         [XmlAttribute] public string Path { get; set; }
     }
 
+    [XmlType(Namespace = Store.Ns)]
     public class CacheTable
     {
         [XmlAttribute] public int ProjectId { get; set; }
@@ -105,6 +116,7 @@ namespace AppServer
         [XmlElement("Row")] public List<CacheRow> Rows { get; set; } = new List<CacheRow>();
     }
 
+    [XmlType(Namespace = Store.Ns)]
     public class CacheRow
     {
         [XmlElement("Value")] public List<string> Values { get; set; } = new List<string>();
@@ -199,6 +211,7 @@ namespace AppServer
 
     public static class Store
     {
+        public const string Ns = "urn:http://www.torlatix.com/WelleLia";
         public static readonly object Sync = new object();
 
         public static string ServerVersion;
