@@ -1,1 +1,2 @@
+<%-- Stand-in application server (see Code/Global.cs). --%>
 <%@ Application Inherits="AppServer.Global" Language="C#" %>

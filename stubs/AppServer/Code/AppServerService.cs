@@ -254,7 +254,7 @@ namespace AppServer
             stored.SLAExpirationDate = batch.SLAExpirationDate;
         }
 
-        public bool OpenBatch(int sessionId, int batchId, CallContext call)
+        public bool OpenBatch(int sessionId, int batchId)
         {
             var session = Store.RequireSession(sessionId);
             if (Store.FindBatch(batchId) == null || Store.Sessions.Any(s => s != session && s.OpenBatches.Contains(batchId)))
@@ -279,7 +279,7 @@ namespace AppServer
             return true;
         }
 
-        public bool SendBatchToStage(int sessionId, int batch, int stageId, CallContext call)
+        public bool SendBatchToStage(int sessionId, int batch, int stageId)
         {
             var session = Store.RequireSession(sessionId);
             var stored = Store.FindBatch(batch) ?? throw new InvalidOperationException("No batch " + batch + ".");
@@ -573,9 +573,13 @@ namespace AppServer
             task.Info.ModificationTime = Now;
         }
 
+        /// <summary>Gives an open task back to its queue; a task this session has not open is left as it is.</summary>
         public void CancelTask(int sessionId, int taskId)
         {
-            var task = OpenedIn(Store.RequireSession(sessionId), taskId);
+            var session = Store.RequireSession(sessionId);
+            var task = Store.FindTask(taskId);
+            if (task == null || task.OpenedBySession != session.Id)
+                return;
             Release(task);
             task.Info.Status = StatusWaiting;
         }

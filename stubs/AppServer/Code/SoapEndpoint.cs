@@ -19,14 +19,12 @@ namespace AppServer
     {
         const string EnvelopeNs = "http://schemas.xmlsoap.org/soap/envelope/";
 
-        readonly Type _contract;
         readonly object _impl;
         readonly string _defaultNs;
         readonly Dictionary<string, Operation> _operations = new Dictionary<string, Operation>();
 
         public SoapEndpoint(Type contract, object impl)
         {
-            _contract = contract;
             _impl = impl;
             var binding = (WebServiceBindingAttribute)contract.GetCustomAttributes(typeof(WebServiceBindingAttribute), true).FirstOrDefault();
             _defaultNs = binding?.Namespace ?? "http://tempuri.org/";

@@ -170,6 +170,7 @@ namespace AppServer
     public sealed class FileStore
     {
         readonly Dictionary<string, SortedDictionary<int, byte[]>> _objects = new Dictionary<string, SortedDictionary<int, byte[]>>();
+        readonly Dictionary<string, SortedSet<string>> _names = new Dictionary<string, SortedSet<string>>();
 
         static string Key(FileServiceObjectType type, int objectId, string stream) =>
             (int)type + "|" + objectId + "|" + (stream ?? "").ToLowerInvariant();
@@ -183,8 +184,8 @@ namespace AppServer
             if (!_objects.TryGetValue(key, out var versions))
                 _objects[key] = versions = new SortedDictionary<int, byte[]>();
             versions[Slot(type, version)] = content;
-            if (!Names.TryGetValue((int)type + "|" + objectId, out var names))
-                Names[(int)type + "|" + objectId] = names = new SortedSet<string>(StringComparer.OrdinalIgnoreCase);
+            if (!_names.TryGetValue((int)type + "|" + objectId, out var names))
+                _names[(int)type + "|" + objectId] = names = new SortedSet<string>(StringComparer.OrdinalIgnoreCase);
             names.Add(stream ?? "");
         }
 
@@ -198,15 +199,13 @@ namespace AppServer
 
         public bool Remove(FileServiceObjectType type, int objectId, string stream)
         {
-            if (Names.TryGetValue((int)type + "|" + objectId, out var names))
+            if (_names.TryGetValue((int)type + "|" + objectId, out var names))
                 names.Remove(stream ?? "");
             return _objects.Remove(Key(type, objectId, stream));
         }
 
         public string[] StreamNames(FileServiceObjectType type, int objectId) =>
-            Names.TryGetValue((int)type + "|" + objectId, out var names) ? names.ToArray() : new string[0];
-
-        readonly Dictionary<string, SortedSet<string>> Names = new Dictionary<string, SortedSet<string>>();
+            _names.TryGetValue((int)type + "|" + objectId, out var names) ? names.ToArray() : new string[0];
     }
 
     public static class Store
