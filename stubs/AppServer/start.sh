@@ -78,8 +78,9 @@ echo $! > "$RUN/nginx.pid"
 i=0
 until answers; do
     i=$((i + 1))
-    if [ $i -ge 240 ] || ! kill -0 "$(cat "$RUN/fastcgi.pid")" 2>/dev/null || ! kill -0 "$(cat "$RUN/nginx.pid")" 2>/dev/null; then
+    if [ $i -ge 240 ] || grep -q "Loading the seed failed" "$RUN/appserver.log" 2>/dev/null || ! kill -0 "$(cat "$RUN/fastcgi.pid")" 2>/dev/null || ! kill -0 "$(cat "$RUN/nginx.pid")" 2>/dev/null; then
         echo "The stand-in application server did not start; see $RUN" >&2
+        tail -n 5 "$RUN/appserver.log" "$RUN/fastcgi.out" >&2 2>/dev/null || true
         stop
         exit 1
     fi

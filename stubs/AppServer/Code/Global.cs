@@ -16,8 +16,16 @@ namespace AppServer
             var logDir = Environment.GetEnvironmentVariable("APPSERVER_LOG_DIR");
             if (!string.IsNullOrEmpty(logDir))
                 Log.Path = Path.Combine(logDir, "appserver.log");
-            lock (Store.Sync)
-                Store.Load(Path.Combine(root, "Data"));
+            try
+            {
+                lock (Store.Sync)
+                    Store.Load(Path.Combine(root, "Data"));
+            }
+            catch (Exception ex)
+            {
+                Log.Write("Loading the seed failed: " + ex);
+                throw;
+            }
             Log.Write("Stand-in application server started, data from " + Path.Combine(root, "Data"));
         }
     }

@@ -256,7 +256,8 @@ namespace AppServer
 
             foreach (var file in seed.Files ?? new SeedFile[0])
             {
-                var type = (FileServiceObjectType)Enum.Parse(typeof(FileServiceObjectType), file.Type);
+                if (!Enum.TryParse(file.Type, out FileServiceObjectType type))
+                    throw new InvalidOperationException("seed.xml: File " + file.Path + " names an unknown object type '" + file.Type + "'.");
                 Files.Save(type, file.Id, file.Stream, file.Version, File.ReadAllBytes(Path.Combine(dataDir, file.Path)));
             }
 
