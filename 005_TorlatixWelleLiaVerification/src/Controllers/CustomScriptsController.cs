@@ -10,7 +10,6 @@ using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Infrastructure.ModelBinders;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.Verification.Models.Document;
-using Torlatix.WelleLia.Verification.Models.Document.Ocr;
 using Torlatix.WelleLia.Verification.ScriptRules;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using Newtonsoft.Json;

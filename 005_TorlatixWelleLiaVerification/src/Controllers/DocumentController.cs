@@ -17,6 +17,7 @@ using Torlatix.WelleLia.Verification.Models.Document;
 using Torlatix.WelleLia.Verification.Utils;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using ServerTools = Torlatix.WelleLia.WebCommonNew.ServerTools;
+using Task = System.Threading.Tasks.Task;
 using NLog;
 using Newtonsoft.Json;
 using DocumentDefinition = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.DocumentDefinition;
