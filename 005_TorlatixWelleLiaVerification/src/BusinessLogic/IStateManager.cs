@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using System.Web;
 
 using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
+using Task = System.Threading.Tasks.Task;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic
 {

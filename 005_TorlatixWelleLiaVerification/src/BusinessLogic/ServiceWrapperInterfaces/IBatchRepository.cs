@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Torlatix.WelleLia.Verification.BusinessModels;
 using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
 using Torlatix.WelleLia.Verification.Models;
+using Task = System.Threading.Tasks.Task;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces
 {

@@ -1,6 +1,7 @@
 using System.IO.Compression;
 using System.Threading.Tasks;
 using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
+using Task = System.Threading.Tasks.Task;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces
 {

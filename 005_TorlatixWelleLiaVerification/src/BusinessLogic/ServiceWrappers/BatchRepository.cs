@@ -11,6 +11,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Threading.Tasks;
 using CSharpFunctionalExtensions;
+using Task = System.Threading.Tasks.Task;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 {

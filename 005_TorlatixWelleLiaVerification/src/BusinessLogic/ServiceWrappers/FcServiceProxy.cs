@@ -1828,7 +1828,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state:null);
+			}, asyncState:null);
 			return await tcs.Task.ConfigureAwait(false);
 		}
 
@@ -2106,7 +2106,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					tcs.SetException(ex);
 				}
-			}, state:null);
+			}, asyncState:null);
 			var taskId = await tcs.Task.ConfigureAwait(false);
 			// The service signals "no task" with a non-positive id. For example, 0 or -1 become
 			// None, while 17 becomes Some(17).

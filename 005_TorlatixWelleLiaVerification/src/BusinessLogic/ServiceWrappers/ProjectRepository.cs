@@ -10,6 +10,7 @@ using Torlatix.WelleLia.Verification.BusinessModels;
 using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
 using Torlatix.WelleLia.Verification.Models;
 using Role = Torlatix.WelleLia.Verification.BusinessModels.ServiceModels.Role;
+using Task = System.Threading.Tasks.Task;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 {

@@ -21,6 +21,11 @@ using Newtonsoft.Json;
 using NLog;
 using Task = System.Threading.Tasks.Task;
 using User = Torlatix.WelleLia.Verification.Models.Task.User;
+using BatchItem = Torlatix.WelleLia.Verification.BusinessModels.BatchItem;
+using BatchItemMapElement = Torlatix.WelleLia.Verification.BusinessModels.BatchItemMapElement;
+using DocumentInfo = Torlatix.WelleLia.Verification.BusinessModels.DocumentInfo;
+using Role = Torlatix.WelleLia.Verification.BusinessModels.ServiceModels.Role;
+using TaskPermissions = Torlatix.WelleLia.Verification.BusinessModels.TaskPermissions;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 {
