@@ -7,6 +7,7 @@ using Torlatix.WelleLia.Verification.AuthService;
 using Torlatix.WelleLia.Verification.BusinessModels;
 using Torlatix.WelleLia.WebCommon.Infrastructure.Logging;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
+using CertificateTools = Torlatix.WelleLia.WebCommon.ServerTools.CertificateTools;
 using NLog;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic

@@ -8,6 +8,7 @@ using Torlatix.WelleLia.Verification.WebServicesAPIv3;
 using Torlatix.WelleLia.Verification.BusinessModels;
 using Torlatix.WelleLia.WebCommon.Infrastructure.Logging;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
+using CertificateTools = Torlatix.WelleLia.WebCommon.ServerTools.CertificateTools;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic
 {
