@@ -35,6 +35,9 @@ namespace Torlatix.WelleLia.Verification.BusinessModels
         Training = 850,
         Processed = 900,
         Exceptions = 1000,
+        // The names the task routing code uses for the rescan and exceptions stages.
+        SendToRescan = Rescanning,
+        ExceptionHandling = Exceptions,
         UserDefined = 2000
     }
 }

@@ -12,7 +12,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels
         /// </summary>
         public static bool HasAnyPermission(this Role role, RolePermissions permissions)
         {
-            return ((RolePermissions)role.Attributes & permissions) != RolePermissions.None;
+            return (role.Permissions & permissions) != RolePermissions.None;
         }
     }
 }

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using CSharpFunctionalExtensions;
 using Task = System.Threading.Tasks.Task;
+using RegistrationProperty = Torlatix.WelleLia.Verification.BusinessModels.ServiceModels.RegistrationProperty;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 {

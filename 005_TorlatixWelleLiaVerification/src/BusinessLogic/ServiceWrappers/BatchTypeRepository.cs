@@ -5,6 +5,7 @@ using Torlatix.WelleLia.Verification.App_GlobalResources;
 using Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces;
 using Torlatix.WelleLia.Verification.BusinessModels;
 using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
+using Task = System.Threading.Tasks.Task;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 {

@@ -13,7 +13,6 @@ using Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme;
 using Torlatix.WelleLia.Verification.BusinessModels.ProjectPropertiesScheme;
 using Torlatix.WelleLia.Verification.BusinessModels.RoutingScheme;
 using Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
-using Torlatix.WelleLia.Verification.BusinessModels.ValidationSettingsScheme;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.Verification.Utils;
 using Torlatix.WelleLia.Verification.App_GlobalResources;

@@ -25,6 +25,7 @@ using BatchItem = Torlatix.WelleLia.Verification.BusinessModels.BatchItem;
 using BatchItemMapElement = Torlatix.WelleLia.Verification.BusinessModels.BatchItemMapElement;
 using DocumentInfo = Torlatix.WelleLia.Verification.BusinessModels.DocumentInfo;
 using Role = Torlatix.WelleLia.Verification.BusinessModels.ServiceModels.Role;
+using RegistrationParameter = Torlatix.WelleLia.Verification.BusinessModels.RegistrationParameter;
 using TaskPermissions = Torlatix.WelleLia.Verification.BusinessModels.TaskPermissions;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers

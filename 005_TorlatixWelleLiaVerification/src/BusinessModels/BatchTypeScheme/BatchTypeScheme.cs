@@ -49,7 +49,12 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.BatchTypeScheme
         Processed,
         Exceptions,
         UserDefined,
-        UserRequestsProcessing
+        UserRequestsProcessing,
+        /// <summary>
+        /// The name the routing code uses for the first (import) stage; the XML keeps "Import".
+        /// </summary>
+        [XmlIgnore]
+        Capture = Import
     }
 
     /// <summary>

@@ -29,5 +29,10 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.ServiceModels
         /// Permission flags of the role; see RolePermissions
         /// </summary>
         public int Attributes { get; set; }
+
+        /// <summary>
+        /// Attributes read as permission flags
+        /// </summary>
+        public RolePermissions Permissions => (RolePermissions)Attributes;
     }
 }
