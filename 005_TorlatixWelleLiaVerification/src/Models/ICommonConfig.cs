@@ -9,41 +9,41 @@ namespace Torlatix.WelleLia.Verification.Models
     /// </summary>
     public interface ICommonConfig
     {
-        string LoginStationUrl { get; }
-        bool UseAuthenticationTicket { get; }
-        string ApplicationServer { get; }
-        int RuleCheckTimeoutInSeconds { get; }
-        bool LoadColorPicturesByDefault { get; }
-        bool DisableScriptRules { get; }
-        bool ShowSuggestsOnTyping { get; }
-        bool CloneSuggestsForNewInstance { get; }
-        bool ReturnToQueuesAfterTaskClose { get; }
-        int SessionRefreshInterval { get; }
-        int SessionInactiveLifetimeInMinutes { get; }
-        bool DisableSendToRescan { get; }
-        bool DisableTaskPostponement { get; }
-        bool DisableSendToStage { get; }
-        bool DisableSendToExceptions { get; }
-        bool DisableReject { get; }
-        string AllowedRequestOrigin { get; }
-        bool DisableCustomForm { get; }
-        bool DisableRegionBinding { get; }
-        bool MinimizeInstanceMenu { get; }
-        bool UseClientCertificate { get; }
-        string ClientCertificateThumbprint { get; }
-        bool CanDownloadBatchResult { get; }
-        int ProjectCacheDuration { get; }
-        int QueueRefreshPeriod { get; }
-        bool TechWriterMode { get; }
+        string LoginStationUrl { get; set; }
+        bool UseAuthenticationTicket { get; set; }
+        string ApplicationServer { get; set; }
+        int RuleCheckTimeoutInSeconds { get; set; }
+        bool LoadColorPicturesByDefault { get; set; }
+        bool DisableScriptRules { get; set; }
+        bool ShowSuggestsOnTyping { get; set; }
+        bool CloneSuggestsForNewInstance { get; set; }
+        bool ReturnToQueuesAfterTaskClose { get; set; }
+        int SessionRefreshInterval { get; set; }
+        int SessionInactiveLifetimeInMinutes { get; set; }
+        bool DisableSendToRescan { get; set; }
+        bool DisableTaskPostponement { get; set; }
+        bool DisableSendToStage { get; set; }
+        bool DisableSendToExceptions { get; set; }
+        bool DisableReject { get; set; }
+        string AllowedRequestOrigin { get; set; }
+        bool DisableCustomForm { get; set; }
+        bool DisableRegionBinding { get; set; }
+        bool MinimizeInstanceMenu { get; set; }
+        bool UseClientCertificate { get; set; }
+        string ClientCertificateThumbprint { get; set; }
+        bool CanDownloadBatchResult { get; set; }
+        int ProjectCacheDuration { get; set; }
+        int QueueRefreshPeriod { get; set; }
+        bool TechWriterMode { get; set; }
         bool TechWriterModeActive { get; set; }
-        int ScriptAppDomainCacheLimit { get; }
+        int ScriptAppDomainCacheLimit { get; set; }
         bool CookieRequireSSL { get; }
         string[] GetAdditionalHeaders();
-        bool IEShowNotification { get; }
-        bool IEVerificationNewWindow { get; }
+        bool IEShowNotification { get; set; }
+        bool IEVerificationNewWindow { get; set; }
         ErrorViewEnum ErrorView { get; }
-        string ScanPluginApplicationServer { get; }
-        bool IsScanPluginProxyRequired { get; }
+        string ScanPluginApplicationServer { get; set; }
+        bool IsScanPluginProxyRequired { get; set; }
         TimeSpan? DbCacheProxyTimeout { get; }
         InvalidCorrelationIdResolutionMode InvalidCorrelationIdResolutionMode { get; }
     }

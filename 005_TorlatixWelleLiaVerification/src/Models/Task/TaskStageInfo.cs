@@ -1,7 +1,7 @@
 namespace Torlatix.WelleLia.Verification.Models.Task
 {
     /// <summary>
-    /// A stage the task can be sent to, with the users who may receive it there.
+    /// A stage a task can be sent to, with the users it can be assigned to there.
     /// </summary>
     public class TaskStageInfo
     {

@@ -1,10 +1,9 @@
 using System;
-using Torlatix.WelleLia.Verification.BusinessModels;
 
-namespace Torlatix.WelleLia.Verification.Models
+namespace Torlatix.WelleLia.Verification.BusinessModels
 {
     /// <summary>
-    /// A task could not be handed to the operator; ErrorType tells why, the ids tell where.
+    /// A task could not be handed to the operator; ErrorType tells why.
     /// </summary>
     public class TaskGetException : Exception
     {
