@@ -152,7 +152,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                 }).Where(docOperation => docOperation.Page?.Length > 0 || docOperation.IsDeleted).ToArray()
             };
 
-            return await _fileService.RefreshTaskStateAsSubtaskAsync(sessionId, task.ProjectId, batchId, batchOperation)
+            return await _fileService.RefreshTaskStateAsSubtaskAsync(sessionId, task.ProjectId, batchId, batchOperation, newDocs?.Select(doc => doc.DocumentId).ToArray())
                 .ConfigureAwait(false);
         }
 
@@ -275,7 +275,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
 
             return new TaskUpdateResult
             {
-                TaskId = await _fileService.CreateRefreshTaskAsync(sessionId, task.ProjectId, batchId, batchOperation)
+                TaskId = await _fileService.CreateRefreshTaskAsync(sessionId, task.ProjectId, batchId, batchOperation, newDocs?.Select(doc => doc.DocumentId).ToArray())
                     .ConfigureAwait(false),
                 IdsCorrection = docIdsMap
             };
@@ -340,7 +340,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                 throw new ArgumentException(GlobalResources.InvalidStage);
 
             // Exception tasks are created at priority 2 with principal 0.
-            var taskId = await _taskRepository.CreateTaskAsync(sessionId, batchId, stageId, 2, comment, 0, documentIds).ConfigureAwait(false);
+            var taskId = await _taskRepository.CreateTaskAsync(sessionId, batchId, stageId, 2, comment, 0, documentIds, false).ConfigureAwait(false);
 
             return taskId;
         }
@@ -379,7 +379,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                 throw new ArgumentException(GlobalResources.InvalidUser);
             }
 
-            var newTaskId = await _taskRepository.CreateTaskAsync(sessionId, batchId, stageId, (int)priority, comment, userId, docIds).ConfigureAwait(false);
+            var newTaskId = await _taskRepository.CreateTaskAsync(sessionId, batchId, stageId, (int)priority, comment, userId, docIds, false).ConfigureAwait(false);
 
             return newTaskId;
         }

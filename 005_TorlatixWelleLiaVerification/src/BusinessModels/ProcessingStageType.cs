@@ -38,6 +38,10 @@ namespace Torlatix.WelleLia.Verification.BusinessModels
         // The names the task routing code uses for the rescan and exceptions stages.
         SendToRescan = Rescanning,
         ExceptionHandling = Exceptions,
+        // A stage type not known to this station, and stages that extract data in the background,
+        // which operators do not work in.
+        Unknown = Invalid,
+        BackgroundExtraction = 270,
         UserDefined = 2000
     }
 }

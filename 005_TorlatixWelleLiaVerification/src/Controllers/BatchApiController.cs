@@ -8,6 +8,7 @@ using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.Verification.Utils;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
+using Task = System.Threading.Tasks.Task;
 using Torlatix.WelleLia.WebCommon.ViewModels.Common;
 using System;
 using System.Collections.Concurrent;
@@ -606,7 +607,8 @@ namespace Torlatix.WelleLia.Verification.Controllers
                     existingBatch.ProjectId,
                     _authInfoStorage.CurrentRole,
                     new[] {(int)stageId},
-                    existingTask.Value);
+                    existingTask.Value,
+                    null);
             return Ok(existingTaskInfo);
         }
     }

@@ -18,6 +18,7 @@ using Torlatix.WelleLia.Verification.Utils;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using ServerTools = Torlatix.WelleLia.WebCommonNew.ServerTools;
 using Task = System.Threading.Tasks.Task;
+using ProcessingStageType = Torlatix.WelleLia.Verification.BusinessModels.BatchTypeScheme.ProcessingStageType;
 using NLog;
 using Newtonsoft.Json;
 using DocumentDefinition = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.DocumentDefinition;
@@ -228,7 +229,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 };
                 // The returned id is handed back to the client for polling with GetSubtaskResult
                 // or cancelling with CancelSubtaskResult.
-                var checkRulesTaskId = await _fileService.CreateRefreshTaskAsync(_authInfoStorage.CurrentRequestSessionId, projectId, batchId, batchOperation).ConfigureAwait(false);
+                var checkRulesTaskId = await _fileService.CreateRefreshTaskAsync(_authInfoStorage.CurrentRequestSessionId, projectId, batchId, batchOperation, null).ConfigureAwait(false);
                 return Ok(checkRulesTaskId);
             }
             catch (System.Exception x)

@@ -144,9 +144,9 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
                             // earlier in this request gets the expiry.
                             var cookie = Response.Cookies[sessionCookie] ?? new HttpCookie(sessionCookie) {HttpOnly = true};
                             cookie.Expires = DateTime.Now.AddDays(-1);
-                            HttpContext.Current.Request.Cookies.Remove(sessionCookie);
-                            HttpContext.Current.Request.Cookies.Set(cookie);
-                            HttpContext.Current.Response.Cookies.Set(cookie);
+                            System.Web.HttpContext.Current.Request.Cookies.Remove(sessionCookie);
+                            System.Web.HttpContext.Current.Request.Cookies.Set(cookie);
+                            System.Web.HttpContext.Current.Response.Cookies.Set(cookie);
                         }
                     }
                 }
@@ -155,13 +155,13 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
 
         private void setCookie(string cookieName, string cookieValue, bool requireSsl)
         {
-            if (HttpContext.Current != null)
+            if (System.Web.HttpContext.Current != null)
             {
                 try
                 {
                     // Writing to Request and Response keeps what later code reads this request the
                     // same as what the browser receives.
-                    var cookie = HttpContext.Current.Response.Cookies[cookieName] ?? new HttpCookie(cookieName);
+                    var cookie = System.Web.HttpContext.Current.Response.Cookies[cookieName] ?? new HttpCookie(cookieName);
 
                     cookie.HttpOnly = true;
                     cookie.Secure = requireSsl;
@@ -169,9 +169,9 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
                     //extend expiration for 4 hours
                     cookie.Expires = DateTime.Now.AddHours(4);
 
-                    HttpContext.Current.Request.Cookies.Remove(cookieName);
-                    HttpContext.Current.Request.Cookies.Set(cookie);
-                    HttpContext.Current.Response.Cookies.Set(cookie);
+                    System.Web.HttpContext.Current.Request.Cookies.Remove(cookieName);
+                    System.Web.HttpContext.Current.Request.Cookies.Set(cookie);
+                    System.Web.HttpContext.Current.Response.Cookies.Set(cookie);
                 }
                 catch (Exception Exp)
                 {

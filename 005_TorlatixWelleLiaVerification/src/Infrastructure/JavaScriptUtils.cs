@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace Torlatix.WelleLia.Verification.Utils
+namespace Torlatix.WelleLia.Verification.Infrastructure
 {
     /// <summary>
     /// Builds script statements that hand server values to the browser client.
