@@ -90,12 +90,9 @@ namespace Torlatix.WelleLia.Verification
 
             var correlationId = Context.GetCorrelationId();
 
-            // The header is added when headers are sent, so it is present however the response
-            // ends. The lambda captures the id taken at request begin.
-            Response.AddOnSendingHeaders((ctx) =>
-            {
-                ctx.Response.Headers.Add("X-Request-ID", correlationId);
-            });
+            // The header is added at request begin, so it is present however the response ends:
+            // the Mono host has no hook for the moment the headers are sent.
+            Response.AppendHeader("X-Request-ID", correlationId);
 
             var authInfoStorage = DependencyResolver.Current.GetService<IVerificationAuthInfoStorage>();
             if (config.UseAuthenticationTicket)
@@ -122,6 +119,14 @@ namespace Torlatix.WelleLia.Verification
                 return;
             }
 
+            secureCookies();
+        }
+
+        /// <summary>
+        /// A method of its own, so that a host without SameSite (Mono) loads it only for HTTPS.
+        /// </summary>
+        private void secureCookies()
+        {
             foreach (var key in Response.Cookies.AllKeys)
             {
                 var cookie = Response.Cookies[key];

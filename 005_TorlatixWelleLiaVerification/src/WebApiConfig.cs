@@ -9,6 +9,9 @@ namespace Torlatix.WelleLia.Verification
 			// The API controllers of this site are MVC controllers; Web API serves only attribute
 			// routes.
 			config.MapHttpAttributeRoutes();
+			// Application_Start calls this directly rather than through GlobalConfiguration.Configure,
+			// so the routes are built here.
+			config.EnsureInitialized();
 		}
 	}
 }

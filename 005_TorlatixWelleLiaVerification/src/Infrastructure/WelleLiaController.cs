@@ -181,6 +181,25 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
         }
 
         /// <summary>
+        /// The Mono host ends an asynchronous action on a pool thread with no current request, while
+        /// the filters, the dependency resolver and the pages read it; the request is made current
+        /// for that end.
+        /// </summary>
+        protected override void EndExecute(IAsyncResult asyncResult)
+        {
+            var current = System.Web.HttpContext.Current;
+            System.Web.HttpContext.Current = HttpContext.ApplicationInstance.Context;
+            try
+            {
+                base.EndExecute(asyncResult);
+            }
+            finally
+            {
+                System.Web.HttpContext.Current = current;
+            }
+        }
+
+        /// <summary>
         /// The returned token is cancelled when the caller's token fires or the client disconnects.
         /// </summary>
         protected CancellationToken GetHttpCancellationToken(CancellationToken srcCancellationToken)
