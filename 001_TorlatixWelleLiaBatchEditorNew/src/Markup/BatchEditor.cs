@@ -25,7 +25,7 @@ namespace Torlatix.WelleLia.BatchEditorNew.Markup
                 System.Web.WebPages.HelperPage.WriteTo(__razor_helper_writer, ContextMenuTemplate.Content());
                 System.Web.WebPages.HelperPage.WriteTo(__razor_helper_writer, Document.Content());
                 System.Web.WebPages.HelperPage.WriteTo(__razor_helper_writer, PageGroup.Content());
-                System.Web.WebPages.HelperPage.WriteTo(__razor_helper_writer, Page.Content());
+                System.Web.WebPages.HelperPage.WriteTo(__razor_helper_writer, Markup.Page.Content());
                 System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_helper_writer, @"    <script");
 
                 System.Web.WebPages.HelperPage.WriteLiteralTo(__razor_helper_writer, " type=\"text/html\"");

@@ -22,8 +22,8 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
         {
             return new ClientTemplate(def.Name, def.GetDefaultTamplate());
         }
-        // Predefined types
-        private static readonly ClientTemplateDefinition[] InstalledTemplates;
+        // Predefined types; none is installed with this station.
+        private static readonly ClientTemplateDefinition[] InstalledTemplates = new ClientTemplateDefinition[0];
         /// <summary>
         /// Name plus a delegate returning the default template text, and optionally a custom file
         /// name.

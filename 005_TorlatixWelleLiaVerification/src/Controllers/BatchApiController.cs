@@ -89,7 +89,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
         public async Task<ActionResult> GetBatches(BatchesSearchOptions searchOptions)
         {
             var countedBatches = await GetBatchesCore(searchOptions).ConfigureAwait(false);
-            return JsonTools.GetResult(countedBatches, JsonRequestBehavior.DenyGet);
+            return JsonTools.GetResult(countedBatches, JsonRequestBehavior.AllowGet);
         }
 
         private async Task<CountedCollection<BatchProperties>> GetBatchesCore(BatchesSearchOptions searchOptions)
@@ -164,10 +164,10 @@ namespace Torlatix.WelleLia.Verification.Controllers
                         Items = new[] { batch },
                         TotalCount = 1
                     };
-                    return JsonTools.GetResult(countedBatches, JsonRequestBehavior.DenyGet);
+                    return JsonTools.GetResult(countedBatches, JsonRequestBehavior.AllowGet);
                 }
             }
-            return JsonTools.GetResult(new CountedCollection<BatchProperties> { Items = new BatchProperties[0] }, JsonRequestBehavior.DenyGet);
+            return JsonTools.GetResult(new CountedCollection<BatchProperties> { Items = new BatchProperties[0] }, JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet, JsonHandleError]
@@ -216,7 +216,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 };
             })).ConfigureAwait(false);
             return JsonTools.GetResult(
-                new CountedCollection<BatchPropertiesExtra> { Items = batchesWithErrorInformation, TotalCount = batches.TotalCount }, JsonRequestBehavior.DenyGet);
+                new CountedCollection<BatchPropertiesExtra> { Items = batchesWithErrorInformation, TotalCount = batches.TotalCount }, JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet, JsonHandleError]
@@ -250,7 +250,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
                     var docProp = new DocumentProperties(index + 1, d2, name, canBeOpened);
                     return docProp;
                 })).ConfigureAwait(false);
-            return JsonTools.GetResult(documentPropertiesFull, JsonRequestBehavior.DenyGet);
+            return JsonTools.GetResult(documentPropertiesFull, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost, JsonHandleError, ValidateAntiForgeryToken]
@@ -429,7 +429,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 _authInfoStorage.User.Id,
                 _authInfoStorage.User.FullName,
                 role).ConfigureAwait(false);
-            return JsonTools.GetResult(users, JsonRequestBehavior.DenyGet);
+            return JsonTools.GetResult(users, JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet, JsonHandleError]
@@ -447,7 +447,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 _authInfoStorage.User.Id,
                 batchId,
                 role).ConfigureAwait(false);
-            return JsonTools.GetResult(stages, JsonRequestBehavior.DenyGet);
+            return JsonTools.GetResult(stages, JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet, JsonHandleError]
@@ -456,15 +456,15 @@ namespace Torlatix.WelleLia.Verification.Controllers
             var allAllowed = new BusinessModels.BatchTypeScheme.FieldSet { AllFields = true };
             var batchInfo = await _batchRepository.GetBatchAsync(batchId).ConfigureAwait(false);
             if (batchInfo == null)
-                return JsonTools.GetResult(allAllowed, JsonRequestBehavior.DenyGet);
+                return JsonTools.GetResult(allAllowed, JsonRequestBehavior.AllowGet);
 
             var batchTypeInfo = await _fileService.LoadBatchTypeAsync(_authInfoStorage.CurrentRequestSessionId, projectId, batchInfo.BatchTypeId).ConfigureAwait(false);
             var stages = batchTypeInfo?.RoutingSchema?.Stages;
             if (stages == null)
-                return JsonTools.GetResult(allAllowed, JsonRequestBehavior.DenyGet);
+                return JsonTools.GetResult(allAllowed, JsonRequestBehavior.AllowGet);
             var stage = stages.FirstOrDefault(s => s.Id == batchInfo.StageExternalId);
 
-            return JsonTools.GetResult(stage == null ? allAllowed : stage.AllowedFields, JsonRequestBehavior.DenyGet);
+            return JsonTools.GetResult(stage == null ? allAllowed : stage.AllowedFields, JsonRequestBehavior.AllowGet);
         }
 
         [DeleteFile]

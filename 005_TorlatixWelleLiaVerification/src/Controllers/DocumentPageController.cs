@@ -166,7 +166,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 		[HttpGet, JsonHandleError]
 		public async Task<JsonResult> GetText(int projectId, int batchId, int documentId, int pageId)
 		{
-			return JsonTools.GetResult((await _fileService.LoadPageTextAsync(_authInfoStorage.CurrentRequestSessionId, projectId, batchId, documentId, pageId) .ConfigureAwait(false)));
+			return JsonTools.GetResult((await _fileService.LoadPageTextAsync(_authInfoStorage.CurrentRequestSessionId, projectId, batchId, documentId, pageId) .ConfigureAwait(false)), JsonRequestBehavior.AllowGet);
 		}
 	}
 }

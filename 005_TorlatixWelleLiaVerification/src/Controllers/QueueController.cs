@@ -98,7 +98,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 				}
 			}
 
-			return JsonTools.GetResult(queues);
+			return JsonTools.GetResult(queues, JsonRequestBehavior.AllowGet);
 		}
 
 		private QueueProperties CreateQueueProperties(string name, ProcessingStageType stageType, Queue[] queues)

@@ -40,7 +40,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 		public async Task<JsonResult> GetRoles(int projectId)
 		{
 			// Lists roles without the project and role check that the other actions perform.
-			return JsonTools.GetResult(await _projectRepository.GetRolesForProjectAsync(projectId, _authInfoStorage.User.Id, true).ConfigureAwait(false));
+			return JsonTools.GetResult(await _projectRepository.GetRolesForProjectAsync(projectId, _authInfoStorage.User.Id, true).ConfigureAwait(false), JsonRequestBehavior.AllowGet);
 		}
 
 		[HttpGet]
@@ -59,7 +59,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 			var result = (await _projectRepository.GetRolesForProjectAsync(projectId, _authInfoStorage.User.Id, true).ConfigureAwait(false))
 				.First(r => r.Id == roleId).HasAnyPermission(permissions);
 
-			return JsonTools.GetResult(result);
+			return JsonTools.GetResult(result, JsonRequestBehavior.AllowGet);
 		}
 
 		[HttpGet]
@@ -83,7 +83,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 				browseBatches = role.HasAnyPermission(RolePermissions.BatchListBrowsing)
 			};
 
-			return JsonTools.GetResult(result);
+			return JsonTools.GetResult(result, JsonRequestBehavior.AllowGet);
 		}
 	}
 }

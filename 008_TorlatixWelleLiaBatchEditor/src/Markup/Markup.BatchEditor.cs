@@ -28,7 +28,7 @@ WriteTo(__razor_helper_writer, Document.Content());
 
 WriteTo(__razor_helper_writer, PageGroup.Content());
 
-WriteTo(__razor_helper_writer, Page.Content());
+WriteTo(__razor_helper_writer, Markup.Page.Content());
 
 WriteLiteralTo(__razor_helper_writer, "    <script");
 
