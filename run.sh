@@ -40,7 +40,7 @@ EOF
   setsid nginx -c "$RUN/nginx.conf" > "$RUN/nginx.log" 2>&1 &
   # The first request starts the application and compiles its pages.
   for _ in $(seq 1 120); do
-    if curl -s -o /dev/null -m 30 "${SITE_URL}Server/HealthCheck"; then
+    if [ "$(curl -s -o /dev/null -m 30 -w '%{http_code}' "${SITE_URL}Server/HealthCheck")" = 200 ]; then
       echo "site: $SITE_URL"
       return 0
     fi
