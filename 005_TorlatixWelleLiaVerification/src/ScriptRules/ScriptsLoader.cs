@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop;
+using Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules
 {
@@ -56,6 +57,36 @@ namespace Torlatix.WelleLia.Verification.ScriptRules
             // The resolve handler is hooked after the main assembly loads, so it serves only
             // dependencies requested afterwards, such as during Execute.
             AppDomain.CurrentDomain.AssemblyResolve += ResolveSupportAssemblies;
+        }
+
+        /// <summary>
+        /// Runs the script's Execute for one pivot in a scope of its own and returns the context
+        /// with the changes it made; a script error fails the pivot's check with its message.
+        /// </summary>
+        public RunnerContext.ExecutionContext CallExecuteMethod(RunnerContext.ExecutionContext executionContext)
+        {
+            var commonContext = executionContext.CommonExecutionContext;
+            using (var scope = _container.BeginLifetimeScope(builder => builder.RegisterModule(new ScriptRulesSpecificModule(executionContext))))
+            {
+                var tools = scope.Resolve<WelleLiaTools>();
+                tools.ScriptRulesResult = commonContext.ScriptRulesResult;
+                tools.Init(scope.Resolve<IFileServiceWrapper>(), commonContext.RequestInfo,
+                    scope.Resolve<Func<int, TORLATIX.WelleLia.IScriptDefinitionContext>>(),
+                    scope.Resolve<IScriptCacheStorage<(int, int, int), Dictionary<string, string>>>());
+                var ruleContext = new RuleContext(new ExecutionBundle { ExecutionContext = executionContext, Scope = scope });
+                try
+                {
+                    _executeMethod.Invoke(_scriptTypeInstance, new object[] { ruleContext });
+                }
+                catch (TargetInvocationException e) when (e.InnerException is ScriptRuleException scriptRuleException)
+                {
+                    var error = commonContext.ScriptRulesResult.StructureChanges.Errors[executionContext.PivotUniqueId];
+                    error.HasError = true;
+                    error.ErrorMessage = scriptRuleException.DisplayMessage;
+                }
+            }
+
+            return executionContext;
         }
 
         private Assembly ResolveSupportAssemblies(object sender, ResolveEventArgs args)

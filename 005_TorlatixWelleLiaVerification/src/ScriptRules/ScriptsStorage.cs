@@ -10,6 +10,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using AssemblyReferenceType = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.AssemblyReferenceType;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Torlatix.WelleLia.Verification.Models.Document.Fields;
 using Torlatix.WelleLia.Verification.Models.Document.Validators;
+using CurrencyComponentsOrder = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.CurrencyComponentsOrder;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 {

@@ -1,4 +1,5 @@
 using System;
+using CurrencyComponentsOrder = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.CurrencyComponentsOrder;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 {

@@ -1,3 +1,5 @@
+using CurrencyComponentsOrder = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.CurrencyComponentsOrder;
+
 namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 {
 	/// <summary>

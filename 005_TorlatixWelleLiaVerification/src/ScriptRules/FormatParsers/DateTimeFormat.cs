@@ -1,4 +1,5 @@
 using Torlatix.WelleLia.Verification.Models.Document.Validators;
+using DateComponentsOrder = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.DateComponentsOrder;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 {

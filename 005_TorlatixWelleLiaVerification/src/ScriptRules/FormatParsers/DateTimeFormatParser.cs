@@ -5,9 +5,8 @@ using System.Linq;
 using System.Text;
 using Torlatix.WelleLia.Verification.Models.Document.Fields;
 using Torlatix.WelleLia.Verification.Models.Document.Validators;
-using Torlatix.WelleLia.Verification.Presentation.Platform.FormatParser.FormatParser;
 using Newtonsoft.Json;
-using WebGrease.Css.Extensions;
+using DateComponentsOrder = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.DateComponentsOrder;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 {
@@ -890,8 +889,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
             };
             // Month-name formats with a four-digit year are added for every order, whatever the
             // order requested.
-            new[] { DateComponentsOrder.DayMonthYear, DateComponentsOrder.MonthDayYear, DateComponentsOrder.YearMonthDay }
-                .ForEach(componentsOrder =>
+            foreach (var componentsOrder in new[] { DateComponentsOrder.DayMonthYear, DateComponentsOrder.MonthDayYear, DateComponentsOrder.YearMonthDay })
                 {
                     dateFlags.Add(new Tuple<DateTimeFlags, DateComponentsOrder>(
                         DateTimeFlags.HasYear | DateTimeFlags.HasMonth | DateTimeFlags.HasDay |
@@ -902,7 +900,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
                         DateTimeFlags.HasYear | DateTimeFlags.HasMonth | DateTimeFlags.HasDay |
                         DateTimeFlags.FourDigitsYear | DateTimeFlags.MonthByName,
                         componentsOrder));
-                });
+                }
             return dateFlags;
         }
 

@@ -3,6 +3,7 @@ using System.Linq;
 using Torlatix.WelleLia.Verification.Models.Document.Validators;
 
 using Rules = Torlatix.WelleLia.Verification.App_GlobalResources.Rules;
+using DateSegmentsOrder = Torlatix.WelleLia.Verification.BusinessModels.Validation.DateSegmentsOrder;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 {

@@ -8,7 +8,6 @@ using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
 using Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Infrastructure;
 using Torlatix.WelleLia.Verification.ScriptRules.RunnerContext;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
-using Utilities;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalContext
 {

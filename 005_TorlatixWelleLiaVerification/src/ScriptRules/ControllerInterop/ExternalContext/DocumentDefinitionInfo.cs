@@ -1,7 +1,6 @@
 using System;
 using TORLATIX.WelleLia;
 using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
-using Utilities;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalContext
 {

@@ -744,7 +744,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
 
             result.IsNew = true;
             result.IsVisible = true;
-            result.PageId = ((Page)page).PageId;
+            result.PageId = ((ExternalContext.Page)page).PageId;
             result.Status = RegionStatus.NotRecognized;
             result.Type = RegionType.TextRegion;
             result.Coordinates = new[] { rectangle };

@@ -8,7 +8,6 @@ using Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields;
 using Torlatix.WelleLia.Verification.ScriptRules.FormatParsers;
 using Torlatix.WelleLia.Verification.ScriptRules.RunnerContext;
 using Autofac;
-using Microsoft.Ajax.Utilities;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Infrastructure
 {
@@ -44,7 +43,8 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Infrastru
           ParserType = parser
         })).ToDictionary(pair => pair.TextType, pair => pair.ParserType);
 
-      parserTypes.ForEach(parser => builder.RegisterType(parser).AsSelf().SingleInstance());
+      foreach (var parser in parserTypes)
+        builder.RegisterType(parser).AsSelf().SingleInstance();
 
       builder.Register<Func<Document, int, IFormatParser<FormattedValueBase>>>(context =>
       {

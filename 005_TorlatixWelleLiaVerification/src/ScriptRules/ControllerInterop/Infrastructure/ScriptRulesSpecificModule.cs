@@ -135,7 +135,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Infrastru
                 return (Template template) => ctx.Resolve<IDocumentDefinitionInfo>(new NamedParameter("template", template));
             });
 
-            builder.RegisterType<StageInfo>().As<IStageInfo>();
+            builder.RegisterType<ExternalContext.StageInfo>().As<IStageInfo>();
             builder.Register<System.Func<int, int, IStageInfo>>(context =>
             {
                 var ctx = context.Resolve<IComponentContext>();
