@@ -466,7 +466,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalC
         /// <summary>
         /// Содержит ошибки, обнаруженные на ключевых полях, из которых не удалось собрать документ.
         /// </summary>
-        public IAssemblingErrors AssemblingErrors => new AssemblingErrors(DocumentModel.Errors.Values.OfType<KeyFieldAssemblingError>(), FileServiceDocument.AssemblingErrors.Where(error => error.Type != AssemblingErrorType.KeyValuesMismatch));
+        public IAssemblingErrors AssemblingErrors => new AssemblingErrors(DocumentModel.Errors.Values.OfType<Models.Document.Errors.KeyFieldAssemblingError>(), FileServiceDocument.AssemblingErrors.Where(error => error.Type != AssemblingErrorType.KeyValuesMismatch));
         // KeyValuesMismatch бывают не только у ключевых, но и у страниц
         /// RemoteDisabled
         /// <summary>

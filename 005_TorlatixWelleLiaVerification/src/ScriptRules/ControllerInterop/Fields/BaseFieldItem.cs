@@ -17,6 +17,8 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
     using Models.Document.Rules;
     using RunnerContext;
     using ExecutionContext = RunnerContext.ExecutionContext;
+    using ErrorSeverity = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.ErrorSeverity;
+    using RegionStatus = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.RegionStatus;
 
     public abstract class BaseFieldItem : IField
     {

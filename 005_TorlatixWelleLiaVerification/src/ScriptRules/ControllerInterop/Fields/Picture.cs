@@ -1,6 +1,5 @@
 using Torlatix.WelleLia.Verification.Models.Document;
 using Torlatix.WelleLia.Verification.Models.Document.Regions;
-using Torlatix.WelleLia.Verification.Models.Document.Regions.Views;
 using Torlatix.WelleLia.Verification.ScriptRules.RunnerContext;
 using Autofac.Core;
 using TORLATIX.WelleLia;

@@ -9,6 +9,7 @@ using Torlatix.WelleLia.Verification.ScriptRules.RunnerContext;
 using System;
 using System.Linq;
 using Torlatix.WelleLia.Verification.Models.Document.Regions;
+using RegionStatus = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.RegionStatus;
 
 #endregion
 

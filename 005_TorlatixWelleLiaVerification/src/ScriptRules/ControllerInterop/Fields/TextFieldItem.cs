@@ -7,6 +7,7 @@ using Autofac;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SuggestType = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.SuggestType;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
 {
