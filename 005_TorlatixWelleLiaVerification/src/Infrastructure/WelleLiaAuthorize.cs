@@ -54,7 +54,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
                     sessionId = runSync(() => sessionRepository.OpenSessionAsync(requestSessionId,
                         authInfoStorage.CurrentProject.Id, authInfoStorage.CurrentRole.Type, user.Id));
                     authInfoStorage.IsNewSession = sessionId != requestSessionId;
-                    httpContext.Response.Headers[SessionIdHeader] = sessionId.ToString();
+                    httpContext.Response.AppendHeader(SessionIdHeader, sessionId.ToString());
                 }
             }
 
