@@ -1,20 +1,152 @@
-using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
-using Rules = Torlatix.WelleLia.Verification.App_GlobalResources.Rules;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading.Tasks;
+using System.Xml.Serialization;
+using System;
+using Autofac;
+using Microsoft.CSharp;
+using Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces;
+using Torlatix.WelleLia.Verification.BusinessLogic.UserSettings;
 using Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme;
+using Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory.Converters;
 using Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory;
+using Torlatix.WelleLia.Verification.Models.Document.Fields;
 using Torlatix.WelleLia.Verification.Models.Document.Validators;
+using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.Verification.ScriptRules.FormatParsers;
+using Torlatix.WelleLia.Verification.ScriptRules.RunnerContext;
+using Torlatix.WelleLia.Verification.ScriptRules;
+using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using Xunit;
+using ProjectInformation = Torlatix.WelleLia.Verification.BusinessModels.ServiceModels.ProjectInformation;
+using Role = Torlatix.WelleLia.Verification.BusinessModels.ServiceModels.Role;
+using Rules = Torlatix.WelleLia.Verification.App_GlobalResources.Rules;
 using TemplateDateFormat = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.DateTimeFormat;
 using TemplateDateRecordFormat = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.DateTimeRecordFormat;
+using Document = Torlatix.WelleLia.Verification.Models.Document.Document;
+using ServiceDocument = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.Document;
+using ScriptRule = Torlatix.WelleLia.Verification.Models.Document.Rules.ScriptRule;
 
 /// <summary>
-/// Script rules: the format parsers that read and write a text field's value for scripts.
+/// Script rules: a rule's compiled script run by ScriptRulesRunner in its own application domain
+/// against the document, and the format parsers that read and write a text field's value for scripts.
 /// </summary>
 public class ScriptRulesTests
 {
+    /// <summary>
+    /// The invoice document as the document model builds it from its template and data; the
+    /// template's script rule 9 (alias "number" for the field Number) is given its assembly file.
+    /// </summary>
+    private static Document Invoice(string scriptFile)
+    {
+        var template = ReadXml<DocumentDefinition>("InvoiceTemplate.xml");
+        template.Assemblies = new Assemblies { ScriptRule = new[] { new ScriptRuleAssembly { RuleDefRef = @"1\2\9", FileName = scriptFile } } };
+        var validatorFactory = new ValidatorFactory();
+        var mapCreator = new FieldMapCreator(new FieldFactory(new FieldCreators()), new RegionFactory(), validatorFactory, new FieldValueFactory());
+        var builder = new DocumentBuilder(new DocumentConverters(), new DocumentMapsBuilder(new ErrorFactory(), mapCreator), new RuleMapBuilder(),
+            new RuleExtractor(new RuleFactory(new RuleCreators())), new TemplateInfoExtractor(validatorFactory), new RuleLockExtractor(), new FieldLinksAnalyzer());
+        return new DocumentBuildDirector(builder).Construct(ReadXml<ServiceDocument>("InvoiceDocument.xml"), template);
+    }
+
+    private static T ReadXml<T>(string name)
+    {
+        using (var reader = File.OpenText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name)))
+            return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+    }
+
+    /// <summary>
+    /// A rule script as the template designer compiles it, against the scripting interop.
+    /// </summary>
+    private static byte[] Compile(string execute)
+    {
+        var parameters = new CompilerParameters { OutputAssembly = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dll") };
+        parameters.ReferencedAssemblies.Add(typeof(TORLATIX.WelleLia.IRuleContext).Assembly.Location);
+        var source = "using TORLATIX.WelleLia; public class NumberOnFile { public void Execute(IRuleContext context) { " + execute + " } }";
+        var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, source);
+        Assert.False(compiled.Errors.HasErrors, string.Join("\n", compiled.Errors.Cast<CompilerError>()));
+        var bytes = File.ReadAllBytes(compiled.PathToAssembly);
+        File.Delete(compiled.PathToAssembly);
+        return bytes;
+    }
+
+    /// <summary>
+    /// The file service as the runner sees it: it hands over the template's files by name.
+    /// </summary>
+    private sealed class TemplateFiles : RealProxy
+    {
+        private readonly Dictionary<string, byte[]> _files;
+
+        private TemplateFiles(Dictionary<string, byte[]> files) : base(typeof(IFileServiceWrapper)) => _files = files;
+
+        public static IFileServiceWrapper Create(Dictionary<string, byte[]> files) => (IFileServiceWrapper)new TemplateFiles(files).GetTransparentProxy();
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            if (call.MethodName != nameof(IFileServiceWrapper.LoadTemplateVersionedFileAsync))
+                return new ReturnMessage(new NotSupportedException(call.MethodName), call);
+            return new ReturnMessage(Task.FromResult(_files[(string)call.Args[4]]), null, 0, call.LogicalCallContext, call);
+        }
+    }
+
+    [Serializable]
+    private sealed class Request : IHttpContextProvider
+    {
+        public string Scheme => "http";
+        public bool IsWinAuth => false;
+        public System.Security.Principal.IIdentity Identity => null;
+        public string Tenant => null;
+        public string UserHostAddress => "127.0.0.1";
+        public Dictionary<string, string> GetAdditionalHeaders(string[] additionalHeaders = null) => new Dictionary<string, string>();
+    }
+
+    public static TheoryData<string, string, bool, string> Scripts => new TheoryData<string, string, bool, string>
+    {
+        // The rule writes its field and fails the check with its own message.
+        { "var number = context.Field(\"number\"); number.Text = number.Text + \"/2024\"; context.CheckSucceeded = false; context.ErrorMessage = \"Invoice \" + number.Text + \" is not on file\";",
+            "A-17/2024", true, "Invoice A-17/2024 is not on file" },
+        // A field the rule settings do not name fails the check with the script API's message.
+        { "context.Field(\"supplier\").Text = \"Acme\";",
+            "A-17", false, "Script: " + Rules.ScriptFieldWithNameXNotFound.Replace("%0", "supplier") + " at TORLATIX.WelleLia.IField.Field(String _name)" },
+    };
+
+    [Theory]
+    [MemberData(nameof(Scripts))]
+    public async Task ScriptRuleRunsAgainstTheDocumentAndReportsBack(string execute, string number, bool changed, string error)
+    {
+        var document = Invoice("NumberOnFile.dll");
+        var ruleId = document.Rules.Single(rule => rule.Value is ScriptRule).Key;
+        var numberField = (TextField)document.Fields.Values.Single(field => field.FieldIdPath == @"1\2");
+        var fileService = TemplateFiles.Create(new Dictionary<string, byte[]> { ["NumberOnFile.dll"] = Compile(execute) });
+        var config = new CommonConfig { ScriptAppDomainCacheLimit = 1, ApplicationServer = "127.0.0.1:8081" };
+        var auth = new AuthInfoStorage
+        {
+            AuthTicket = "operator", CurrentRequestSessionId = 5, CurrentProject = new ProjectInformation { Id = 1 },
+            CurrentRole = new Role { Id = 2 }, User = new WelleliaUser(3, "operator", "Olga Operator")
+        };
+        var contexts = new ContainerBuilder();
+        contexts.RegisterType<FcAuthAppDomainCreationContext>().Keyed<IAppDomainCreationContext>("FcAuthAppDomainCreationContext");
+
+        ScriptRulesResult result;
+        using (var scope = contexts.Build())
+        using (var storage = new ScriptsStorage(new AppDomainCreationContextFactory(scope), config))
+        {
+            result = await new ScriptRulesRunner(fileService, config, auth, storage).RunScriptRule(new Request(), 1001, 0, document,
+                new RuleInfo { RuleId = ruleId, RuleContext = new[] { numberField.UniqueId }, ActiveFieldId = numberField.UniqueId });
+        }
+
+        var value = (TextFieldValue)result.Document.FieldValueChunks[result.Document.FieldsMap[numberField.UniqueId].ParentFieldId][numberField.UniqueId];
+        Assert.Equal(number, value.Value);
+        Assert.Equal(changed, result.StructureChanges.FieldsChanges.ChangedElementsIds.Contains(numberField.UniqueId));
+        var check = result.StructureChanges.Errors[numberField.UniqueId];
+        Assert.True(check.HasError);
+        Assert.Equal(error, check.ErrorMessage);
+    }
+
     private static readonly DocumentDefinition Definition = new DocumentDefinition { CurrencySymbols = new CurrencySymbols { Symbol = new[] { "$", "US$" } } };
 
     /// <summary>
