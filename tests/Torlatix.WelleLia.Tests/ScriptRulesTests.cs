@@ -61,7 +61,7 @@ public class ScriptRulesTests
     /// <summary>
     /// A rule script as the template designer compiles it, against the scripting interop.
     /// </summary>
-    private static byte[] Compile(string execute)
+    internal static byte[] Compile(string execute)
     {
         var parameters = new CompilerParameters { OutputAssembly = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dll") };
         parameters.ReferencedAssemblies.Add(typeof(TORLATIX.WelleLia.IRuleContext).Assembly.Location);

@@ -354,9 +354,9 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
             // Identity is null when the request has no user.
             Identity = httpContext.User?.Identity;
             Tenant = httpContext.Request.GetTenant();
-            // Only the reference to the header collection is kept. It is not copied into a new
-            // collection.
-            _headers = httpContext.Request.Headers;
+            // The headers are copied into a plain collection: the provider is serialized into script
+            // rule domains, and the request's own header collection is not serializable under Mono.
+            _headers = new System.Collections.Specialized.NameValueCollection(System.StringComparer.OrdinalIgnoreCase) { httpContext.Request.Headers };
             UserHostAddress = httpContext.Request.UserHostAddress;
         }
 
