@@ -145,9 +145,11 @@ public class SiteTests
     {
         using (var browser = new Browser())
         {
-            Assert.Contains("<h1 id=\"queueName\">Verification</h1>", await browser.Text("/Tasks?projectId=1&roleId=11&stageId=500"));
+            // Queues and task requests name stages by their Id (103: project 1's verification stage).
+            Assert.Contains("<h1 id=\"queueName\">Verification</h1>", await browser.Text("/Tasks?projectId=1&roleId=11&stageId=103"));
             Assert.Equal(0, (int)(await browser.Json("/Task/CountPostponed?projectId=1&roleId=11"))["Result"]);
-            Assert.IsType<JArray>((await browser.Json("/Task/GetTasksOnStages?projectId=1&roleId=11&stageIds=500"))["Result"]);
+            var task = (await browser.Json("/Task/GetTasksOnStages?projectId=1&roleId=11&stageIds=103"))["Result"].Single();
+            Assert.Equal((1301, 1001, 103, "Verification"), ((int)task["Id"], (int)task["BatchId"], (int)task["StageId"], (string)task["QueueName"]));
         }
     }
 
@@ -191,7 +193,11 @@ public class SiteTests
     public async Task J07_capture_main_page()
     {
         using (var browser = new Browser(ajax: false))
-            Assert.Contains("data-project-guid=\"6F1C2B1E-4C1A-4D2E-9A61-0C6A7C1E1A01\"", await browser.Text("/Main/Index?projectId=1&roleId=11"));
+        {
+            var html = await browser.Text("/Main/Index?projectId=1&roleId=11");
+            Assert.Contains("data-project-guid=\"6F1C2B1E-4C1A-4D2E-9A61-0C6A7C1E1A01\"", html);
+            Assert.Contains("<li data-batch-type-id=\"1\">Invoices</li>", html);
+        }
     }
 
     [Fact]
@@ -292,7 +298,7 @@ public class SiteTests
     {
         using (var browser = new Browser())
         {
-            var response = await browser.Send(HttpMethod.Get, "/Task/GetTask?projectId=1&roleId=11&stageId=500");
+            var response = await browser.Send(HttpMethod.Get, "/Task/GetTask?projectId=1&roleId=11&stageId=103");
             Assert.Equal(HttpStatusCode.PaymentRequired, response.StatusCode);
         }
     }

@@ -153,15 +153,15 @@ namespace AppServer
         {
             var session = Store.RequireSession(sessionId);
             var project = Store.Projects.FirstOrDefault(p => p.Id == projectId);
+            // One queue per stage, known by the stage's Id (the client matches Queue.Id with ProcessingStage.Id).
             return Store.Stages.Where(s => s.ProjectId == projectId && QueueStageTypes.Contains(s.Type))
-                .GroupBy(s => s.ExternalId).Select(g => g.First())
                 .Select(stage =>
                 {
-                    var tasks = Store.Tasks.Where(t => !t.IsSubtask && t.Info.ProjectId == projectId && t.Info.StageExternalId == stage.ExternalId).ToList();
+                    var tasks = Store.Tasks.Where(t => Visible(t, projectId) && StageIdOf(t) == stage.Id).ToList();
                     var waiting = tasks.Where(t => t.Info.Status == StatusWaiting).ToList();
                     return new Queue
                     {
-                        Id = stage.ExternalId,
+                        Id = stage.Id,
                         Name = stage.Name,
                         ParentName = project?.Name,
                         StageType = stage.Type,
@@ -444,6 +444,9 @@ namespace AppServer
 
         static bool Visible(TaskRec task, int projectId) => !task.IsSubtask && task.Info.ProjectId == projectId;
 
+        /// <summary>The Id of the task's stage: queue ids and the stageIds of task requests are stage Ids.</summary>
+        static int StageIdOf(TaskRec task) => Store.FindStage(task.Info.ProjectId, task.Info.BatchTypeId, task.Info.StageExternalId)?.Id ?? 0;
+
         /// <summary>A waiting task this session may take: not assigned to another user, preprocessed when asked.</summary>
         static bool Takeable(TaskRec task, Session session, bool onlyPreprocessedTasks, bool onlyPrivateBatches) =>
             task.Info.Status == StatusWaiting && task.OpenedBySession == 0 &&
@@ -489,7 +492,7 @@ namespace AppServer
         public Task[] GetAvailableTasksByStageIdEx(int sessionId, int projectId, int[] stageIds, RegistrationProperty[] filterRegParams, bool onlyPrivateBatches)
         {
             var session = Store.RequireSession(sessionId);
-            return Store.Tasks.Where(t => Visible(t, projectId) && (stageIds == null || stageIds.Length == 0 || stageIds.Contains(t.Info.StageExternalId)) &&
+            return Store.Tasks.Where(t => Visible(t, projectId) && (stageIds == null || stageIds.Length == 0 || stageIds.Contains(StageIdOf(t))) &&
                                           Takeable(t, session, false, onlyPrivateBatches) &&
                                           MatchesProperties(Store.FindBatch(t.Info.BatchId)?.Properties, filterRegParams))
                 .Select(Info).ToArray();
@@ -505,7 +508,7 @@ namespace AppServer
         public int GetTaskByStageId(int sessionId, int projectId, int[] stageIds, bool onlyPreprocessedTasks, bool onlyPrivateBatches)
         {
             var session = Store.RequireSession(sessionId);
-            return First(Store.Tasks.Where(t => Visible(t, projectId) && (stageIds == null || stageIds.Length == 0 || stageIds.Contains(t.Info.StageExternalId)) &&
+            return First(Store.Tasks.Where(t => Visible(t, projectId) && (stageIds == null || stageIds.Length == 0 || stageIds.Contains(StageIdOf(t))) &&
                                                 Takeable(t, session, onlyPreprocessedTasks, onlyPrivateBatches)), session);
         }
 
