@@ -29,7 +29,7 @@ public class AppServerClientTests
     static readonly IHttpContextProvider Request = new DefaultHttpContextProvider(
         new HttpContext(new HttpRequest("", "http://127.0.0.1:8080/", ""), new HttpResponse(TextWriter.Null)));
 
-    static ApplicationServiceWrapperBase Server(AuthInfoStorage storage) =>
+    internal static ApplicationServiceWrapperBase Server(AuthInfoStorage storage) =>
         new ApplicationServiceWrapperBase(Request, storage, Settings.Create(), Station);
 
     [Theory]

@@ -19,7 +19,7 @@ public class SiteTests
     static readonly Uri Site = new Uri("http://127.0.0.1:8080/");
 
     /// <summary>A browser signed in as the login, or anonymous; redirects are not followed.</summary>
-    sealed class Browser : IDisposable
+    internal sealed class Browser : IDisposable
     {
         readonly HttpClient _client;
         readonly bool _ajax;

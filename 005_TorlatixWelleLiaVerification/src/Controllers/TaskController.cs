@@ -555,7 +555,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
         [HttpPost]
         [JsonHandleError]
         [ValidateAntiForgeryToken]
-        public async Task<JsonResult> RecognizeDocuments(RecognizeDocumentsModel recognitionModel)
+        public async Task<ActionResult> RecognizeDocuments(RecognizeDocumentsModel recognitionModel)
         {
             if (recognitionModel?.DocumentsDescriptions == null || recognitionModel.DocumentsToRecognize == null)
             {
@@ -594,7 +594,8 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 _authInfoStorage.User.Id,
                 _authInfoStorage.User.FullName, _authInfoStorage.CurrentRequestSessionId, _authInfoStorage.CurrentRole, true).ConfigureAwait(false);
 
-            return Infrastructure.JsonTools.GetResult(result, JsonRequestBehavior.AllowGet);
+            // The task data answered as GetTask answers it: its int-keyed dictionaries need the JSON.NET writer.
+            return Ok(result);
         }
 
         [HttpPost]
