@@ -15,9 +15,9 @@ namespace Torlatix.WelleLia.ScanStation.Infrastructure.ModelBinders
 			int batchId = -1;
 			try
 			{
-				// A missing batchId throws on RawValue, and a non-numeric one throws in Parse;
+				// A missing batchId throws on AttemptedValue, and a non-numeric one throws in Parse;
 				// both make the whole model null.
-				batchId = int.Parse(bindingContext.ValueProvider.GetValue("batchId").RawValue as string);
+				batchId = int.Parse(bindingContext.ValueProvider.GetValue("batchId").AttemptedValue);
 			}
 			catch (Exception)
 			{
@@ -27,7 +27,7 @@ namespace Torlatix.WelleLia.ScanStation.Infrastructure.ModelBinders
 			string projectGuid = string.Empty;
 			try
 			{
-				projectGuid = bindingContext.ValueProvider.GetValue("projectGuid").RawValue as string;
+				projectGuid = bindingContext.ValueProvider.GetValue("projectGuid").AttemptedValue;
 			}
 			catch (Exception)
 			{
