@@ -6,6 +6,7 @@ using Torlatix.WelleLia.Verification.BusinessLogic;
 using Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces;
 using Torlatix.WelleLia.Verification.BusinessModels;
 using Torlatix.WelleLia.Verification.Infrastructure;
+using Torlatix.WelleLia.WebCommon.ViewModels.Common;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
 
 namespace Torlatix.WelleLia.ScanStation.Controllers

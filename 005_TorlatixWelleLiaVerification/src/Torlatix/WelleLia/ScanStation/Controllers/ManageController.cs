@@ -8,15 +8,10 @@ using Torlatix.WelleLia.ScanStation.Infrastructure.ModelBinders;
 using Torlatix.WelleLia.ScanStation.Models.BatchModels;
 using Torlatix.WelleLia.Verification.App_GlobalResources;
 using Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces;
-using Torlatix.WelleLia.Verification.BusinessLogic.UserSettings.ResultServices;
 using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.ActionResults;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.Attributes;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.Events;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.EventsLogger;
-using ErrorModel = Torlatix.WelleLia.WebCommonNew.ServerTools.ErrorModel;
+using ErrorModel = Torlatix.WelleLia.WebCommon.ViewModels.Common.ErrorModel;
 
 namespace Torlatix.WelleLia.ScanStation.Controllers
 {

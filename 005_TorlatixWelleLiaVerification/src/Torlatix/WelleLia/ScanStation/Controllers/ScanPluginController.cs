@@ -7,14 +7,11 @@ using System.Web.Mvc;
 using Torlatix.WelleLia.ScanStation.Infrastructure.ModelBinders;
 using Torlatix.WelleLia.ScanStation.Models.BatchModels;
 using Torlatix.WelleLia.Verification.BusinessLogic.UserSettings;
-using Torlatix.WelleLia.Verification.BusinessLogic.UserSettings.ResultServices;
 using Torlatix.WelleLia.Verification.BusinessModels;
 using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.Verification.Properties;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.ActionResults;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.Attributes;
 
 namespace Torlatix.WelleLia.ScanStation.Controllers
 {
