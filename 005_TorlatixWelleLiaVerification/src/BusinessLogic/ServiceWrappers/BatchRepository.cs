@@ -11,6 +11,8 @@ using System.IO.Compression;
 using System.Linq;
 using System.Threading.Tasks;
 using CSharpFunctionalExtensions;
+using Task = System.Threading.Tasks.Task;
+using RegistrationProperty = Torlatix.WelleLia.Verification.BusinessModels.ServiceModels.RegistrationProperty;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 {
