@@ -17,6 +17,8 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
     using Models.Document.Rules;
     using RunnerContext;
     using ExecutionContext = RunnerContext.ExecutionContext;
+    using ErrorSeverity = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.ErrorSeverity;
+    using RegionStatus = Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme.RegionStatus;
 
     public abstract class BaseFieldItem : IField
     {
@@ -744,7 +746,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
 
             result.IsNew = true;
             result.IsVisible = true;
-            result.PageId = ((Page)page).PageId;
+            result.PageId = ((ExternalContext.Page)page).PageId;
             result.Status = RegionStatus.NotRecognized;
             result.Type = RegionType.TextRegion;
             result.Coordinates = new[] { rectangle };
