@@ -1,16 +1,20 @@
-using System.Collections.Specialized;
+using System;
 using System.Globalization;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
+using Newtonsoft.Json.Linq;
 using Torlatix.WelleLia.ScanStation.Infrastructure.ModelBinders;
 using Torlatix.WelleLia.ScanStation.Models.BatchModels;
 using Xunit;
 
 namespace Torlatix.WelleLia.Tests
 {
-    public class ScanStationTests
+    public class ScanStationBinderTests
     {
         static ModelBindingContext Context<T>(IValueProvider values) => new ModelBindingContext
         {
@@ -64,6 +68,114 @@ namespace Torlatix.WelleLia.Tests
                 .BindModel(new ControllerContext(), Context<BatchRepresentationModel>(new DictionaryValueProvider<object>(route, CultureInfo.InvariantCulture)));
 
             Assert.Equal("12|ABC|NoMode", $"{model.BatchId}|{model.ProjectGuid}|{model.OpenMode}");
+        }
+    }
+
+    /// <summary>
+    /// The scan station's jobs through HTTP to the site the test command starts (127.0.0.1:8080), the site to the
+    /// stand-in's seed: admin is administrator of Invoices (1) and Contracts (2), senior a senior verifier of Invoices.
+    /// The site is a web verification station, so the scan station's controllers answer on its common route.
+    /// </summary>
+    [Collection(nameof(AppServerCollection))]
+    public class ScanStationTests
+    {
+        const string Invoices = "6f1c2b1e-4c1a-4d2e-9a61-0c6a7c1e1a01";
+
+        static async Task<HttpResponseMessage> Get(string login, string url)
+        {
+            var cookies = new CookieContainer();
+            var site = new Uri("http://127.0.0.1:8080/");
+            cookies.Add(site, new Cookie("WelleLiaTmpPrn", "Ticket=" + login));
+            using (var client = new HttpClient(new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = false }) { BaseAddress = site })
+            {
+                var response = await client.GetAsync(url);
+                await response.Content.LoadIntoBufferAsync();
+                return response;
+            }
+        }
+
+        static async Task<string> Text(string login, string url)
+        {
+            var response = await Get(login, url);
+            var text = await response.Content.ReadAsStringAsync();
+            Assert.True(response.StatusCode == HttpStatusCode.OK, response.StatusCode + " " + url + ": " + text);
+            return text;
+        }
+
+        [Fact]
+        public async Task J28_project_list_links_each_project_of_the_web_launch_role()
+        {
+            var projects = JArray.Parse(await Text("admin", "/Project/GetAllProjects?projectGuid=" + Invoices.ToUpperInvariant()));
+
+            Assert.Equal(new[] { "Invoices", "Contracts" }, projects.Select(p => (string)p["Text"]));
+            Assert.Equal(Invoices, (string)projects[0]["Attribute"]);
+            Assert.Equal(new[] { true, false }, projects.Select(p => (bool)p["Selected"]));
+            Assert.Matches("^/Main(/Index)?\\?projectId=2$", (string)projects[1]["Value"]);
+            // A verifier holds no web-launch role.
+            Assert.Empty(JArray.Parse(await Text("operator", "/Project/GetAllProjects")));
+        }
+
+        [Fact]
+        public async Task J29_batches_page_of_a_project_and_who_may_edit_its_settings()
+        {
+            var html = await Text("senior", "/Batches/Index?projectGuid=" + Invoices.ToUpperInvariant());
+            Assert.Contains("<p id=\"projectGuid\">" + Invoices.ToUpperInvariant() + "</p>", html);
+            Assert.Matches("<pre id=\"eulaText\">\\S", html);
+
+            Assert.Equal("true", await Text("admin", "/Batches/CheckUserCanEditSettings?projectGuid=" + Invoices));
+            Assert.Equal("false", await Text("senior", "/Batches/CheckUserCanEditSettings?projectGuid=" + Invoices));
+        }
+
+        [Fact]
+        public async Task J30_open_or_create_a_batch_of_a_project()
+        {
+            var guid = Invoices.ToUpperInvariant();
+            var html = await Text("admin", "/Manage/OpenOrCreate?projectId=1&batchTypeName=Invoices&batchName=B7&regParam=Supplier:ACME");
+            Assert.Contains("<p id=\"projectGuid\">" + guid + "</p>", html);
+            Assert.Contains("<p id=\"batchTypeName\">Invoices</p>", html);
+            Assert.Contains("<li data-key=\"Supplier\">ACME</li>", html);
+            Assert.Contains("<p id=\"batchTypeName\"></p>", await Text("admin", "/Manage/Open?projectId=1&batchName=B7"));
+            Assert.Contains("<p id=\"batchName\">B7</p>", await Text("admin", "/Manage/GetRescan?projectId=1&batchName=B7"));
+
+            html = await Text("admin", "/Batch/Index?batchId=1001&projectGuid=" + guid + "&openMode=edit");
+            Assert.Contains("<p id=\"batchId\">1001</p>", html);
+            Assert.Contains("<p id=\"openMode\">Edit</p>", html);
+            Assert.Contains("<p id=\"isAdminUser\">True</p>", html);
+        }
+
+        [Theory]
+        [InlineData("admin", "/Manage/Create?projectId=1", "Parameter batchTypeName is missing.")]
+        [InlineData("admin", "/Manage/OpenOrCreate?projectId=x&batchTypeName=Invoices&regParam=Supplier", "Parameter projectId is missing.\nWrong value")]
+        [InlineData("senior", "/Manage/Open?projectId=1", "Invalid project ID &quot;1&quot;!")]
+        public async Task J30_batch_settings_refused_show_the_error_page(string login, string url, string message)
+        {
+            var html = await Text(login, url);
+            Assert.Contains("<p id=\"errorMessage\">" + message.Replace("\n", Environment.NewLine) + "</p>", html);
+        }
+
+        [Fact]
+        public async Task J31_scan_plugin_session_info_and_close()
+        {
+            var info = JToken.Parse(await Text("admin", "/ScanPlugin/StartPluginSessionInfo?projectGuid=" + Invoices));
+            Assert.Equal("1.0.0.0", (string)info["pluginVersion"]);
+            Assert.False((bool)info["useProxy"]);
+            var fields = ((string)info["temporarySessionInfo"]).Split('&').Select(HttpUtility.UrlDecode).ToArray();
+            Assert.Equal(new[] { "http://127.0.0.1:8081\\|/12", "", "Ticket=admin", Invoices.ToUpperInvariant(), "13", "12", "0", "true", "" }, fields);
+
+            var redirect = JToken.Parse(await Text("admin", "/ScanPlugin/StartPluginSessionInfo"));
+            Assert.Equal(303, (int)redirect["status"]);
+
+            Assert.Equal("", await Text("admin", "/ScanPlugin/CloseSession?sessId=1"));
+        }
+
+        [Fact]
+        public async Task Scan_station_login_names_the_user_and_logs_off()
+        {
+            Assert.Equal("\"Anna Admin\"", await Text("admin", "/Login/CurrentUserName"));
+
+            var logoff = await Get("admin", "/Login/Logoff");
+            Assert.Equal(HttpStatusCode.Found, logoff.StatusCode);
+            Assert.EndsWith("/Login/", logoff.Headers.Location.OriginalString);
         }
     }
 }
