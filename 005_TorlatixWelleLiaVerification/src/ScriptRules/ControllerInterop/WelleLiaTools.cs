@@ -117,6 +117,6 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop
 		/// </summary>
 		public IScriptDefinitionContext ScriptContext => _scriptDefinitionContextFactory.Invoke(ScriptRulesResult.Document.TemplateId);
 
-		public IProperties LocalizedStrings => new Properties(LocalizationProperties?.Select(pair => (pair.Key, pair.Value)) ?? Enumerable.Empty<(string, string)>());
+		public IProperties LocalizedStrings => new ExternalContext.Properties(LocalizationProperties?.Select(pair => (pair.Key, pair.Value)) ?? Enumerable.Empty<(string, string)>());
 	}
 }
