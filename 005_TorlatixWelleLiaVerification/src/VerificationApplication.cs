@@ -18,6 +18,7 @@ using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.WebCommon;
 using Torlatix.WelleLia.WebCommon.Infrastructure.Logging;
+using Torlatix.WelleLia.WebCommon.ViewModels.Common;
 using Torlatix.WelleLia.WebCommonNew;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using Autofac;
@@ -64,6 +65,14 @@ namespace Torlatix.WelleLia.Verification
             Torlatix.WelleLia.BatchEditorNew.AppStart.Start();
             Torlatix.WelleLia.DocumentEditor.AppStart.Start();
             Torlatix.WelleLia.BatchLayout.AppStart.Start();
+            // The precompiled-page engines read the request, which the host gives to the start
+            // that the first request triggers.
+            RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.ContextMenu.RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.BatchEditor.RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.BatchEditorNew.RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.DocumentEditor.RazorGeneratorMvcStart.Start();
+            Torlatix.WelleLia.BatchLayout.RazorGeneratorMvcStart.Start();
             // StationType comes from the container, so it must be registered in ServicesConfig
             // before area and route registration reads it.
             var stationType = container.Resolve<StationType>();
@@ -81,12 +90,9 @@ namespace Torlatix.WelleLia.Verification
 
             var correlationId = Context.GetCorrelationId();
 
-            // The header is added when headers are sent, so it is present however the response
-            // ends. The lambda captures the id taken at request begin.
-            Response.AddOnSendingHeaders((ctx) =>
-            {
-                ctx.Response.Headers.Add("X-Request-ID", correlationId);
-            });
+            // The header is added at request begin, so it is present however the response ends:
+            // the Mono host has no hook for the moment the headers are sent.
+            Response.AppendHeader("X-Request-ID", correlationId);
 
             var authInfoStorage = DependencyResolver.Current.GetService<IVerificationAuthInfoStorage>();
             if (config.UseAuthenticationTicket)
@@ -113,6 +119,14 @@ namespace Torlatix.WelleLia.Verification
                 return;
             }
 
+            secureCookies();
+        }
+
+        /// <summary>
+        /// A method of its own, so that a host without SameSite (Mono) loads it only for HTTPS.
+        /// </summary>
+        private void secureCookies()
+        {
             foreach (var key in Response.Cookies.AllKeys)
             {
                 var cookie = Response.Cookies[key];

@@ -21,6 +21,9 @@ using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.WebCommon.ServerTools;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
+using JsonHandleErrorAttribute = Torlatix.WelleLia.WebCommonNew.ServerTools.JsonHandleErrorAttribute;
+using LanguagesTools = Torlatix.WelleLia.WebCommonNew.ServerTools.LanguagesTools;
+using RedirectingException = Torlatix.WelleLia.WebCommonNew.ServerTools.RedirectingException;
 using NLog;
 
 namespace Torlatix.WelleLia.Verification.Controllers
@@ -285,7 +288,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 
 			try
 			{
-				await _licenseManager.UpdateCurrentLicenseAsync(_authInfoStorage.CurrentRequestSessionId).ConfigureAwait(false);
+				await _licenseManager.UpdateCurrentLicenseAsync(_authInfoStorage.CurrentRequestSessionId, false).ConfigureAwait(false);
 			}
 			catch (InvalidOperationException ex)
 			{

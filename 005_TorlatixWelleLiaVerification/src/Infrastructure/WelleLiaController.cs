@@ -19,6 +19,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
         private const string TokenCookieAnnex = "Ticket=";
         private const string SessionCookieName = "SessionInfo";
         private const string UserActivityCookieName = "UserActivity";
+        protected const string UtcCookieFormat = "yyyy-MM-ddTHH:mm:ssZ";
 
         /// <summary>
         /// These helpers always return JSON with the given status code, so clients read the outcome
@@ -26,17 +27,17 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
         /// </summary>
         protected ActionResult Ok(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.OK);
+            return new JsonStatusResult(data, HttpStatusCode.OK, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult BadRequest(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.BadRequest);
+            return new JsonStatusResult(data, HttpStatusCode.BadRequest, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult PaymentRequired(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.PaymentRequired);
+            return new JsonStatusResult(data, HttpStatusCode.PaymentRequired, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -48,27 +49,27 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
             return new JsonStatusResult(new UnauthorizedResponseBody()
             {
                 Result = UnauthorizedResponseType.Unauthenticated,
-            }, HttpStatusCode.Forbidden);
+            }, HttpStatusCode.Forbidden, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult NotFound(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.NotFound);
+            return new JsonStatusResult(data, HttpStatusCode.NotFound, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult NotAcceptable(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.NotAcceptable);
+            return new JsonStatusResult(data, HttpStatusCode.NotAcceptable, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult RequestTimeout(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.RequestTimeout);
+            return new JsonStatusResult(data, HttpStatusCode.RequestTimeout, JsonRequestBehavior.AllowGet);
         }
 
         protected ActionResult InternalServerError(object data = null)
         {
-            return new JsonStatusResult(data, HttpStatusCode.InternalServerError);
+            return new JsonStatusResult(data, HttpStatusCode.InternalServerError, JsonRequestBehavior.AllowGet);
         }
         
         protected ActionResult RedirectToUrl(string url)
@@ -77,7 +78,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
             {
                 Message = url,
                 Result = UnauthorizedResponseType.Redirect
-            }, HttpStatusCode.Forbidden);
+            }, HttpStatusCode.Forbidden, JsonRequestBehavior.AllowGet);
         }
 
         //do some additional operations after controller's Action was executed
@@ -143,9 +144,9 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
                             // earlier in this request gets the expiry.
                             var cookie = Response.Cookies[sessionCookie] ?? new HttpCookie(sessionCookie) {HttpOnly = true};
                             cookie.Expires = DateTime.Now.AddDays(-1);
-                            HttpContext.Current.Request.Cookies.Remove(sessionCookie);
-                            HttpContext.Current.Request.Cookies.Set(cookie);
-                            HttpContext.Current.Response.Cookies.Set(cookie);
+                            System.Web.HttpContext.Current.Request.Cookies.Remove(sessionCookie);
+                            System.Web.HttpContext.Current.Request.Cookies.Set(cookie);
+                            System.Web.HttpContext.Current.Response.Cookies.Set(cookie);
                         }
                     }
                 }
@@ -154,13 +155,13 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
 
         private void setCookie(string cookieName, string cookieValue, bool requireSsl)
         {
-            if (HttpContext.Current != null)
+            if (System.Web.HttpContext.Current != null)
             {
                 try
                 {
                     // Writing to Request and Response keeps what later code reads this request the
                     // same as what the browser receives.
-                    var cookie = HttpContext.Current.Response.Cookies[cookieName] ?? new HttpCookie(cookieName);
+                    var cookie = System.Web.HttpContext.Current.Response.Cookies[cookieName] ?? new HttpCookie(cookieName);
 
                     cookie.HttpOnly = true;
                     cookie.Secure = requireSsl;
@@ -168,14 +169,33 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
                     //extend expiration for 4 hours
                     cookie.Expires = DateTime.Now.AddHours(4);
 
-                    HttpContext.Current.Request.Cookies.Remove(cookieName);
-                    HttpContext.Current.Request.Cookies.Set(cookie);
-                    HttpContext.Current.Response.Cookies.Set(cookie);
+                    System.Web.HttpContext.Current.Request.Cookies.Remove(cookieName);
+                    System.Web.HttpContext.Current.Request.Cookies.Set(cookie);
+                    System.Web.HttpContext.Current.Response.Cookies.Set(cookie);
                 }
                 catch (Exception Exp)
                 {
                     ApplicationLogger.WriteExceptionToLog(Exp);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The Mono host ends an asynchronous action on a pool thread with no current request, while
+        /// the filters, the dependency resolver and the pages read it; the request is made current
+        /// for that end.
+        /// </summary>
+        protected override void EndExecute(IAsyncResult asyncResult)
+        {
+            var current = System.Web.HttpContext.Current;
+            System.Web.HttpContext.Current = HttpContext.ApplicationInstance.Context;
+            try
+            {
+                base.EndExecute(asyncResult);
+            }
+            finally
+            {
+                System.Web.HttpContext.Current = current;
             }
         }
 
