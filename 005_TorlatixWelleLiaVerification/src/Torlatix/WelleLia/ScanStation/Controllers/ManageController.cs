@@ -127,5 +127,23 @@ namespace Torlatix.WelleLia.ScanStation.Controllers
 			// an unknown id and a forbidden one look the same to callers. The guid is upper-cased.
 			return projects.FirstOrDefault(proj => proj.Id == projectId)?.UniqueId.ToString().ToUpperInvariant();
 		}
+
+		/// <summary>
+		/// The Mono host ends an asynchronous action on a pool thread with no current request, while
+		/// the dependency resolver and the pages read it; the request is made current for that end.
+		/// </summary>
+		protected override void EndExecute(IAsyncResult asyncResult)
+		{
+			var current = System.Web.HttpContext.Current;
+			System.Web.HttpContext.Current = HttpContext.ApplicationInstance.Context;
+			try
+			{
+				base.EndExecute(asyncResult);
+			}
+			finally
+			{
+				System.Web.HttpContext.Current = current;
+			}
+		}
 	}
 }
