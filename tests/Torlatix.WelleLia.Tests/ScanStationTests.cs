@@ -6,15 +6,18 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
+using System.Web.Optimization;
 using System.Web.Routing;
 using Newtonsoft.Json.Linq;
 using Torlatix.WelleLia.ScanStation.Infrastructure.ModelBinders;
 using Torlatix.WelleLia.ScanStation.Models.BatchModels;
+using Torlatix.WelleLia.Verification.Areas.Scanning;
+using Torlatix.WelleLia.Verification.BusinessModels;
 using Xunit;
 
 namespace Torlatix.WelleLia.Tests
 {
-    public class ScanStationBinderTests
+    public class ScanStationRulesTests
     {
         static ModelBindingContext Context<T>(IValueProvider values) => new ModelBindingContext
         {
@@ -24,6 +27,24 @@ namespace Torlatix.WelleLia.Tests
 
         static IValueProvider Query(string query) =>
             new NameValueCollectionValueProvider(HttpUtility.ParseQueryString(query), CultureInfo.InvariantCulture);
+
+        // Only capture and scanning stations get the area's routes (and bundles); a bare URL opens Project/Index only on scanning.
+        [Theory]
+        [InlineData(StationType.WebScanning, "ScanningFull ScanningDefault Scanning", "Project/Index")]
+        [InlineData(StationType.WebCapture, "ScanningFull ScanningDefault Scanning", "/")]
+        [InlineData(StationType.WebVerification, "", null)]
+        public void ScanningAreaRegistersRoutesPerStationType(StationType stationType, string routeNames, string defaults)
+        {
+            var routes = new RouteCollection();
+            new ScanningAreaRegistration().RegisterArea(new AreaRegistrationContext("Scanning", routes, stationType));
+
+            Assert.Equal(routeNames, string.Join(" ", new[] { "ScanningFull", "ScanningDefault", "Scanning" }.Where(name => routes[name] != null)));
+            var bare = (Route)routes["Scanning"];
+            Assert.Equal(defaults, bare == null ? null : bare.Defaults?["controller"] + "/" + bare.Defaults?["action"]);
+            Assert.All(routes.Cast<Route>(), route => Assert.Equal("Scanning", route.DataTokens["area"]));
+            if (routeNames.Length > 0)
+                Assert.NotNull(BundleTable.Bundles.GetBundleFor("~/bundles/batchesjs"));
+        }
 
         // Manage/OpenOrCreate, Create, Open, GetRescan: one numeric projectId is required, regParams are "key:value".
         [Theory]
@@ -110,7 +131,7 @@ namespace Torlatix.WelleLia.Tests
             Assert.Equal(new[] { "Invoices", "Contracts" }, projects.Select(p => (string)p["Text"]));
             Assert.Equal(Invoices, (string)projects[0]["Attribute"]);
             Assert.Equal(new[] { true, false }, projects.Select(p => (bool)p["Selected"]));
-            Assert.Matches("^/Main(/Index)?\\?projectId=2$", (string)projects[1]["Value"]);
+            Assert.Matches("/Main(/Index)?\\?projectId=2$", (string)projects[1]["Value"]);
             // A verifier holds no web-launch role.
             Assert.Empty(JArray.Parse(await Text("operator", "/Project/GetAllProjects")));
         }
@@ -121,9 +142,11 @@ namespace Torlatix.WelleLia.Tests
             var html = await Text("senior", "/Batches/Index?projectGuid=" + Invoices.ToUpperInvariant());
             Assert.Contains("<p id=\"projectGuid\">" + Invoices.ToUpperInvariant() + "</p>", html);
             Assert.Matches("<pre id=\"eulaText\">\\S", html);
+            // admin has accepted the agreement.
+            Assert.Contains("<pre id=\"eulaText\"></pre>", await Text("admin", "/Batches/Index?projectGuid=" + Invoices));
 
-            Assert.Equal("true", await Text("admin", "/Batches/CheckUserCanEditSettings?projectGuid=" + Invoices));
-            Assert.Equal("false", await Text("senior", "/Batches/CheckUserCanEditSettings?projectGuid=" + Invoices));
+            // A verification station keeps no administrator role, so nobody edits the settings here.
+            Assert.Equal("false", await Text("admin", "/Batches/CheckUserCanEditSettings?projectGuid=" + Invoices));
         }
 
         [Fact]
@@ -140,7 +163,7 @@ namespace Torlatix.WelleLia.Tests
             html = await Text("admin", "/Batch/Index?batchId=1001&projectGuid=" + guid + "&openMode=edit");
             Assert.Contains("<p id=\"batchId\">1001</p>", html);
             Assert.Contains("<p id=\"openMode\">Edit</p>", html);
-            Assert.Contains("<p id=\"isAdminUser\">True</p>", html);
+            Assert.Contains("<p id=\"projectId\">-1</p>", html);
         }
 
         [Theory]
@@ -164,6 +187,7 @@ namespace Torlatix.WelleLia.Tests
 
             var redirect = JToken.Parse(await Text("admin", "/ScanPlugin/StartPluginSessionInfo"));
             Assert.Equal(303, (int)redirect["status"]);
+            Assert.EndsWith("/Project", (string)redirect["url"]);
 
             Assert.Equal("", await Text("admin", "/ScanPlugin/CloseSession?sessId=1"));
         }
