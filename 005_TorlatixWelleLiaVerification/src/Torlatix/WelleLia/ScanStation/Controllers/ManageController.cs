@@ -8,15 +8,10 @@ using Torlatix.WelleLia.ScanStation.Infrastructure.ModelBinders;
 using Torlatix.WelleLia.ScanStation.Models.BatchModels;
 using Torlatix.WelleLia.Verification.App_GlobalResources;
 using Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces;
-using Torlatix.WelleLia.Verification.BusinessLogic.UserSettings.ResultServices;
 using Torlatix.WelleLia.Verification.Infrastructure;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.ActionResults;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.Attributes;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.Events;
-using Torlatix.WelleLia.WebCommonNew.ServerTools.EventsLogger;
-using ErrorModel = Torlatix.WelleLia.WebCommonNew.ServerTools.ErrorModel;
+using ErrorModel = Torlatix.WelleLia.WebCommon.ViewModels.Common.ErrorModel;
 
 namespace Torlatix.WelleLia.ScanStation.Controllers
 {
@@ -131,6 +126,24 @@ namespace Torlatix.WelleLia.ScanStation.Controllers
 			// Returns null when the id is not among the projects the web-scanning role may use, so
 			// an unknown id and a forbidden one look the same to callers. The guid is upper-cased.
 			return projects.FirstOrDefault(proj => proj.Id == projectId)?.UniqueId.ToString().ToUpperInvariant();
+		}
+
+		/// <summary>
+		/// The Mono host ends an asynchronous action on a pool thread with no current request, while
+		/// the dependency resolver and the pages read it; the request is made current for that end.
+		/// </summary>
+		protected override void EndExecute(IAsyncResult asyncResult)
+		{
+			var current = System.Web.HttpContext.Current;
+			System.Web.HttpContext.Current = HttpContext.ApplicationInstance.Context;
+			try
+			{
+				base.EndExecute(asyncResult);
+			}
+			finally
+			{
+				System.Web.HttpContext.Current = current;
+			}
 		}
 	}
 }
