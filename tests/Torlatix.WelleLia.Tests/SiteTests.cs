@@ -190,6 +190,25 @@ public class SiteTests
     }
 
     [Fact]
+    public async Task J32_module_bundles_of_the_verification_page_are_served()
+    {
+        using (var browser = new Browser(ajax: false))
+        {
+            var html = await browser.Text("/Verify");
+            var urls = Regex.Matches(html, "<(?:script src|link href)=\"(/[^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).Where(url => !url.EndsWith(".js")).ToList();
+            Assert.Contains("/BatchEditorNew", urls);
+            Assert.Contains("/DocumentEditor/DocumentEditorCss", urls);
+            foreach (var url in urls)
+            {
+                var response = await browser.Send(HttpMethod.Get, url);
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.Contains(url.EndsWith("Css", StringComparison.OrdinalIgnoreCase) ? "text/css" : "javascript", response.Content.Headers.ContentType.MediaType);
+            }
+            Assert.Equal(HttpStatusCode.NotFound, (await browser.Send(HttpMethod.Get, "/BatchEditor/Scripts/missing.js")).StatusCode);
+        }
+    }
+
+    [Fact]
     public async Task J07_capture_main_page()
     {
         using (var browser = new Browser(ajax: false))
