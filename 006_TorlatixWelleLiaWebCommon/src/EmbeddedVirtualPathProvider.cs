@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -120,13 +121,22 @@ namespace Torlatix.WelleLia.WebCommon
 
 	internal static class EmbeddedResources
 	{
+		// Module assemblies once found. A loaded assembly never leaves the domain and later loads
+		// come after it, so a found assembly stays the answer; a miss is looked up again.
+		private static readonly ConcurrentDictionary<string, Assembly> modules = new ConcurrentDictionary<string, Assembly>(StringComparer.OrdinalIgnoreCase);
+
 		public static Assembly FindAssembly(string moduleName)
 		{
 			if (string.IsNullOrEmpty(moduleName))
 			{
 				return null;
 			}
-			return AppDomain.CurrentDomain.GetAssemblies()
+			Assembly found;
+			if (modules.TryGetValue(moduleName, out found))
+			{
+				return found;
+			}
+			found = AppDomain.CurrentDomain.GetAssemblies()
 				.Where(a => !a.IsDynamic)
 				.FirstOrDefault(a =>
 				{
@@ -134,6 +144,11 @@ namespace Torlatix.WelleLia.WebCommon
 					return name.Equals(moduleName, StringComparison.OrdinalIgnoreCase)
 						|| name.EndsWith("." + moduleName, StringComparison.OrdinalIgnoreCase);
 				});
+			if (found != null)
+			{
+				modules[moduleName] = found;
+			}
+			return found;
 		}
 
 		/// <summary>
