@@ -169,43 +169,37 @@ namespace AppServer
     /// <summary>Objects of the file service: (object type, object id, stream) with versions for templates.</summary>
     public sealed class FileStore
     {
-        readonly Dictionary<string, SortedDictionary<int, byte[]>> _objects = new Dictionary<string, SortedDictionary<int, byte[]>>();
-        readonly Dictionary<string, SortedSet<string>> _names = new Dictionary<string, SortedSet<string>>();
+        // Per object, its streams by name (case ignored, sorted), each with its versions.
+        readonly Dictionary<string, SortedDictionary<string, SortedDictionary<int, byte[]>>> _objects =
+            new Dictionary<string, SortedDictionary<string, SortedDictionary<int, byte[]>>>();
 
-        static string Key(FileServiceObjectType type, int objectId, string stream) =>
-            (int)type + "|" + objectId + "|" + (stream ?? "").ToLowerInvariant();
+        static string Key(FileServiceObjectType type, int objectId) => (int)type + "|" + objectId;
 
         // Only templates keep versions apart; every other object keeps its last saved content.
         static int Slot(FileServiceObjectType type, int version) => type == FileServiceObjectType.Template ? version : 0;
 
         public void Save(FileServiceObjectType type, int objectId, string stream, int version, byte[] content)
         {
-            var key = Key(type, objectId, stream);
-            if (!_objects.TryGetValue(key, out var versions))
-                _objects[key] = versions = new SortedDictionary<int, byte[]>();
+            if (!_objects.TryGetValue(Key(type, objectId), out var streams))
+                _objects[Key(type, objectId)] = streams = new SortedDictionary<string, SortedDictionary<int, byte[]>>(StringComparer.OrdinalIgnoreCase);
+            if (!streams.TryGetValue(stream ?? "", out var versions))
+                streams[stream ?? ""] = versions = new SortedDictionary<int, byte[]>();
             versions[Slot(type, version)] = content;
-            if (!_names.TryGetValue((int)type + "|" + objectId, out var names))
-                _names[(int)type + "|" + objectId] = names = new SortedSet<string>(StringComparer.OrdinalIgnoreCase);
-            names.Add(stream ?? "");
         }
 
         /// <summary>The exact version if it was saved, else the newest; null when nothing was saved.</summary>
         public byte[] Load(FileServiceObjectType type, int objectId, string stream, int version)
         {
-            if (!_objects.TryGetValue(Key(type, objectId, stream), out var versions) || versions.Count == 0)
+            if (!_objects.TryGetValue(Key(type, objectId), out var streams) || !streams.TryGetValue(stream ?? "", out var versions) || versions.Count == 0)
                 return null;
             return versions.TryGetValue(Slot(type, version), out var exact) ? exact : versions.Last().Value;
         }
 
-        public bool Remove(FileServiceObjectType type, int objectId, string stream)
-        {
-            if (_names.TryGetValue((int)type + "|" + objectId, out var names))
-                names.Remove(stream ?? "");
-            return _objects.Remove(Key(type, objectId, stream));
-        }
+        public bool Remove(FileServiceObjectType type, int objectId, string stream) =>
+            _objects.TryGetValue(Key(type, objectId), out var streams) && streams.Remove(stream ?? "");
 
         public string[] StreamNames(FileServiceObjectType type, int objectId) =>
-            _names.TryGetValue((int)type + "|" + objectId, out var names) ? names.ToArray() : new string[0];
+            _objects.TryGetValue(Key(type, objectId), out var streams) ? streams.Keys.ToArray() : new string[0];
     }
 
     public static class Store
