@@ -104,12 +104,9 @@ namespace Torlatix.WelleLia.Tests
 
         static async Task<HttpResponseMessage> Get(string login, string url)
         {
-            var cookies = new CookieContainer();
-            var site = new Uri("http://127.0.0.1:8080/");
-            cookies.Add(site, new Cookie("WelleLiaTmpPrn", "Ticket=" + login));
-            using (var client = new HttpClient(new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = false }) { BaseAddress = site })
+            using (var browser = new SiteTests.Browser(login, ajax: false))
             {
-                var response = await client.GetAsync(url);
+                var response = await browser.Send(HttpMethod.Get, url);
                 await response.Content.LoadIntoBufferAsync();
                 return response;
             }
@@ -117,10 +114,8 @@ namespace Torlatix.WelleLia.Tests
 
         static async Task<string> Text(string login, string url)
         {
-            var response = await Get(login, url);
-            var text = await response.Content.ReadAsStringAsync();
-            Assert.True(response.StatusCode == HttpStatusCode.OK, response.StatusCode + " " + url + ": " + text);
-            return text;
+            using (var browser = new SiteTests.Browser(login, ajax: false))
+                return await browser.Text(url);
         }
 
         [Fact]
