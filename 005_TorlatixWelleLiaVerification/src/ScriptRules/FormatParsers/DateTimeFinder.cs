@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Torlatix.WelleLia.Verification.Models.Document.Validators;
-using DateComponentsOrder = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.DateComponentsOrder;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers {
   public class DateTimeFinder {

@@ -1,5 +1,4 @@
 using Torlatix.WelleLia.Verification.Models.Document.Validators;
-using DateComponentsOrder = Torlatix.WelleLia.Verification.BusinessModels.TemplateScheme.DateComponentsOrder;
 
 namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 {
