@@ -187,11 +187,16 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
         /// </summary>
         protected override void EndExecute(IAsyncResult asyncResult)
         {
+            EndInRequest(HttpContext, () => base.EndExecute(asyncResult));
+        }
+
+        internal static void EndInRequest(HttpContextBase httpContext, Action end)
+        {
             var current = System.Web.HttpContext.Current;
-            System.Web.HttpContext.Current = HttpContext.ApplicationInstance.Context;
+            System.Web.HttpContext.Current = httpContext.ApplicationInstance.Context;
             try
             {
-                base.EndExecute(asyncResult);
+                end();
             }
             finally
             {

@@ -129,21 +129,11 @@ namespace Torlatix.WelleLia.ScanStation.Controllers
 		}
 
 		/// <summary>
-		/// The Mono host ends an asynchronous action on a pool thread with no current request, while
-		/// the dependency resolver and the pages read it; the request is made current for that end.
+		/// The request made current when an asynchronous action ends on Mono, as in WelleLiaController.
 		/// </summary>
 		protected override void EndExecute(IAsyncResult asyncResult)
 		{
-			var current = System.Web.HttpContext.Current;
-			System.Web.HttpContext.Current = HttpContext.ApplicationInstance.Context;
-			try
-			{
-				base.EndExecute(asyncResult);
-			}
-			finally
-			{
-				System.Web.HttpContext.Current = current;
-			}
+			WelleLiaController.EndInRequest(HttpContext, () => base.EndExecute(asyncResult));
 		}
 	}
 }
