@@ -81,7 +81,9 @@ public class SiteTests
     {
         using (var browser = new Browser(ajax: false))
         {
-            var html = await browser.Text("/?projectId=1");
+            // The project link keeps the user signed in and opens the home page of that project.
+            var link = Regex.Match(await browser.Text("/?projectId=2"), "<a href=\"([^\"]+)\">Invoices</a>").Groups[1].Value;
+            var html = await browser.Text(System.Net.WebUtility.HtmlDecode(link));
             Assert.Contains("Olga Operator", html);
             Assert.Matches("data-project-id=\"1\"[^>]*>\\s*<a[^>]*>Invoices</a>", html);
             Assert.Matches("data-project-id=\"2\"[^>]*>\\s*<a[^>]*>Contracts</a>", html);
@@ -137,6 +139,8 @@ public class SiteTests
             Assert.Contains("FC = {\"AppPath\":\"/\",\"AppPathNoTennant\":\"/\",\"SessionId\":" + session, html);
             Assert.Contains("\"ProjectId\":1,", html);
             Assert.Contains("\"RoleId\":11,\"SessionId\":" + session, html);
+            using (var senior = new Browser("senior", ajax: false))
+                Assert.Contains("<pre id=\"eulaText\">Data processing agreement", await senior.Text("/QueueList?projectId=1&roleId=12"));
         }
     }
 
@@ -185,7 +189,7 @@ public class SiteTests
         {
             var html = await browser.Text("/Verify");
             foreach (var template in new[] { "batchEditor_template", "contextMenu_template", "documenteditor_main_template", "documenteditor_template" })
-                Assert.Contains("id=\"" + template + "\"", html);
+                Assert.Single(Regex.Matches(html, "id=\"" + template + "\""));
         }
     }
 
@@ -229,7 +233,8 @@ public class SiteTests
             Assert.StartsWith("FC.Environment = {", script);
             Assert.Contains("FC.BusinessModels.TaskPriorities = {\"3\":\"Extra high\"", script);
             Assert.Equal("12.0.1 (stand-in)", (string)(await browser.Json("/Server/GetSettings"))["serverVersion"]);
-            Assert.StartsWith("Environment = {\"absoluteAppPath\":\"/\"", await browser.Text("/Custom/Environment"));
+            var environment = Regex.Match(await browser.Text("/Custom/Index"), "<script src=\"([^\"]+)\"").Groups[1].Value;
+            Assert.StartsWith("Environment = {\"absoluteAppPath\":\"/\"", await browser.Text(environment));
         }
     }
 
@@ -340,6 +345,8 @@ public class SiteTests
         {
             var image = await (await browser.Send(HttpMethod.Get, "/DocumentPage/GetImage?projectId=1&batchId=1001&documentId=1101&pageId=1201&pageVersion=0&loadInColor=false")).Content.ReadAsByteArrayAsync();
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, image.Take(4));
+            var color = await (await browser.Send(HttpMethod.Get, "/DocumentPage/GetImage?projectId=1&batchId=1001&documentId=1101&pageId=1201&pageVersion=0&loadInColor=true")).Content.ReadAsByteArrayAsync();
+            Assert.Equal(new byte[] { 0xFF, 0xD8 }, color.Take(2));
             var text = await browser.Json("/DocumentPage/GetText?projectId=1&batchId=1001&documentId=1101&pageId=1201");
             Assert.Equal("INVOICE", (string)text["Result"]["Text"][0]["Value"]);
         }

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers;
@@ -91,14 +93,18 @@ public class TaskJobsTests
         using (var desk = await Desk.Open())
         {
             var update = await desk.Post("/Task/CreateApplyChangesTask", Changes.Concat(new[] {
-                ("DocumentsDescriptions[1].DocumentId", "-1"), ("DocumentsDescriptions[1].PreviousDocumentId", Doc.ToString()), ("DocumentsDescriptions[1].TemplateName", "Contract") }).ToArray());
+                ("DocumentsDescriptions[1].DocumentId", "-1"), ("DocumentsDescriptions[1].PreviousDocumentId", Doc.ToString()), ("DocumentsDescriptions[1].TemplateName", "Contract"),
+                ("DocumentsDescriptions[2].DocumentId", "-2"), ("DocumentsDescriptions[2].TemplateName", "Contract"), ("DocumentsDescriptions[0].DocPosition", "1") }).ToArray());
             var added = (int)update["idsCorrection"]["-1"];
             var result = await desk.Browser.Json($"/Task/GetSubtaskResult?sessionId={desk.Session}&projectId=2&roleId=21&taskId={desk.TaskId}&subtaskId={update["taskId"]}");
             Assert.Equal((int)CheckRulesRequestStatus.Completed, (int)result["status"]);
-            Assert.Equal(1, (int)result["mapResult"][added.ToString()]["order"]); // placed after document 1103
+            Assert.Equal(2, (int)result["mapResult"][added.ToString()]["order"]); // placed after document 1103, which follows the one placed first
 
+            async Task<int[]> Order() => (await desk.Browser.Json("/BatchApi/GetBatchDocuments?projectId=2&roleId=21&batchId=" + Batch))["Result"].Select(d => (int)d["Id"]).ToArray();
+            var order = await Order();
             var task = await desk.Post("/Task/RecognizeDocuments", Changes.Concat(new[] { ("DocumentsToRecognize[0]", Doc.ToString()) }).ToArray());
             Assert.Equal(Doc, (int)task["batchItems"][Doc.ToString()]["id"]);
+            Assert.Equal(order, await Order()); // recognized documents keep their places
         }
     }
 
@@ -127,6 +133,8 @@ public class TaskJobsTests
     {
         using (var desk = await Desk.Open())
         {
+            var missing = await desk.Browser.Send(HttpMethod.Post, $"/Document/CheckRules?sessionId={desk.Session}&projectId=2&roleId=21", desk.Form());
+            Assert.Equal(HttpStatusCode.BadRequest, missing.StatusCode);
             var subtask = (int)await desk.Post("/Document/CheckRules", ("document", (await desk.LoadDocument()).ToString()));
             Assert.Equal((int)CheckRulesRequestStatus.Completed, (int)await desk.Browser.Json($"/Document/GetSubtaskResult?sessionId={desk.Session}&subtaskId={subtask}"));
         }

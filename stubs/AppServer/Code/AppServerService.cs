@@ -782,10 +782,11 @@ namespace AppServer
                 if (item.Attribute("TemplateName") != null)
                     document.TemplateName = item.Attribute("TemplateName").Value;
                 var position = Int(item, "Position");
-                if (position != null)
+                if (position >= 0)
                     moves.Add(new KeyValuePair<int, Document>(position.Value, document));
             }
-            // Documents with a Position are put at that place of the batch, in the order of their positions.
+            // Documents with a Position of 0 or more are put at that place of the batch, in the order of their
+            // positions; a negative Position names no place, and the document stays where it is.
             var order = Store.BatchDocuments(batchId).Except(moves.Select(m => m.Value)).ToList();
             foreach (var move in moves.OrderBy(m => m.Key))
                 order.Insert(Math.Max(0, Math.Min(move.Key, order.Count)), move.Value);

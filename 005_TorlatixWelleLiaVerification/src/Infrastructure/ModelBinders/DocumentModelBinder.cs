@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Web.Mvc;
 using Newtonsoft.Json;
@@ -7,7 +8,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure.ModelBinders
 {
 	/// <summary>
 	/// Binds the document the client posts as JSON: the posted value named after the parameter
-	/// (the form field "document"), or else the whole request body. The converters on the
+	/// (the form field "document"), or else the whole request body when it is JSON. The converters on the
 	/// model's base classes (FieldConverter, FieldValueConverter, RegionConverter, ErrorConverter,
 	/// RuleConverter, RuleFieldConverter, ValidatorConverter) build the derived classes.
 	/// </summary>
@@ -19,7 +20,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure.ModelBinders
 				return null;
 
 			var json = bindingContext.ValueProvider.GetValue(bindingContext.ModelName)?.AttemptedValue;
-			if (string.IsNullOrEmpty(json))
+			if (string.IsNullOrEmpty(json) && (controllerContext.HttpContext.Request.ContentType ?? "").StartsWith("application/json", StringComparison.OrdinalIgnoreCase))
 			{
 				var body = controllerContext.HttpContext.Request.InputStream;
 				body.Position = 0;
