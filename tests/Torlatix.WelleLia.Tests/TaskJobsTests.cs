@@ -50,14 +50,18 @@ public class TaskJobsTests
             new[] { ("sessionId", Session.ToString()), ("projectId", "2"), ("roleId", "21"), ("batchId", Batch.ToString()), ("taskId", TaskId.ToString()) }
                 .Concat(fields).ToArray();
 
-        /// <summary>Posts the form to the action; the role is read from the query string.</summary>
-        public Task<JToken> Post(string url, params (string, string)[] fields) => Browser.Post($"{url}?sessionId={Session}&projectId=2&roleId=21", Form(fields));
+        /// <summary>The action's URL with the page's session, project and role; the role is read from the query string.</summary>
+        public string Url(string action) => $"{action}?sessionId={Session}&projectId=2&roleId=21";
+
+        /// <summary>Posts the form to the action.</summary>
+        public Task<JToken> Post(string action, params (string, string)[] fields) => Browser.Post(Url(action), Form(fields));
 
         public async Task<JToken> LoadDocument() =>
             await Browser.Json($"/Document/GetDocument?sessionId={Session}&projectId=2&roleId=21&taskId={TaskId}&batchId={Batch}&documentId={Doc}");
 
-        public async Task<JToken> BatchDocument(int id = Doc) =>
-            (await Browser.Json("/BatchApi/GetBatchDocuments?projectId=2&roleId=21&batchId=" + Batch))["Result"].SingleOrDefault(d => (int)d["Id"] == id);
+        public async Task<JToken> BatchDocuments() => (await Browser.Json("/BatchApi/GetBatchDocuments?projectId=2&roleId=21&batchId=" + Batch))["Result"];
+
+        public async Task<JToken> BatchDocument(int id = Doc) => (await BatchDocuments()).SingleOrDefault(d => (int)d["Id"] == id);
 
         public void Dispose()
         {
@@ -100,7 +104,7 @@ public class TaskJobsTests
             Assert.Equal((int)CheckRulesRequestStatus.Completed, (int)result["status"]);
             Assert.Equal(2, (int)result["mapResult"][added.ToString()]["order"]); // placed after document 1103, which follows the one placed first
 
-            async Task<int[]> Order() => (await desk.Browser.Json("/BatchApi/GetBatchDocuments?projectId=2&roleId=21&batchId=" + Batch))["Result"].Select(d => (int)d["Id"]).ToArray();
+            async Task<int[]> Order() => (await desk.BatchDocuments()).Select(d => (int)d["Id"]).ToArray();
             var order = await Order();
             var task = await desk.Post("/Task/RecognizeDocuments", Changes.Concat(new[] { ("DocumentsToRecognize[0]", Doc.ToString()) }).ToArray());
             Assert.Equal(Doc, (int)task["batchItems"][Doc.ToString()]["id"]);
@@ -133,7 +137,7 @@ public class TaskJobsTests
     {
         using (var desk = await Desk.Open())
         {
-            var missing = await desk.Browser.Send(HttpMethod.Post, $"/Document/CheckRules?sessionId={desk.Session}&projectId=2&roleId=21", desk.Form());
+            var missing = await desk.Browser.Send(HttpMethod.Post, desk.Url("/Document/CheckRules"), desk.Form());
             Assert.Equal(HttpStatusCode.BadRequest, missing.StatusCode);
             var subtask = (int)await desk.Post("/Document/CheckRules", ("document", (await desk.LoadDocument()).ToString()));
             Assert.Equal((int)CheckRulesRequestStatus.Completed, (int)await desk.Browser.Json($"/Document/GetSubtaskResult?sessionId={desk.Session}&subtaskId={subtask}"));
