@@ -13,11 +13,11 @@ namespace Torlatix.WelleLia.DocumentEditor {
 	/// </summary>
 	public static class RazorGeneratorMvcStart {
 		public static void Start() {
-			// This runs at pre-application start and reads HttpContext.Current.Request; with no
-			// current request this would throw. Local requests prefer newer physical views over
+			// This runs at pre-application start and reads HttpContext.Current.Request only when
+			// a current request exists. Local requests prefer newer physical views over
 			// the precompiled ones.
 			var engine = new PrecompiledMvcEngine(typeof(RazorGeneratorMvcStart).Assembly) {
-				UsePhysicalViewsIfNewer = HttpContext.Current.Request.IsLocal
+				UsePhysicalViewsIfNewer = HttpContext.Current != null && HttpContext.Current.Request.IsLocal
 			};
 
 			// Inserted first, so precompiled views are found before other engines.
