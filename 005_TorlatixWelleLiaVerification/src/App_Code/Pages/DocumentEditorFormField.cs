@@ -225,7 +225,7 @@ WriteLiteralTo(__razor_helper_writer, "\r\n            <table class=\"documentEd
 "                    <tr data-bind=\"attr: {id : DomId}, css: {\'row-selected\': $parent.instanceMenu.selectedInstances().indexOf($parent.children().indexOf($data))>=0 }\">\r\n" +
 "                        <td class=\"documentEditor_row_toolbar\" data-bind=\"event: {contextmenu: $parent.instanceMenu.showInstanceMenu, mousedown: $parent.instanceMenu.selectInstance, mouseenter: $parent.instanceMenu.instanceMenuEnter}, clickBubble: false, css: {\'documentEditor_row_toolbar-selected\': $parent.instanceMenu.selectedInstances().indexOf($parent.children().indexOf($data))>=0 }\">\r\n" +
 "\t\t\t\t\t\t\t<div class=\"row_menu\">\r\n" +
-"\t\t\t\t\t\t\t\t<span data-bind=\"text: $parent.rows().indexOf($data) + 1\"></span>\r\n" +
+"\t\t\t\t\t\t\t\t<span data-bind=\"text: $parent.children().indexOf($data) + 1\"></span>\r\n" +
 "\t\t\t\t\t\t\t\t<!-- ko if: $data.customActionIcon && customActionIcon() -->\r\n" +
 "\t\t\t\t\t\t\t\t<svg class=\"row-customAction-icon\"><use data-bind=\"attr:{href: customActionIcon()}\"></use></svg>\r\n" +
 "\t\t\t\t\t\t\t\t<!-- /ko -->\r\n" +
