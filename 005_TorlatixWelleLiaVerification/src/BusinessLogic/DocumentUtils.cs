@@ -22,7 +22,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                 throw new System.ArgumentNullException(nameof(doc));
             string correctOrderHint = GlobalResources.CorrectSectionOrder;
             correctOrderHint += string.Join(NonLocalizedResources.SectionNameSeparator,
-                doc.Sections.Select(section => section.Name));
+                template.Section.Select(section => section.Name));
             if (template.Annex != null)
             {
                 // Only the first annex definition shapes the wording. An empty, non-null Annex
