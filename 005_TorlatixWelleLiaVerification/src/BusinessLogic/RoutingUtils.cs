@@ -41,8 +41,8 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                 // Uses "&" when the configured path already holds a query string, so the mode is
                 // appended rather than starting a second query.
                 loginUrl += (loginUrl.Contains("?") ? "&" : "?");
-                // The mode value is appended without URL encoding.
-                loginUrl = loginUrl + "mode=" + mode;
+                // The mode value is URL encoded before it is appended.
+                loginUrl = loginUrl + "mode=" + HttpUtility.UrlEncode(mode);
             }
 
             return loginUrl;
