@@ -373,7 +373,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
       namespaces.Add("docData", "urn:docData");
 
       await SaveObjectAsync(sessionId, projectId, batchId, FileServiceObjectType.Document,
-          DocumentStreamName, documentId, 0, XmlTools.ToXml(document, namespaces, false)).ConfigureAwait(false);
+          DocumentStreamName, documentId, documentVersion, XmlTools.ToXml(document, namespaces, false)).ConfigureAwait(false);
     }
 
     public void SaveDocumentToTask(int sessionId, int projectId, int batchId, int taskId, Document document)
