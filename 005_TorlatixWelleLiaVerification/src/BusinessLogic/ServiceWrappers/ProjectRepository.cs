@@ -47,7 +47,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
                 throw new ArgumentNullException(nameof(projectGuid));
             // Compares GUID text case-insensitively, so "ABC-..." and "abc-..." match. Returns
             // null when the list is null or no project matches.
-            return (await this.GetAvailableProjectsAsync(true, currentUserId).ConfigureAwait(false)).FirstOrDefault(p => p.UniqueId.ToString().ToLowerInvariant() == projectGuid.ToLowerInvariant());
+            return (await this.GetAvailableProjectsAsync(true, currentUserId).ConfigureAwait(false))?.FirstOrDefault(p => p.UniqueId.ToString().ToLowerInvariant() == projectGuid.ToLowerInvariant());
         }
 
 
