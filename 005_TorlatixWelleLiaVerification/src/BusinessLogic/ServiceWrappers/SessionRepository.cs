@@ -52,10 +52,13 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             {
                 return currentSessionId;
             }
-            // Unlike the synchronous overload, this path does not save the new id in the
+            // Like the synchronous overload, this path saves the new id in the
             // last-opened-session setting.
             int sessionId = await _appServerProxy.RunServiceMethod(async service => await service.OpenSessionAsync(roleType, (int)_stationType).ConfigureAwait(false)).ConfigureAwait(false);
             Logger.Debug("OpenSession sessionId={0}", sessionId);
+            await _appServerProxy.RunServiceMethod(async service =>
+                await service.SetSettingValueAsync(currentUserId, projectId, 0, VerificationLastOpenedSessionIdStr,
+                    sessionId.ToString()).ConfigureAwait(false)).ConfigureAwait(false);
 
             return sessionId;
         }
