@@ -430,7 +430,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
                 throw new TaskGetException(TaskGetErrors.WasntPreprocessedForWeb, projectId, roleId, taskInfo.Id);
             }
 
-            if ((checkDocumentsLength && (documents == null || documents.Length == 0)))
+            if (documents == null || (checkDocumentsLength && documents.Length == 0))
             {
                 throw new TaskGetException(TaskGetErrors.EmptyTask, projectId, roleId, taskInfo.Id);
             }
@@ -879,7 +879,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
                 // server's page list for the document. Pages that exist only on the server are not
                 // mapped.
                 if (doc.Pages != null && doc.Pages.Length != 0 &&
-                    fileDocumentInfo.Pages != null)
+                    fileDocumentInfo?.Pages != null)
                 {
                     for (int i = 0; i < fileDocumentInfo.Pages.Length; i++)
                     {
