@@ -57,6 +57,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                 // position, so the order of newDocs must not change between the request and the
                 // loop.
                 var newIds = await _batchRepository.GetNewIdsAsync(task.BatchId, newDocs.Length).ConfigureAwait(false);
+                var docIdsMap = new Dictionary<int, int>();
                 for (var i = 0; i < newDocs.Length; i++)
                 {
                     // A document the operator asked to recognize may still hold its temporary id
@@ -71,14 +72,20 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                         }
                     }
                     
+                    docIdsMap[newDocs[i].DocumentId] = newIds[i];
                     newDocs[i].DocumentId = newIds[i];
+                    var previousDocId = newDocs[i].PreviousDocumentId;
+                    if (previousDocId < 0 && docIdsMap.ContainsKey(previousDocId.Value))
+                    {
+                        previousDocId = docIdsMap[previousDocId.Value];
+                    }
                     await _documentRepository.AddNewDocument(sessionId, new BusinessModels.ServiceModels.Document()
                     {
                         Id = newDocs[i].DocumentId,
                         BatchId = batchId,
                         TaskId = task.Id,
                         TemplateName = newDocs[i].TemplateName
-                    }, newDocs[i].PreviousDocumentId).ConfigureAwait(false);
+                    }, previousDocId).ConfigureAwait(false);
                 }
             }
 
@@ -389,7 +396,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
             // Documents are split by ProcessTemplate. Those needing template processing always go
             // to stage 200 and may form a task. The rest go to the requested stage, and form a
             // task only when they make up the whole batch.
-            var routeToStage = documents
+            var routeToStage = (documents ?? Array.Empty<ApplyDocChangesModel>())
                 .GroupBy(d => d.ProcessTemplate)
                 .Select(x =>
                 {
