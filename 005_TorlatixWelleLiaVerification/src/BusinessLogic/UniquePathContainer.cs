@@ -63,10 +63,14 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
             if (FileNames.TryGetValue(fileContainer.GetKey(SplitterForIterator), out currentInfo) && currentInfo != null)
             {
                 fileContainer.InitIteration(++currentInfo.StartIteration);
+                while (FileNames.ContainsKey(fileContainer.GetKey(SplitterForIterator)))
+                {
+                    fileContainer.InitIteration(++currentInfo.StartIteration);
+                }
             }
 
-            // Add throws if the numbered name is already taken, e.g. when a path that literally
-            // ends in "_1" was registered before.
+            // Numbered names that are already taken, e.g. when a path that literally ends in "_1"
+            // was registered before, are skipped above.
             FileNames.Add(fileContainer.GetKey(SplitterForIterator), fileContainer);
             return fileContainer.GetFullName(SplitterForIterator);
         }
