@@ -124,8 +124,8 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
       // Arrays match element by element or when both are null. Nested objects, strings and scalars
       // must all match. Two documents that differ in any single attribute are unequal.
       return Equals(CreatInfo, other.CreatInfo) && Equals(EditInfo, other.EditInfo) && Equals(RecognizeInfo, other.RecognizeInfo) && Equals(VerifyInfo, other.VerifyInfo)
-             && Equals(ExportInfo, other.ExportInfo) && (AssemblingErrors == other.AssemblingErrors || (AssemblingErrors != null && AssemblingErrors.SequenceEqual(other.AssemblingErrors)))
-             && (Pages == other.Pages || (Pages != null && Pages.SequenceEqual(other.Pages))) && (NamedProperties == other.NamedProperties || (NamedProperties != null && NamedProperties.SequenceEqual(other.NamedProperties))) && (Errors == other.Errors || (Errors != null && Errors.SequenceEqual(other.Errors))) && (Sections == other.Sections || (Sections != null && Sections.SequenceEqual(other.Sections)))
+             && Equals(ExportInfo, other.ExportInfo) && (AssemblingErrors == other.AssemblingErrors || (AssemblingErrors != null && other.AssemblingErrors != null && AssemblingErrors.SequenceEqual(other.AssemblingErrors)))
+             && (Pages == other.Pages || (Pages != null && other.Pages != null && Pages.SequenceEqual(other.Pages))) && (NamedProperties == other.NamedProperties || (NamedProperties != null && other.NamedProperties != null && NamedProperties.SequenceEqual(other.NamedProperties))) && (Errors == other.Errors || (Errors != null && other.Errors != null && Errors.SequenceEqual(other.Errors))) && (Sections == other.Sections || (Sections != null && other.Sections != null && Sections.SequenceEqual(other.Sections)))
              && Equals(OperatorInfo, other.OperatorInfo) && Id == other.Id && Index == other.Index && string.Equals(ExternalId, other.ExternalId)
              && string.Equals(TemplateName, other.TemplateName) && TemplateId == other.TemplateId && TemplateVersion == other.TemplateVersion
              && string.Equals(ProcessingErrors, other.ProcessingErrors) && string.Equals(ProcessingWarnings, other.ProcessingWarnings) && string.Equals(RecognizedSymbolsCount, other.RecognizedSymbolsCount)
@@ -164,11 +164,11 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
         hashCode = (hashCode * 397) ^ (RecognizeInfo?.GetHashCode() ?? 0);
         hashCode = (hashCode * 397) ^ (VerifyInfo?.GetHashCode() ?? 0);
         hashCode = (hashCode * 397) ^ (ExportInfo?.GetHashCode() ?? 0);
-        hashCode = (hashCode * 397) ^ (AssemblingErrors?.GetHashCode() ?? 0);
-        hashCode = (hashCode * 397) ^ (Pages?.GetHashCode() ?? 0);
-        hashCode = (hashCode * 397) ^ (NamedProperties?.GetHashCode() ?? 0);
-        hashCode = (hashCode * 397) ^ (Errors?.GetHashCode() ?? 0);
-        hashCode = (hashCode * 397) ^ (Sections?.GetHashCode() ?? 0);
+        hashCode = (hashCode * 397) ^ ArrayHash(AssemblingErrors);
+        hashCode = (hashCode * 397) ^ ArrayHash(Pages);
+        hashCode = (hashCode * 397) ^ ArrayHash(NamedProperties);
+        hashCode = (hashCode * 397) ^ ArrayHash(Errors);
+        hashCode = (hashCode * 397) ^ ArrayHash(Sections);
         hashCode = (hashCode * 397) ^ (OperatorInfo?.GetHashCode() ?? 0);
         hashCode = (hashCode * 397) ^ Id;
         hashCode = (hashCode * 397) ^ Index;
@@ -187,6 +187,24 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
         hashCode = (hashCode * 397) ^ Unchanged.GetHashCode();
         hashCode = (hashCode * 397) ^ UseForTraining.GetHashCode();
         return hashCode;
+      }
+    }
+
+    private static int ArrayHash<T>(T[] items)
+    {
+      if (items == null)
+      {
+        return 0;
+      }
+
+      unchecked
+      {
+        int hash = 17;
+        foreach (var item in items)
+        {
+          hash = (hash * 397) ^ (item?.GetHashCode() ?? 0);
+        }
+        return hash;
       }
     }
   }
