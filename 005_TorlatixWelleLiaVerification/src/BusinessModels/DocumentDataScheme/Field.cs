@@ -112,7 +112,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
 
 			return (Regions == other.Regions || (Regions != null && other.Regions != null && Regions.SequenceEqual(other.Regions)))
 			       && Equals(Pages, other.Pages) && Equals(Children, other.Children) && Equals(Instances, other.Instances)
-			       && Equals(BooleanValue, other.BooleanValue) && Equals(ChoiceValue, other.ChoiceValue) && Equals(PictureValue, other.PictureValue) && Equals(TextValue, other.TextValue) && (Suggests == other.Suggests || (Suggests != null && Suggests.SequenceEqual(other.Suggests)))
+			       && Equals(BooleanValue, other.BooleanValue) && Equals(ChoiceValue, other.ChoiceValue) && Equals(PictureValue, other.PictureValue) && Equals(TextValue, other.TextValue) && (Suggests == other.Suggests || (Suggests != null && other.Suggests != null && Suggests.SequenceEqual(other.Suggests)))
 			       && Id == other.Id && string.Equals(Name, other.Name)
 			       && DeleteMergeVersionsResults == other.DeleteMergeVersionsResults && IsHidden == other.IsHidden
 			       && NeedRecognize == other.NeedRecognize && IsReadOnly == other.IsReadOnly;
@@ -145,7 +145,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
 		{
 			unchecked // Overflow is fine, just wrap
 			{
-				int hashCode = Regions?.GetHashCode() ?? 0;
+				int hashCode = ArrayHashCode(Regions);
 				hashCode = (hashCode * 397) ^ (Pages?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ (Children?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ (Instances?.GetHashCode() ?? 0);
@@ -153,13 +153,32 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
 				hashCode = (hashCode * 397) ^ (ChoiceValue?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ (PictureValue?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ (TextValue?.GetHashCode() ?? 0);
-				hashCode = (hashCode * 397) ^ (Suggests?.GetHashCode() ?? 0);
+				hashCode = (hashCode * 397) ^ ArrayHashCode(Suggests);
 				hashCode = (hashCode * 397) ^ Id;
 				hashCode = (hashCode * 397) ^ (Name?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ DeleteMergeVersionsResults.GetHashCode();
 				hashCode = (hashCode * 397) ^ IsHidden.GetHashCode();
 				hashCode = (hashCode * 397) ^ IsReadOnly.GetHashCode();
 				hashCode = (hashCode * 397) ^ NeedRecognize.GetHashCode();
+				return hashCode;
+			}
+		}
+
+		private static int ArrayHashCode<T>(T[] items)
+		{
+			if (items == null)
+			{
+				return 0;
+			}
+
+			unchecked
+			{
+				int hashCode = 17;
+				foreach (T item in items)
+				{
+					hashCode = (hashCode * 397) ^ (item == null ? 0 : item.GetHashCode());
+				}
+
 				return hashCode;
 			}
 		}
