@@ -81,7 +81,6 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
         hashCode = (hashCode * 397) ^ SessionId;
         hashCode = (hashCode * 397) ^ TaskId;
         hashCode = (hashCode * 397) ^ (Workstation?.GetHashCode() ?? 0);
-        hashCode = (hashCode * 397) ^ DateTime.GetHashCode();
         return hashCode;
       }
     }
