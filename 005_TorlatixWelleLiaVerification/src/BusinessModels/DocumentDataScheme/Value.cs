@@ -171,9 +171,8 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
         {
             unchecked
             {
-                // Hashes the array by reference while Equals compares it by content, so equal
-                // errors with separate arrays may hash differently.
-                var hashCode = DocumentNodeRef?.GetHashCode() ?? 0;
+                // Hashes the array by content, matching how Equals compares it.
+                var hashCode = DocumentNodeRef?.Aggregate(0, (h, s) => (h * 397) ^ (s?.GetHashCode() ?? 0)) ?? 0;
                 hashCode = (hashCode * 397) ^ (int) Type;
                 hashCode = (hashCode * 397) ^ (Description?.GetHashCode() ?? 0);
                 hashCode = (hashCode * 397) ^ Weight;
@@ -327,9 +326,8 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
         {
             unchecked
             {
-                // The array is hashed by reference while Equals compares it by content, so equal
-                // instances with separate arrays may hash differently.
-                var hashCode = DocumentNodeRef?.GetHashCode() ?? 0;
+                // The array is hashed by content, matching how Equals compares it.
+                var hashCode = DocumentNodeRef?.Aggregate(0, (h, s) => (h * 397) ^ (s?.GetHashCode() ?? 0)) ?? 0;
                 hashCode = (hashCode * 397) ^ (int) Severity;
                 hashCode = (hashCode * 397) ^ (int) Type;
                 hashCode = (hashCode * 397) ^ (Message?.GetHashCode() ?? 0);
