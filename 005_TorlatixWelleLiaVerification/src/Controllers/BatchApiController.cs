@@ -174,7 +174,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
         public async Task<ActionResult> GetAllBatchesExceptProcessed(BatchesSearchOptions searchOptions)
         {
             if (searchOptions == null)
-                searchOptions = DefaultSearchOptions;
+                searchOptions = new BatchesSearchOptions { FirstRecord = DefaultSearchOptions.FirstRecord, RecordsCount = DefaultSearchOptions.RecordsCount };
             searchOptions.StageTypes =
                 ((ProcessingStageType[])Enum.GetValues(typeof(ProcessingStageType)))
                     .Where(x => x != ProcessingStageType.Invalid && x != ProcessingStageType.Unknown && x != ProcessingStageType.Processed)
@@ -186,7 +186,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
         public async Task<ActionResult> GetAllBatchesExceptProcessedWithTaskInfo(BatchesSearchOptions searchOptions)
         {
             if (searchOptions == null)
-                searchOptions = DefaultSearchOptions;
+                searchOptions = new BatchesSearchOptions { FirstRecord = DefaultSearchOptions.FirstRecord, RecordsCount = DefaultSearchOptions.RecordsCount };
             searchOptions.StageTypes =
                 ((ProcessingStageType[])Enum.GetValues(typeof(ProcessingStageType)))
                     .Where(x => x != ProcessingStageType.Invalid && x != ProcessingStageType.Unknown && x != ProcessingStageType.Processed)
