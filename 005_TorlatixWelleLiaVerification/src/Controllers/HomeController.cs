@@ -98,7 +98,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 					// This branch also assumes Projects is not null.
 					if (pageModel.Projects.Length == 1)
 					{
-						return RedirectToRoute("Default", new { controller = "Main", action = "Index", pageProjectId = (int?)pageModel.Projects[0].Id, mode = Request.Params["mode"] != null && Request.Params["mode"].ToLower() == "mini" ? "mini" : null, });
+						return RedirectToRoute("Default", new { controller = "Main", action = "Index", projectId = (int?)pageModel.Projects[0].Id, mode = Request.Params["mode"] != null && Request.Params["mode"].ToLower() == "mini" ? "mini" : null, });
 					}
 					ViewBag.SessionId = _authInfoStorage.ToString();
 					break;
