@@ -411,7 +411,10 @@ namespace Torlatix.WelleLia.Verification.Controllers
         {
             sendToStageModel.StageId = 510;
             sendToStageModel.Priority = 0;
-            await moveToStage(sendToStageModel, createTask: false, checkRules: false).ConfigureAwait(false);
+            if (await moveToStage(sendToStageModel, createTask: false, checkRules: false).ConfigureAwait(false) == CheckRulesRequestStatus.Failed)
+            {
+                return InternalServerError();
+            }
 
             await CloseCurrentSession().ConfigureAwait(false);
 
@@ -430,8 +433,11 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 || !_commonConfig.DisableSendToStage &&
                 RoleTools.HasAnyPermission(role, RolePermissions.RoutingIgnoring))
             {
-                await moveToStage(sendToStageModel, sendToStageModel.StageId != 900)
-                    .ConfigureAwait(false);
+                if (await moveToStage(sendToStageModel, sendToStageModel.StageId != 900)
+                    .ConfigureAwait(false) == CheckRulesRequestStatus.Failed)
+                {
+                    return InternalServerError();
+                }
             }
             else
             {
@@ -458,7 +464,10 @@ namespace Torlatix.WelleLia.Verification.Controllers
             sendToStageModel.Priority = changesTask?.Priority ?? 0;
             sendToStageModel.StageId = 150;
 
-            await moveToStage(sendToStageModel).ConfigureAwait(false);
+            if (await moveToStage(sendToStageModel).ConfigureAwait(false) == CheckRulesRequestStatus.Failed)
+            {
+                return InternalServerError();
+            }
 
             await CloseCurrentSession().ConfigureAwait(false);
 
@@ -500,7 +509,10 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 await _taskRepository.GetTaskPropertiesAsync(changesModel.TaskId).ConfigureAwait(false);
             changesModel.Priority = changesTask?.Priority ?? 0;
 
-            await moveToStage(changesModel).ConfigureAwait(false);
+            if (await moveToStage(changesModel).ConfigureAwait(false) == CheckRulesRequestStatus.Failed)
+            {
+                return InternalServerError();
+            }
 
             await CloseCurrentSession().ConfigureAwait(false);
 
@@ -512,6 +524,11 @@ namespace Torlatix.WelleLia.Verification.Controllers
         [ValidateAntiForgeryToken]
         public async Task<ActionResult> SendToExceptionsUrgently(int projectId, int roleId, int taskId, string comment)
         {
+            if (_commonConfig.DisableSendToExceptions)
+            {
+                return Unauthorized();
+            }
+
             await _taskRepository.OpenTaskAsync(_authInfoStorage.CurrentRequestSessionId, taskId).ConfigureAwait(false);
 
             var docs = await _taskRepository.GetDocumentsAsync(taskId).ConfigureAwait(false);
