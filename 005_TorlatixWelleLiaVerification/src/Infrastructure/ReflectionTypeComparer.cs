@@ -21,7 +21,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
             var ignoreList = new List<string>(ignore);
             return !(from pi in type.GetProperties(BindingFlags.Instance | BindingFlags.Public)
                      where !ignoreList.Contains(pi.Name) && 
-                            (pi.GetUnderlyingType().IsSimpleType() || pi.GetUnderlyingType().GetInterfaces().Contains(typeof(IEquatable<>))) &&
+                            (pi.GetUnderlyingType().IsSimpleType() || pi.GetUnderlyingType().GetInterfaces().Any(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEquatable<>))) &&
                      pi.GetIndexParameters().Length == 0
                  let selfValue = type.GetProperty(pi.Name).GetValue(self, null)
                  let toValue = type.GetProperty(pi.Name).GetValue(to, null)
