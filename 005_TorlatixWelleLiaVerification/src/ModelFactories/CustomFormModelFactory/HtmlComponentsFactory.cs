@@ -32,9 +32,9 @@ public class HtmlComponentsFactory : IHtmlComponentsFactory
             multiItemSectionNodeList.Last().Add(multiItemSectionNode);
         }
 
-        // Stretched only when docked on both left and right; both side props are read without a
-        // null check.
-        var isPanelStretched = multiItemPanel.LeftSideProp.IsDocked && multiItemPanel.RightSideProp.IsDocked;
+        // Stretched only when docked on both left and right; a missing side prop counts as not
+        // docked.
+        var isPanelStretched = multiItemPanel.LeftSideProp?.IsDocked is true && multiItemPanel.RightSideProp?.IsDocked is true;
 
         //множество дивов
         var divNodes = multiItemSectionNodeList
