@@ -279,6 +279,9 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory {
                 }
 
                 fieldBase field = ExtractTable(serviceField, fieldDef, fieldRegionMaps, prefixes, docDefinition);
+                if (field == null) {
+                    continue;
+                }
                 fields.Add(field);
             }
 
