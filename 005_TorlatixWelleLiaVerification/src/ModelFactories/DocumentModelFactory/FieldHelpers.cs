@@ -15,14 +15,14 @@ public static class FieldHelpers
     {
         if(fieldDataType.BasicValueInfo?.Type is { } type)
         {
-            // Read only for typed fields; a DateTime field with no format object would throw on
-            // the next access.
+            // Read only for typed fields; a DateTime field with no format object falls back to
+            // a date-time input.
             var dateTimeFormat = fieldDataType.DateTimeFormat;
 
             switch(type)
             {
                 case FieldDataType.DateTime:
-                    if(dateTimeFormat.RecordFormat == null)
+                    if(dateTimeFormat?.RecordFormat == null)
                         return TextFieldType.DateTime;
                     // Formats are combined: any format with a date and any with a time together
                     // make a date-time field.
