@@ -105,8 +105,8 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
                     var ids = pair.Value;
                     // Pairing is by position: the i-th copy under a parent takes the i-th source
                     // field. If a parent holds more copies than there are filtered source fields,
-                    // filteredRealFieldIds[i] throws ArgumentOutOfRangeException.
-                    for (var i = 0; i < ids.Count; i++)
+                    // the extra copies are left unlinked.
+                    for (var i = 0; i < ids.Count && i < filteredRealFieldIds.Count; i++)
                     {
                         var realFieldId = filteredRealFieldIds[i];
                         var fieldId = ids[i];
