@@ -93,7 +93,8 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
                     if (regionsExtracted != null) choiceRegions.AddRange(regionsExtracted);
                 }
 
-                if (choiceRegions.Count > 0) fieldRegions = fieldRegions.Concat(choiceRegions).ToArray();
+                if (choiceRegions.Count > 0)
+                    fieldRegions = (fieldRegions ?? new Region[] { }).Concat(choiceRegions).ToArray();
             }
 
             AddFieldRegionToMaps(parentId, fieldRegionMaps, field, fieldRegions, value,
