@@ -283,22 +283,22 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
             // of another, so each replacement only touches its own token.
             if (srcRegExp.Contains(@"\p{Lu}"))
             {
-                srcRegExp = srcRegExp.Replace(@"\p{Lu}", "([" + UpperLetters + "])");
+                srcRegExp = ReplaceClassToken(srcRegExp, @"\p{Lu}", UpperLetters);
             }
 
             if (srcRegExp.Contains(@"\p{Ll}"))
             {
-                srcRegExp = srcRegExp.Replace(@"\p{Ll}", "([" + LowerLetters + "])");
+                srcRegExp = ReplaceClassToken(srcRegExp, @"\p{Ll}", LowerLetters);
             }
 
             if (srcRegExp.Contains(@"\p{L}"))
             {
-                srcRegExp = srcRegExp.Replace(@"\p{L}", "([" + Letters + "])");
+                srcRegExp = ReplaceClassToken(srcRegExp, @"\p{L}", Letters);
             }
 
             if (srcRegExp.Contains(@"\w"))
             {
-                srcRegExp = srcRegExp.Replace(@"\w", "([" + Letters + NumsRange + "])");
+                srcRegExp = ReplaceClassToken(srcRegExp, @"\w", Letters + NumsRange);
             }
 
             // An escaped caret directly after an opening bracket is turned into a negation, so
@@ -312,6 +312,43 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
             // to the entire value. For example, "a|b" becomes "^(a|b)$", which rejects "ab"; plain
             // "^a|b$" would not.
             return $"^({srcRegExp})$";
+        }
+
+        // Inside square brackets the token becomes the bare range; outside, a bracketed group.
+        private static string ReplaceClassToken(string src, string token, string range)
+        {
+            var sb = new StringBuilder();
+            var inClass = false;
+            for (var i = 0; i < src.Length; i++)
+            {
+                if (string.CompareOrdinal(src, i, token, 0, token.Length) == 0)
+                {
+                    sb.Append(inClass ? range : "([" + range + "])");
+                    i += token.Length - 1;
+                    continue;
+                }
+
+                var c = src[i];
+                if (c == '\\' && i + 1 < src.Length)
+                {
+                    sb.Append(c).Append(src[i + 1]);
+                    i++;
+                    continue;
+                }
+
+                if (c == '[')
+                {
+                    inClass = true;
+                }
+                else if (c == ']')
+                {
+                    inClass = false;
+                }
+
+                sb.Append(c);
+            }
+
+            return sb.ToString();
         }
 
         public RuleBase CreateMinSelectValuesRule(string[] currentPath, bool isError)
