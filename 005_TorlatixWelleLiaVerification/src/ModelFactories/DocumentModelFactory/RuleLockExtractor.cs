@@ -59,7 +59,7 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 			{
 				// Keys end with a comma, so "1," matches "1,5," but not "12,".
 				if (!contexts
-					.Where(x => x.ContextKey.StartsWith(ruleFieldDescription.ContextString))
+					.Where(x => ruleFieldDescription.ContextString.StartsWith(x.ContextKey))
 					.Any())
 				{
 					contexts.Add(
@@ -74,9 +74,8 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 				}
 				else
 				{
-					// A matched field is added to every open context, not only to the matching
-					// one.
-					foreach (var context in contexts)
+					// A matched field is added only to the open contexts whose key it extends.
+					foreach (var context in contexts.Where(x => ruleFieldDescription.ContextString.StartsWith(x.ContextKey)))
 					{
 						context.ContextItems.Add(ruleFieldDescription);
 					}
@@ -168,7 +167,7 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 					// missing map entry.
 					while (id > 0)
 					{
-						var fieldMap = fieldsMap[id];
+						fieldsMap.TryGetValue(id, out var fieldMap);
 						if (fieldMap == null || fieldMap.ParentFieldId == -1)
 						{
 							break;
