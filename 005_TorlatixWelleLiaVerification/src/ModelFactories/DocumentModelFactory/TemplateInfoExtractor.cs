@@ -50,24 +50,27 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
                 var complexField = fieldDef.IsRepeatable || fieldDef.Type == FieldType.Table
                     ? CreateRepeatableField(fieldDef, fieldNamePath, fieldIdTemplatePath)
                     : CreateField(fieldDef, fieldNamePath, fieldIdTemplatePath, docDefinition, validators);
-                // Ids inside a structure are negative and decrease from the root's -1 in visiting
-                // order, for example -1, -2, -3, so a new id never clashes with an earlier one.
-                var minId = repeatableDef.Fields.Min(x => x.UniqueId);
-                complexField.UniqueId = minId - 1;
-                repeatableDef.Fields.Add(complexField);
-                // At this point parentId is never 0: it is -1 from the structure root or an
-                // earlier child's id. The check only guards the default argument.
-                if (parentId != 0)
+                if (complexField != null)
                 {
-                    repeatableDef.FieldsMap.Add(new FieldMapItem
+                    // Ids inside a structure are negative and decrease from the root's -1 in visiting
+                    // order, for example -1, -2, -3, so a new id never clashes with an earlier one.
+                    var minId = repeatableDef.Fields.Min(x => x.UniqueId);
+                    complexField.UniqueId = minId - 1;
+                    repeatableDef.Fields.Add(complexField);
+                    // At this point parentId is never 0: it is -1 from the structure root or an
+                    // earlier child's id. The check only guards the default argument.
+                    if (parentId != 0)
                     {
-                        ChildFieldId = complexField.UniqueId,
-                        ParentFieldId = parentId
-                    });
-                }
+                        repeatableDef.FieldsMap.Add(new FieldMapItem
+                        {
+                            ChildFieldId = complexField.UniqueId,
+                            ParentFieldId = parentId
+                        });
+                    }
 
-                // Nested fields are linked to this field as their parent within the structure.
-                parentId = complexField.UniqueId;
+                    // Nested fields are linked to this field as their parent within the structure.
+                    parentId = complexField.UniqueId;
+                }
             }
 
             // A repeatable section does not start a structure, but every table does. A nested one
