@@ -93,7 +93,7 @@ namespace Torlatix.WelleLia.Verification.Models
 		/// </summary>
 		public bool IsExpired => _batchInfo.StageExternalId != DataVerificationStageId && ExpirationDate.HasValue && ExpirationDate.Value < DateTime.Now;
 
-		public bool ExpireSoon => _batchInfo.StageExternalId != DataVerificationStageId && ExpirationDate.HasValue && ExpirationDate.Value > DateTime.Now && ExpirationDate.Value.AddSeconds(_batchInfo.ElapsedProcessingSeconds) < DateTime.Now;
+		public bool ExpireSoon => _batchInfo.StageExternalId != DataVerificationStageId && ExpirationDate.HasValue && ExpirationDate.Value > DateTime.Now && ExpirationDate.Value.AddSeconds(-_batchInfo.ElapsedProcessingSeconds) < DateTime.Now;
 
 		public string ExpirationDateString => ExpirationDate.HasValue ? ExpirationDate.Value.ToShortDateString() + " " + ExpirationDate.Value.ToShortTimeString() : string.Empty;
 
