@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Torlatix.WelleLia.Verification.Models
@@ -16,8 +17,8 @@ namespace Torlatix.WelleLia.Verification.Models
 			if (ReferenceEquals(other, null)) { return false; }
 			if (ReferenceEquals(this, other)) { return true; }
 			if (TotalCount != other.TotalCount) { return false; }
-			// Items are compared by element, but the hash uses the array reference, so two equal
-			// instances with different arrays can give different hashes.
+			// Items are compared by element, and the hash is computed from the elements, so two equal
+			// instances with different arrays give the same hash.
 			if (!ReferenceEquals(Items, null) && ReferenceEquals(other.Items, null)) { return false; }
 			// When Items is null, the instances are equal only if other.Items is also null.
 			return ReferenceEquals(Items, null) ? (Items == other.Items) : Items.SequenceEqual(other.Items);
@@ -34,7 +35,7 @@ namespace Torlatix.WelleLia.Verification.Models
 		{
 			unchecked
 			{
-				return ((Items != null ? Items.GetHashCode() : 0)*397) ^ TotalCount;
+				return ((Items != null ? Items.Aggregate(17, (h, item) => h*31 + EqualityComparer<T>.Default.GetHashCode(item)) : 0)*397) ^ TotalCount;
 			}
 		}
 	}
