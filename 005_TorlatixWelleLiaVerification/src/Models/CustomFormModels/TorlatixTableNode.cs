@@ -68,9 +68,9 @@ namespace Torlatix.WelleLia.Verification.Models.CustomFormModels
             unchecked
             {
                 var hashCode = base.GetHashCode();
-                // The array contributes its reference hash, not a hash of its elements.
-                hashCode = (hashCode * 397) ^ (ColumnsOrder != null ? ColumnsOrder.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (HideableColumns != null ? HideableColumns.GetHashCode() : 0);
+                // The array contributes a hash of its elements, in order.
+                hashCode = (hashCode * 397) ^ (ColumnsOrder != null ? ColumnsOrder.Aggregate(0, (h, v) => unchecked(h * 31 + v)) : 0);
+                hashCode = (hashCode * 397) ^ (HideableColumns != null ? HideableColumns.Aggregate(0, (h, v) => unchecked(h * 31 + v)) : 0);
                 hashCode = (hashCode * 397) ^ (int) CollapseMode;
                 hashCode = (hashCode * 397) ^ ShowAddInstancePrompt.GetHashCode();
                 return hashCode;
