@@ -93,8 +93,8 @@ namespace Torlatix.WelleLia.Verification.Models
 			unchecked
 			{
 				int hashCode = (QueueName != null ? QueueName.GetHashCode() : 0);
-				// The hash uses the StageIds array reference, while Equals compares the contents.
-				hashCode = (hashCode*397) ^ (StageIds != null ? StageIds.GetHashCode() : 0);
+				// The hash uses the StageIds contents, as Equals does.
+				hashCode = (hashCode*397) ^ (StageIds != null ? StageIds.Aggregate(0, (h, id) => unchecked(h*31 + id)) : 0);
 				hashCode = (hashCode*397) ^ (int) StageType;
 				hashCode = (hashCode*397) ^ (int) MaxPriority;
 				hashCode = (hashCode*397) ^ PersonalTaskCount;
