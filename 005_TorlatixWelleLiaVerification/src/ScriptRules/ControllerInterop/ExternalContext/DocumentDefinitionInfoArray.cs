@@ -69,11 +69,12 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalC
         }
 
 	    /// <summary>
-	    /// Returns this instance without resetting it, so a second foreach starts from wherever the
-	    /// previous one stopped unless Reset is called.
+	    /// Returns this instance after resetting it, so each foreach starts from the first
+	    /// definition.
 	    /// </summary>
 	    public IEnumerator GetEnumerator()
         {
+            Reset();
             return this;
         }
 
