@@ -48,7 +48,10 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalC
 						.GroupBy(stage => stage.ExternalId);
 					foreach (var g in stages)
 					{
-						_stagesCache.Add(g.Key, g.First());
+						if (!_stagesCache.ContainsKey(g.Key))
+						{
+							_stagesCache.Add(g.Key, g.First());
+						}
 					}
 					// An id the server does not return gets an empty ProcessingStage, so repeat
 					// lookups do not call the server again and StageId and StageName return
