@@ -692,7 +692,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
         /// </summary>
         public virtual IFieldRegions Regions => new FieldRegions(
             this.ExecutionBundle,
-            this.DocumentModel.FieldRegionsMap.Where(frm => frm.FieldId == this.SourceFieldId).Select(fieldRegion => fieldRegion.RegionId),
+            (this.DocumentModel.FieldRegionsMap ?? Array.Empty<FieldRegionMapItem>()).Where(frm => frm.FieldId == this.SourceFieldId).Select(fieldRegion => fieldRegion.RegionId),
             this.MaxRects,
             this.ReadOnly);
 
@@ -720,7 +720,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
             this.DocumentModel.Regions.Add(region.Id, region);
 
             // The new link uses FieldId, while Regions reads by SourceFieldId.
-            this.DocumentModel.FieldRegionsMap = this.DocumentModel.FieldRegionsMap.Concat(new[]
+            this.DocumentModel.FieldRegionsMap = (this.DocumentModel.FieldRegionsMap ?? Array.Empty<FieldRegionMapItem>()).Concat(new[]
             {
                 new FieldRegionMapItem
                 {
