@@ -382,7 +382,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
     {
       get
       {
-        _revisionManager.CheckRevision("ICharactersParams.get_Item(Int32 _index)");
+        _revisionManager?.CheckRevision("ICharactersParams.get_Item(Int32 _index)");
         
         if (index >= 0 && index < Count)
         {
@@ -398,7 +398,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
     {
       get
       {
-        _revisionManager.CheckRevision("ICharactersParams.get_Count");
+        _revisionManager?.CheckRevision("ICharactersParams.get_Count");
         return InnerParams.Count;
       }
     }
@@ -407,7 +407,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
     #region IEnumerable Members
     public System.Collections.IEnumerator GetEnumerator()
     {
-      _revisionManager.CheckRevision("ICharactersParams.GetEnumerator()");
+      _revisionManager?.CheckRevision("ICharactersParams.GetEnumerator()");
       return InnerParams.GetEnumerator();
     }
     #endregion
