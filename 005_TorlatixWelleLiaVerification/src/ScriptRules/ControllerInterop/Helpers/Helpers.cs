@@ -64,7 +64,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Helpers
           // UniqueId -1 is mapped recursively. If the definition or that entry is missing, the
           // result is ETFGroup.
           return document.RepeatableDefs?.FirstOrDefault(pair => pair.Key.Equals(field.FieldNamePath, StringComparison.OrdinalIgnoreCase)).Value?.Fields.FirstOrDefault(x => x.UniqueId == -1)
-            .GetFieldType(document) ?? TExportFieldType.ETFGroup;
+            ?.GetFieldType(document) ?? TExportFieldType.ETFGroup;
         case FieldType.Section:
           return TExportFieldType.ETFSection;
         case FieldType.Table:
