@@ -264,7 +264,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
             {
                 case NumberParseResult.Ok:
                 case NumberParseResult.AmbiguousValue:
-                    if (Validator.IsInteger && Validator.FractionalPartObligatory && decSep != null)
+                    if (!Validator.IsInteger && Validator.FractionalPartObligatory && decSep == null && !string.IsNullOrEmpty(resultString))
                     {
                         return NumberParseResult.ValueDoesntContainFractionalPart;
                     }
