@@ -108,13 +108,16 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers {
             break;
           case DateTimeElement.MonthName:
             // With the genitive flag, the nominative names are tried first and the genitive names
-            // only when no letters were found; a word that matches neither still consumes its
+            // when the word matches no nominative name; a word that matches neither still consumes its
             // letters, leaving Element null.
             if (((_dateTimeFormat.Flags & DateTimeFlags.MonthIsGenitive) > 0)) {
+              var monthStart = pos;
               if (!ProcessStrings(_cultureInfo.DateTimeFormat.MonthNames, elem, ref pos)) {
-                if (!ProcessStrings(_cultureInfo.DateTimeFormat.MonthGenitiveNames, elem, ref pos)) {
-                  return false;
-                }
+                return false;
+              }
+              if (elem.Element == null) {
+                pos = monthStart;
+                ProcessStrings(_cultureInfo.DateTimeFormat.MonthGenitiveNames, elem, ref pos);
               }
             } else {
               // Without the genitive flag only abbreviated names are accepted, so a full month
@@ -191,7 +194,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers {
         }
         // On the last element (the closing splitter), any text not consumed by then makes the
         // whole parse fail, so trailing characters are rejected rather than ignored.
-        if (i == _elements.Count - 1 && pos + (elem.Element?.Length ?? 0) < _value.Length) {
+        if (i == _elements.Count - 1 && pos < _value.Length) {
           return false;
         }
         if (pos > _value.Length) {
