@@ -209,9 +209,8 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
                 bundle.Date.Hours,
                 bundle.Date.Minutes,
                 bundle.Date.Seconds);
-            // SpecifyKind returns a new value and its result is not assigned here, so the returned
-            // DateTime keeps the kind given by the constructor.
-            DateTime.SpecifyKind(dateTime, DateTimeKind.Utc);
+            // The parsed components are treated as UTC, so the returned DateTime is marked as UTC.
+            dateTime = DateTime.SpecifyKind(dateTime, DateTimeKind.Utc);
             return dateTime;
         }
 
@@ -588,11 +587,11 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
                     break;
                 case DateTimeElement.Year:
                     // Values above 100 are taken as full years. Values up to and including 100 are
-                    // expanded from two digits. A value of exactly 100 has remainder 0 in
-                    // SuggestYear, so it resolves like 00.
+                    // expanded from two digits. A value of exactly 100 is reduced to remainder 0
+                    // before SuggestYear, so it resolves like 00.
                     container.Year = dateTimeStringElement.Value > 100
                         ? dateTimeStringElement.Value
-                        : SuggestYear(dateTimeStringElement.Value);
+                        : SuggestYear(dateTimeStringElement.Value % 100);
                     break;
                 case DateTimeElement.Hour:
                 case DateTimeElement.TwentyFourHour:
