@@ -13,7 +13,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 		/// </summary>
 		public IConversionResult<TextValue> Parse(string value)
 		{
-			return new ConversionResult<TextValue> { Value = new TextValue { }, NormalizedString = value };
+			return new ConversionResult<TextValue> { Value = new TextValue { Value = value }, NormalizedString = value };
 		}
 
 		public string ConvertToString(object newValue, string oldValue)
