@@ -109,7 +109,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules
 				// bytes are passed as constructor arguments into that domain.
 				ScriptsLoader scriptsLoader = (ScriptsLoader)appDomain.CreateInstanceAndUnwrap(
 					Assembly.GetExecutingAssembly().FullName, typeof(ScriptsLoader).FullName, false, BindingFlags.Default, null,
-					new object[] { loadedAssemblies.MainAssembly, loadedAssemblies.OtherAssemblies }, null, null);
+					new object[] { loadedAssemblies?.MainAssembly, loadedAssemblies?.OtherAssemblies }, null, null);
 				scriptsLoader.Init();
 				return new ScriptDomain
 				{
