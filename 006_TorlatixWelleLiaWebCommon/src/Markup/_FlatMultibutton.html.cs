@@ -17,7 +17,7 @@ WriteLiteralTo(__razor_helper_writer, ">\r\n        <div class=\"multibutton-tog
 "s}, css: {\'multibutton-icon\': iconCss(), \'multibutton-rightMargin\': iconCss()" +
 " && ko.utils.unwrapObservable(name)!=null && ko.utils.unwrapObservable(name) " +
 "> \'\'}\"></div>\r\n                <div data-bind=\"text: name, css: {\'multibutton" +
-"-rightMargin\': nameSummary() > \'\' && ko.utils.unwrapObservable(name)!=null &&" +
+"-rightMargin\': $data.hasOwnProperty(\'nameSummary\') && nameSummary() > \'\' && ko.utils.unwrapObservable(name)!=null &&" +
 " ko.utils.unwrapObservable(name) > \'\'}\" class=\"multibutton-name\"></div>\r\n    " +
 "            <!-- ko if: $data.hasOwnProperty(\'nameSummary\') && ko.unwrap(na" +
 "meSummary) -->\r\n                <div data-bind=\"text: nameSummary, css: {\'m" +
