@@ -239,9 +239,6 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
         {
             Thread.CurrentThread.CurrentCulture = cultureInfo;
             Thread.CurrentThread.CurrentUICulture = cultureInfo;
-            // http://stackoverflow.com/questions/8525048/why-localization-resource-of-mvc-3-not-take-effect-when-using-python-3
-            CultureInfo.DefaultThreadCurrentCulture = cultureInfo;
-            CultureInfo.DefaultThreadCurrentUICulture = cultureInfo;
         }
 
         /// <summary>
