@@ -164,7 +164,7 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
                 //Check if URL fits pattern and extract tennant path
                 if (!checkControllerActionExistance(controllerName, actionName))
                 {
-                    tennant = controllerName;
+                    tennant = urlHelper.RelPart_Get(0);
                     if (urlHelper.RelPartsLength > 0)
                     {
                         urlHelper.RelPart_RemoveFirst();
@@ -252,7 +252,7 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
                         tennant = tennant.Replace("/", "");
 
                         // Remove application name in URL
-                        newUrl = Regex.Replace(newUrl, applicationName, string.Empty, RegexOptions.IgnoreCase);
+                        newUrl = Regex.Replace(newUrl, Regex.Escape(applicationName), string.Empty, RegexOptions.IgnoreCase);
                         var request = new HttpRequest(newFilePath, newUrl, httpContext.Request.QueryString.ToString());
                         var response = new HttpResponse(new StreamWriter(new MemoryStream()));
                         var newHttpContext = new HttpContextWrapper(new HttpContext(request, response));
