@@ -56,23 +56,29 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 			_request.CookieContainer = WebServicesCommon.AddHostCookie(_request.CookieContainer
 				, requestParameters.AppServer, requestParameters.Scheme, requestParameters.UserHostAddress);
 			_request.SetAdditionalHeaders(requestParameters.AdditionalHeaders);
-			setRequestAuthentication();
-			// Writing opens the request stream, after which request headers can no longer be
-			// changed.
-			if (!string.IsNullOrEmpty(requestParameters.RequestParameters))
+			// This header is set before the body write below, so it precedes opening the stream.
+			_request.Headers["X-Request-ID"] = System.Web.HttpContext.Current?.GetCorrelationId();
+			try
 			{
-				using (var stream = _request.GetRequestStream())
+				setRequestAuthentication();
+				// Writing opens the request stream, after which request headers can no longer be
+				// changed.
+				if (!string.IsNullOrEmpty(requestParameters.RequestParameters))
 				{
-					using (var writer = new StreamWriter(stream))
+					using (var stream = _request.GetRequestStream())
 					{
-						writer.Write(requestParameters.RequestParameters);
+						using (var writer = new StreamWriter(stream))
+						{
+							writer.Write(requestParameters.RequestParameters);
+						}
 					}
 				}
 			}
-
-			// This header is set after the body write above, so with non-empty RequestParameters
-			// it comes after the stream was opened.
-			_request.Headers["X-Request-ID"] = System.Web.HttpContext.Current?.GetCorrelationId();
+			catch
+			{
+				Dispose();
+				throw;
+			}
 		}
 
 		public void Dispose()
