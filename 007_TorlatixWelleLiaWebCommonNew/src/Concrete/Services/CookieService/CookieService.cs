@@ -57,6 +57,12 @@ namespace Torlatix.WelleLia.WebCommonNew.Concrete.Services.CookieService
         private void RemoveCookie(string cookieName)
         {
             HttpContext.Current.Request.Cookies.Remove(cookieName);
+            HttpContext.Current.Response.Cookies.Set(new HttpCookie(cookieName)
+            {
+                HttpOnly = true,
+                Secure = _cookieServiceConfig.RequireSsl,
+                Expires = DateTime.Now.AddDays(-1)
+            });
         }
 
         private void SetCookie(string cookieName, string cookieValue)
