@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Torlatix.WelleLia.WebCommonNew.Abstract.Services;
@@ -40,12 +39,26 @@ namespace Torlatix.WelleLia.WebCommonNew.Concrete.Services.EncryptionService
             Array.Copy(data, dataSrc, dataSrc.Length);
             Array.Copy(data, dataSrc.Length, signSrc, 0, signSrc.Length);
 
-            if (!_signAlgorithm.ComputeHash(dataSrc).SequenceEqual(signSrc))
+            if (!SignaturesEqual(_signAlgorithm.ComputeHash(dataSrc), signSrc))
             {
                 return null;
             }
 
             return CreateStringFromEncryptedString(_algorithm.CreateDecryptor(), dataSrc);
+        }
+
+        private static bool SignaturesEqual(byte[] a, byte[] b)
+        {
+            if (a.Length != b.Length)
+            {
+                return false;
+            }
+            int diff = 0;
+            for (int i = 0; i < a.Length; i++)
+            {
+                diff |= a[i] ^ b[i];
+            }
+            return diff == 0;
         }
 
         private void InitDecryptionAlgorithm(string algorithmName, string encryptionKey)
