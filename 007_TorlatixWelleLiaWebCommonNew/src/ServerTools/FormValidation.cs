@@ -16,10 +16,10 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
         public const string PasswordPatternContainUpperCase = @"[A-Z]";
         public const string PasswordPatternContainLowerCase = @"[a-z]";
         /// <summary>
-        /// The "+-;" inside the brackets is a range from '+' to ';', so it also matches digits,
-        /// ',', '.', '/' and ':'.
+        /// The "-" inside the brackets is escaped, so it matches only itself and not a range
+        /// that would include digits.
         /// </summary>
-        public const string PasswordPatternContainSpecSymbol = @"[!@#$%^&*()_=+-;:,.<>""]";
+        public const string PasswordPatternContainSpecSymbol = @"[!@#$%^&*()_=+\-;:,.<>""]";
         /// <summary>
         /// Requires at least 8 characters. Unlike the special-symbol pattern above, it does not
         /// allow the double quote, so any password containing one fails.
