@@ -39,8 +39,8 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools {
             // Runs before anything else, so a failed certificate check stops construction early.
             WebServicesCommon.ValidateCertificate(httpContextProvider);
             var headers = httpContextProvider.GetAdditionalHeaders(additionalHeaders);
-            // Add throws if the caller already forwarded an X-Request-ID header.
-            headers.Add("X-Request-ID", HttpContext.Current?.GetCorrelationId());
+            // Replaces any X-Request-ID header the caller already forwarded.
+            headers["X-Request-ID"] = HttpContext.Current?.GetCorrelationId();
             _httpContextProvider = httpContextProvider;
             _authInfoStorage = authInfoStorage;
             _useWinAuth = httpContextProvider.IsWinAuth;
