@@ -69,7 +69,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 		{
 			_controllerAssemblyFullName = controllerAssemblyFullName;
 			_controllerNamespace = controllerNamespace;
-			DataTokens = new RouteValueDictionary();
+			DataTokens = dataTokens ?? new RouteValueDictionary();
 			DataTokens["Namespaces"] = new[] { controllerNamespace };
 		}
 
@@ -153,7 +153,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 			else
 			{
 				var expectedControllerType = string.Format("{0}.{1}Controller", _controllerNamespace, controllerName);
-				controllerType = assembly.GetType(expectedControllerType);
+				controllerType = assembly.GetType(expectedControllerType, false, true);
 			}
 
 			// search for the action
@@ -205,7 +205,9 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 						urlWithoutTenant = "";
 						tennant = tennantValueSpliterPos != urlTenant.Length - 1 ? urlTenant : urlTenant.Substring(0, urlTenant.Length - 1);
 					}
-					urlStr = urlStr.Replace(urlTenant, urlWithoutTenant);
+					var tenantPos = urlStr.IndexOf(urlTenant, httpContext.Request.Url.GetLeftPart(UriPartial.Authority).Length, StringComparison.Ordinal);
+					if (tenantPos >= 0)
+						urlStr = urlStr.Remove(tenantPos, urlTenant.Length).Insert(tenantPos, urlWithoutTenant);
 					var request = new HttpRequest(httpContext.Request.FilePath, urlStr, httpContext.Request.QueryString.ToString());
 					var response = new HttpResponse(new StreamWriter(new MemoryStream()));
 					var newContext = new HttpContextWrapper(new HttpContext(request, response));
