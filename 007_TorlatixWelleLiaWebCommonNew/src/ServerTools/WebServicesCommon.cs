@@ -11,10 +11,6 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 {
 	public static class WebServicesCommon
 	{
-		static IpWhiteListMessage _ipWhiteListMessage;
-
-		static readonly TimeSpan IpWhiteListMessageCacheDuration = TimeSpan.FromSeconds(30);
-
 		public const string RequestHeaderName = "Authorization";
 
 		public const string RequestHeaderFormat = "Bearer {0}";
@@ -112,10 +108,9 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 
 		public static void SetIpWhiteListMessageHeader(this HttpWebRequest request, IHttpContextProvider provider)
 		{
-			if (_ipWhiteListMessage?.IsValid(IpWhiteListMessageCacheDuration) != true)
-				_ipWhiteListMessage = GetIpWhiteListMessage(provider);
+			var ipWhiteListMessage = GetIpWhiteListMessage(provider);
 			request.Headers[ForwardedForHeaderName] = provider.UserHostAddress;
-			request.Headers[IpWhiteListMessageHeaderName] = _ipWhiteListMessage.Message;
+			request.Headers[IpWhiteListMessageHeaderName] = ipWhiteListMessage.Message;
 		}
 
 		static IpWhiteListMessage GetIpWhiteListMessage(IHttpContextProvider provider)

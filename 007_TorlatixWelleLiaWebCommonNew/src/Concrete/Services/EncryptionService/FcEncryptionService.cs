@@ -25,7 +25,12 @@ namespace Torlatix.WelleLia.WebCommonNew.Concrete.Services.EncryptionService
         public string EncryptString(string srcString)
         {
             byte[] encryptedData = CreateEncryptedData(_algorithm.CreateEncryptor(), srcString);
-            byte[] signData = _signAlgorithm.ComputeHash(encryptedData);
+            byte[] signData;
+            // One HMAC instance serves every request, and it is not thread-safe.
+            lock (_signAlgorithm)
+            {
+                signData = _signAlgorithm.ComputeHash(encryptedData);
+            }
             return GetHexStringFromBytes(encryptedData) + GetHexStringFromBytes(signData);
         }
 
@@ -39,7 +44,13 @@ namespace Torlatix.WelleLia.WebCommonNew.Concrete.Services.EncryptionService
             Array.Copy(data, dataSrc, dataSrc.Length);
             Array.Copy(data, dataSrc.Length, signSrc, 0, signSrc.Length);
 
-            if (!SignaturesEqual(_signAlgorithm.ComputeHash(dataSrc), signSrc))
+            byte[] expectedSign;
+            lock (_signAlgorithm)
+            {
+                expectedSign = _signAlgorithm.ComputeHash(dataSrc);
+            }
+
+            if (!SignaturesEqual(expectedSign, signSrc))
             {
                 return null;
             }
