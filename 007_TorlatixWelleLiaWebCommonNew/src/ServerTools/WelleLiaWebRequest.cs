@@ -78,15 +78,15 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools {
             }
             Logger.Debug("Async request " + _requestParameters.Url + " identity before impersonation: " +
                          WindowsIdentity.GetCurrent().Name);
-            WebResponse result;
-            // The identity is reverted when the using block ends, after the await, which may be on
-            // a different thread than the one that started impersonating.
+            Task<WebResponse> responseTask;
+            // The request is started under the impersonated identity, and the identity is reverted
+            // on the same thread before the await.
             using (Impersonate()) {
                 Logger.Debug("Request " + _requestParameters.Url + " identity while impersonated: " +
                              WindowsIdentity.GetCurrent().Name);
-                result = await _request.GetResponseAsync().ConfigureAwait(false);
+                responseTask = _request.GetResponseAsync();
             }
-            return result;
+            return await responseTask.ConfigureAwait(false);
         }
 
         /// <summary>
