@@ -10,7 +10,7 @@ namespace Torlatix.WelleLia.BatchEditor {
             // Physical views are preferred when newer only for local requests, so local edits show
             // without rebuilding.
             var engine = new PrecompiledMvcEngine(typeof(RazorGeneratorMvcStart).Assembly) {
-                UsePhysicalViewsIfNewer = System.Web.HttpContext.Current.Request.IsLocal
+                UsePhysicalViewsIfNewer = System.Web.HttpContext.Current != null && System.Web.HttpContext.Current.Request.IsLocal
             };
             // Inserted first so precompiled views win over other engines.
             ViewEngines.Engines.Insert(0, engine);
