@@ -51,7 +51,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.BatchOperationScheme
 		{
 			unchecked
 			{
-				return ((Document != null ? Document.GetHashCode() : 0) * 397) ^ RecheckBatchIntegrity.GetHashCode();
+				return ((Document != null ? Document.Aggregate(0, (h, d) => h * 31 + (d != null ? d.GetHashCode() : 0)) : 0) * 397) ^ RecheckBatchIntegrity.GetHashCode();
 			}
 		}
 	}
@@ -150,7 +150,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.BatchOperationScheme
 		{
 			unchecked
 			{
-				return (((Page != null ? Page.GetHashCode() : 0) * 397) ^ Id) * 397 ^ IsDeleted.GetHashCode();
+				return (((Page != null ? Page.Aggregate(0, (h, p) => h * 31 + (p != null ? p.GetHashCode() : 0)) : 0) * 397) ^ Id) * 397 ^ IsDeleted.GetHashCode();
 			}
 		}
 	}
