@@ -109,7 +109,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
         /// Picks only the variant regions of the owning field whose VariantId matches this
         /// variant's OriginalId, so sibling options' regions are excluded.
         /// </summary>
-        public override IFieldRegions Regions => new FieldRegions(ExecutionBundle, DocumentModel.FieldRegionsMap.Where(frm => frm.FieldId == FieldId)
+        public override IFieldRegions Regions => new FieldRegions(ExecutionBundle, (DocumentModel.FieldRegionsMap ?? Array.Empty<FieldRegionMapItem>()).Where(frm => frm.FieldId == FieldId)
             .Join(DocumentModel.Regions.Values.OfType<Models.Document.Regions.VariantRegion>(),
                 fieldRegion => fieldRegion.RegionId, region => region.Id,
                 (fieldRegion, region) => new { RegionId = region.Id, VariantOriginalId = region.VariantId })
