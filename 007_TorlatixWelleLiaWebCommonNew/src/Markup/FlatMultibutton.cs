@@ -33,7 +33,7 @@ WriteLiteralTo(__razor_helper_writer, ">\r\n        <div class=\"multibutton-tog
 " {\'multibutton-icon\': iconCss(), \'multibutton-rightMargin\': iconCss() && ko." +
 "utils.unwrapObservable(name)!=null && ko.utils.unwrapObservable(name) > \'\'}\"><" +
 "/div>\r\n                <div data-bind=\"text: name, css: {\'multibutton-rightMa" +
-"rgin\': nameSummary() > \'\' && ko.utils.unwrapObservable(name)!=null && ko.utils" +
+"rgin\': $data.hasOwnProperty(\'nameSummary\') && nameSummary() > \'\' && ko.utils.unwrapObservable(name)!=null && ko.utils" +
 ".unwrapObservable(name) > \'\'}\" class=\"multibutton-name\"></div>\r\n               " +
 " <!-- ko if: $data.hasOwnProperty(\'nameSummary\') && ko.unwrap(nameSummary) " +
 "-->\r\n                <div data-bind=\"text: nameSummary, css: {\'multibutton-le" +
