@@ -44,8 +44,7 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 		{
 			_controllerAssemblyFullName = controllerAssemblyFullName;
 			_controllerNamespace = controllerNamespace;
-			// The constructors replace any data tokens passed in, so callers cannot add their own;
-			// the namespace token limits controller lookup to one namespace.
+			// The namespace token limits controller lookup to one namespace.
 			DataTokens = new RouteValueDictionary();
 			DataTokens["Namespaces"] = new[] { controllerNamespace };
 		}
@@ -100,7 +99,7 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 		{
 			_controllerAssemblyFullName = controllerAssemblyFullName;
 			_controllerNamespace = controllerNamespace;
-			DataTokens = new RouteValueDictionary();
+			DataTokens = dataTokens ?? new RouteValueDictionary();
 			DataTokens["Namespaces"] = new[] { controllerNamespace };
 		}
 
@@ -248,9 +247,7 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 			else
 			{
 				string typeFullName = string.Format("{0}.{1}Controller", _controllerNamespace, controllerName);
-				// This lookup is case-sensitive, unlike the short-name search, so the controller
-				// name must match the type's case.
-				targetType = assembly.GetType(typeFullName);
+				targetType = assembly.GetType(typeFullName, false, true);
 			}
 
 			MethodInfo targetMethod = null;
