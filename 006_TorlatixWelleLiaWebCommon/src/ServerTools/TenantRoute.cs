@@ -281,7 +281,11 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
                         }
 
                         // Remove tennant name in URL
-                        newUrl = newUrl.Replace(applicationNamePath, appName);
+                        int pathPos = newUrl.IndexOf(applicationNamePath, httpContext.Request.Url.GetLeftPart(UriPartial.Authority).Length, StringComparison.Ordinal);
+                        if (pathPos >= 0)
+                        {
+                            newUrl = newUrl.Remove(pathPos, applicationNamePath.Length).Insert(pathPos, appName);
+                        }
                         var request = new HttpRequest(httpContext.Request.FilePath, newUrl, httpContext.Request.QueryString.ToString());
                         var response = new HttpResponse(new StreamWriter(new MemoryStream()));
                         var newHttpContext = new HttpContextWrapper(new HttpContext(request, response));

@@ -201,7 +201,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 
                 if (!checkControllerActionExistance(controller, action))
                 {
-                    tennant = controller;
+                    tennant = slugs[0];
                     var origUrl = absoluteCurrentPath;
                     var ctrl = absoluteCurrentPath.IndexOf("/", StringComparison.Ordinal);
                     var newUrl = String.Empty;
@@ -209,7 +209,9 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                     {
                         newUrl = absoluteCurrentPath.Substring(ctrl + 1);
                     }
-                    absoluteUrl = absoluteUrl.Replace(origUrl, newUrl);
+                    var pathPos = absoluteUrl.IndexOf(origUrl, httpContext.Request.Url.GetLeftPart(UriPartial.Authority).Length, StringComparison.Ordinal);
+                    if (pathPos >= 0)
+                        absoluteUrl = absoluteUrl.Remove(pathPos, origUrl.Length).Insert(pathPos, newUrl);
                 }
             }
             var newHttpRequest = new HttpRequest(httpContext.Request.FilePath, absoluteUrl, httpContext.Request.QueryString.ToString());
@@ -271,7 +273,9 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                             tennant = absoluteCurrentPath.Substring(0, ctrl);
                         }
 
-                        absoluteUrl = absoluteUrl.Replace(absoluteCurrentPath, newUrl);
+                        var pathPos = absoluteUrl.IndexOf(absoluteCurrentPath, httpContext.Request.Url.GetLeftPart(UriPartial.Authority).Length, StringComparison.Ordinal);
+                        if (pathPos >= 0)
+                            absoluteUrl = absoluteUrl.Remove(pathPos, absoluteCurrentPath.Length).Insert(pathPos, newUrl);
                         var newHttpRequest = new HttpRequest(httpContext.Request.FilePath, absoluteUrl, httpContext.Request.QueryString.ToString());
                         var newHttpResponse = new HttpResponse(new StreamWriter(new MemoryStream()));
                         var newHttpContext = new HttpContextWrapper(new HttpContext(newHttpRequest, newHttpResponse));
@@ -289,7 +293,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                         absoluteCurrentPath = Regex.Replace(absoluteCurrentPath, "winauth/", "", RegexOptions.IgnoreCase);
                         tennant = absoluteCurrentPath.Substring(0, absoluteCurrentPath.IndexOf("WebForms", StringComparison.Ordinal));
                         tennant = tennant.Replace("/", "");
-                        absoluteUrl = Regex.Replace(absoluteUrl, newVirtCurrentPath, "", RegexOptions.IgnoreCase);
+                        absoluteUrl = Regex.Replace(absoluteUrl, Regex.Escape(newVirtCurrentPath), "", RegexOptions.IgnoreCase);
                         var newHttpRequest = new HttpRequest(physicalFilePath, absoluteUrl, httpContext.Request.QueryString.ToString());
                         var newHttpResponse = new HttpResponse(new StreamWriter(new MemoryStream()));
                         var newHttpContext = new HttpContextWrapper(new HttpContext(newHttpRequest, newHttpResponse));
