@@ -33,9 +33,9 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
 			_authInfoStorage = authInfoStorage;
 			Url = WebServicesCommon.GetServiceUrl(provider, appServer, urlSuffixWindows, urlSuffixCustom, true);
 			var headers = provider.GetAdditionalHeaders(additionalHeaders);
-			// Passes a correlation id on to the server. Outside a request context the header value
-			// is null.
-			headers.Add("X-Request-ID", HttpContext.Current?.GetCorrelationId());
+			// Passes a correlation id on to the server, in place of one the caller forwarded. Outside
+			// a request context the header value is null.
+			headers["X-Request-ID"] = HttpContext.Current?.GetCorrelationId();
 
 			_additionalHeaders = headers;
 			CookieContainer = WebServicesCommon.AddHostCookie(provider, CookieContainer, appServer);
