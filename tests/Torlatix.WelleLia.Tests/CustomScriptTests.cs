@@ -35,7 +35,7 @@ public class CustomScriptTests
     public async Task J22_custom_script_changes_its_field_and_fails_the_check()
     {
         await SaveTemplateFile(1, 1, 1, "NumberOnFile.dll", ScriptRulesTests.Compile(
-            "var number = context.Field(\"number\"); number.Text = number.Text + \"/2024\"; context.CheckSucceeded = false; context.ErrorMessage = \"Invoice \" + number.Text + \" is not on file\";"));
+            "var number = context.Field(\"number\"); number.Text = number.Text + \"/2024\"; context.CheckSucceeded = false; context.ErrorMessage = \"Invoice \" + number.Value + \" is not on file\";"));
         using (var browser = new SiteTests.Browser())
         {
             var page = "?sessionId=" + await browser.Open("/QueueList?projectId=1&roleId=11") + "&projectId=1&roleId=11";

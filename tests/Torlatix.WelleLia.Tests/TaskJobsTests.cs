@@ -75,19 +75,35 @@ public class TaskJobsTests
 
     [Theory]
     [InlineData("Finish", 3, 510)]
+    [InlineData("Finish", 3, 510, false)] // no document descriptions: the documents keep their routing
     [InlineData("MoveToStage", 3, 500)]
     [InlineData("Rescan", 3, 150)]
     [InlineData("SendToExceptions", 3, 1000)]
     [InlineData("SendToExceptionsUrgently", 3, 1000)]
     [InlineData("Postpone", 4, 500)]
     [InlineData("Reject", 1, 500)]
-    public async Task J15_task_is_routed_or_closed(string action, int status, int stage)
+    public async Task J15_task_is_routed_or_closed(string action, int status, int stage, bool changes = true)
     {
         using (var desk = await Desk.Open())
         {
-            await desk.Post("/Task/" + action, Changes.Concat(new[] { ("StageId", "500"), ("Comment", "by " + action) }).ToArray());
+            await desk.Post("/Task/" + action, (changes ? Changes : new (string, string)[0]).Concat(new[] { ("StageId", "500"), ("Comment", "by " + action) }).ToArray());
             Assert.Equal(status, (int)(await desk.Tasks.GetTaskPropertiesAsync(desk.TaskId)).Status);
             Assert.Equal(stage, (int)(await desk.BatchDocument())["ExternalStageId"]);
+        }
+    }
+
+    [Fact]
+    public async Task J15_new_documents_follow_their_new_predecessors()
+    {
+        using (var desk = await Desk.Open())
+        {
+            var before = (await desk.BatchDocuments()).Select(d => (int)d["Id"]).ToArray();
+            await desk.Post("/Task/MoveToStage", Changes.Concat(new[] { ("StageId", "500"),
+                ("DocumentsDescriptions[1].DocumentId", "-1"), ("DocumentsDescriptions[1].PreviousDocumentId", Doc.ToString()), ("DocumentsDescriptions[1].TemplateName", "Contract"),
+                ("DocumentsDescriptions[2].DocumentId", "-2"), ("DocumentsDescriptions[2].PreviousDocumentId", "-1"), ("DocumentsDescriptions[2].TemplateName", "Contract"),
+                ("DocumentsDescriptions[0].DocPosition", "-1"), ("DocumentsDescriptions[1].DocPosition", "-1"), ("DocumentsDescriptions[2].DocPosition", "-1") }).ToArray());
+            var after = (await desk.BatchDocuments()).Select(d => (int)d["Id"]).ToArray();
+            Assert.Equal(new[] { Doc }.Concat(after.Except(before)), after.SkipWhile(id => id != Doc).Take(3));
         }
     }
 
