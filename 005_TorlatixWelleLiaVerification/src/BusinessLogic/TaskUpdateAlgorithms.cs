@@ -316,7 +316,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
             {
                 // Recognition is turned off only when moving to stage 200.
                 var fileServerState = await RefreshTaskServerStateAsync(sessionId, changesModel, task,
-                        changesModel.StageId != 200)
+                        changesModel.StageId != (int)BusinessModels.ProcessingStageType.Recognition)
                     .ConfigureAwait(false);
 
                 // On a failed rule check the task is left open and no routing is saved.
@@ -403,7 +403,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                     var docs = x.ToArray();
                     // Because createTask is ANDed in, no task is formed for either group when
                     // createTask is false.
-                    return createRoutingToStage(docs, x.Key ? 200 : stageId,
+                    return createRoutingToStage(docs, x.Key ? (int)BusinessModels.ProcessingStageType.Recognition : stageId,
                         sendOnlyChangedDocs, (x.Key || docs.Length == documents.Length) && createTask, taskUserId,
                         taskPriority, comment);
                 }).ToArray();

@@ -409,7 +409,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
         [ValidateAntiForgeryToken]
         public async Task<ActionResult> Finish(SendToStageModel sendToStageModel)
         {
-            sendToStageModel.StageId = 510;
+            sendToStageModel.StageId = (int)ProcessingStageType.VerificationPostProcessing;
             sendToStageModel.Priority = 0;
             if (await moveToStage(sendToStageModel, createTask: false, checkRules: false).ConfigureAwait(false) == CheckRulesRequestStatus.Failed)
             {
@@ -433,7 +433,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 || !_commonConfig.DisableSendToStage &&
                 RoleTools.HasAnyPermission(role, RolePermissions.RoutingIgnoring))
             {
-                if (await moveToStage(sendToStageModel, sendToStageModel.StageId != 900)
+                if (await moveToStage(sendToStageModel, sendToStageModel.StageId != (int)ProcessingStageType.Processed)
                     .ConfigureAwait(false) == CheckRulesRequestStatus.Failed)
                 {
                     return InternalServerError();
@@ -462,7 +462,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
             var changesTask =
                 await _taskRepository.GetTaskPropertiesAsync(sendToStageModel.TaskId).ConfigureAwait(false);
             sendToStageModel.Priority = changesTask?.Priority ?? 0;
-            sendToStageModel.StageId = 150;
+            sendToStageModel.StageId = (int)ProcessingStageType.SendToRescan;
 
             if (await moveToStage(sendToStageModel).ConfigureAwait(false) == CheckRulesRequestStatus.Failed)
             {
@@ -504,7 +504,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 return Unauthorized();
             }
 
-            changesModel.StageId = 1000;
+            changesModel.StageId = (int)ProcessingStageType.ExceptionHandling;
             var changesTask =
                 await _taskRepository.GetTaskPropertiesAsync(changesModel.TaskId).ConfigureAwait(false);
             changesModel.Priority = changesTask?.Priority ?? 0;
@@ -538,7 +538,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
             {
                 Comment = HttpUtility.HtmlDecode(comment),
                 Priority = changesTask?.Priority ?? 0,
-                StageId = 1000,
+                StageId = (int)ProcessingStageType.ExceptionHandling,
                 ProjectId = projectId,
                 RoleId = roleId,
                 TaskId = taskId,

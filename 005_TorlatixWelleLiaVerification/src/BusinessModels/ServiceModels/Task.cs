@@ -123,11 +123,11 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.ServiceModels
         /// Only these five station type values allow verification. Any other StageType returns
         /// false.
         /// </summary>
-        public bool CanBeOpenedForVerification => StageType == 500 ||
-            StageType == 1000 ||
-            StageType == 600 ||
-            StageType == 700 ||
-            StageType == 300;
+        public bool CanBeOpenedForVerification => StageType == (int)ProcessingStageType.Verification ||
+            StageType == (int)ProcessingStageType.Exceptions ||
+            StageType == (int)ProcessingStageType.BatchIntegrity ||
+            StageType == (int)ProcessingStageType.ExportConfirmation ||
+            StageType == (int)ProcessingStageType.DocumentAssembly;
 
         /// <summary>
         /// RegistrationProperties is not compared. Tasks that differ only in registration
