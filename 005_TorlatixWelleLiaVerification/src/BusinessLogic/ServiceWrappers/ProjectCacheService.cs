@@ -176,13 +176,13 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
                 switch (_stationType)
                 {
                     case StationType.WebCapture:
-                        serverProjects = await appServerProxy.RunServiceMethod(async s => await s.GetProjectsForUserAsync(currentUserId, 13).ConfigureAwait(false)).ConfigureAwait(false);
+                        serverProjects = await appServerProxy.RunServiceMethod(async s => await s.GetProjectsForUserAsync(currentUserId, (int)UserRoles.WebLaunch).ConfigureAwait(false)).ConfigureAwait(false);
                         break;
                     case StationType.WebScanning:
-                        serverProjects = await appServerProxy.RunServiceMethod(async s => await s.GetProjectsForUserAsync(currentUserId, 1).ConfigureAwait(false)).ConfigureAwait(false);
+                        serverProjects = await appServerProxy.RunServiceMethod(async s => await s.GetProjectsForUserAsync(currentUserId, (int)UserRoles.WebScanning).ConfigureAwait(false)).ConfigureAwait(false);
                         break;
                     case StationType.WebVerification:
-                        serverProjects = await appServerProxy.RunServiceMethod(async service => await service.GetProjectsForStationTypeAsync(currentUserId, 3).ConfigureAwait(false)).ConfigureAwait(false);
+                        serverProjects = await appServerProxy.RunServiceMethod(async service => await service.GetProjectsForStationTypeAsync(currentUserId, (int)StationType.Verification).ConfigureAwait(false)).ConfigureAwait(false);
                         break;
                 }
 
@@ -209,13 +209,13 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
                 switch (_stationType)
                 {
                     case StationType.WebCapture:
-                        serverProjects = appServerProxy.RunServiceMethod(s => s.GetProjectsForUser(currentUserId, 13));
+                        serverProjects = appServerProxy.RunServiceMethod(s => s.GetProjectsForUser(currentUserId, (int)UserRoles.WebLaunch));
                         break;
                     case StationType.WebVerification:
-                        serverProjects = appServerProxy.RunServiceMethod(service => service.GetProjectsForStationType(currentUserId, 3));
+                        serverProjects = appServerProxy.RunServiceMethod(service => service.GetProjectsForStationType(currentUserId, (int)StationType.Verification));
                         break;
                     case StationType.WebScanning:
-                        serverProjects = appServerProxy.RunServiceMethod(s => s.GetProjectsForUser(currentUserId, 1));
+                        serverProjects = appServerProxy.RunServiceMethod(s => s.GetProjectsForUser(currentUserId, (int)UserRoles.WebScanning));
                         break;
                 }
             }
@@ -238,7 +238,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             }
             // A role is kept only if it suits this station and the user either has role type 10,
             // which admits every role, or has that role's own type.
-            return roles.Where(role => isRoleForStation(role) && (Array.IndexOf(userRoleTypes, 10) >= 0 ||
+            return roles.Where(role => isRoleForStation(role) && (Array.IndexOf(userRoleTypes, (int)RoleTypes.AdministratorRoleType) >= 0 ||
                                                                        Array.IndexOf(userRoleTypes, role.Type) >= 0))
                              .ToArray();
         }
@@ -251,7 +251,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             {
                 return new BusinessModels.ServiceModels.Role[0];
             }
-            return roles.Where(role => isRoleForStation(role) && (Array.IndexOf(userRoleTypes, 10) >= 0 ||
+            return roles.Where(role => isRoleForStation(role) && (Array.IndexOf(userRoleTypes, (int)RoleTypes.AdministratorRoleType) >= 0 ||
                                                                        Array.IndexOf(userRoleTypes, role.Type) >= 0))
                              .ToArray();
         }
@@ -286,9 +286,9 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             }
             // Only role types 3 and 6, and any type from 1000 upward, are accepted on a
             // verification station.
-            return role.Type == 3 ||
-                   role.Type == 6 ||
-                   role.Type >= 1000;
+            return role.Type == (int)RoleTypes.VerificatorRoleType ||
+                   role.Type == (int)RoleTypes.SeniorVerificatorRoleType ||
+                   role.Type >= (int)RoleTypes.UserRoleType;
         }
         #endregion
     }

@@ -106,7 +106,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             // null list stays null.
             if (this._stationType != StationType.WebCapture) 
                 return roles;
-            return roles?.Where(r => r.Type == 13).ToArray();
+            return roles?.Where(r => r.Type == (int)UserRoles.WebLaunch).ToArray();
         }
 
 
@@ -123,7 +123,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             var roles = await _projectCacheService.GetRolesAsync(this._appServerProxy, project.Id, currentUserId).ConfigureAwait(false);
             // Admin means holding a role of type 10. This uses the unfiltered role list, so the
             // capture-station filter does not apply here.
-            return roles.Any(x => x.Type == 10);
+            return roles.Any(x => x.Type == (int)RoleTypes.AdministratorRoleType);
         }
 
 
@@ -152,7 +152,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             var roles = _projectCacheService.GetRoles(_appServerProxy, projectId, currentUserId);
             if (this._stationType != StationType.WebCapture)
                 return roles;
-            return roles?.Where(r => r.Type == 13).ToArray();
+            return roles?.Where(r => r.Type == (int)UserRoles.WebLaunch).ToArray();
         }
 
 
@@ -164,7 +164,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
         {
             if (roles == null || roles.Length == 0)
                 throw new HttpException(403, GlobalResources.NoRightsForCurrentProject);
-            var systemRole = roles.FirstOrDefault(r => r.Type == 6);
+            var systemRole = roles.FirstOrDefault(r => r.Type == (int)RoleTypes.SeniorVerificatorRoleType);
             if (systemRole != null)
                 return systemRole;
             return roles.FirstOrDefault(r => r.Permissions.HasFlag(RolePermissions.BatchCreation)) ?? roles.First();
@@ -178,14 +178,14 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             switch (this._stationType)
             {
                 case StationType.WebCapture:
-                    return GetAvailableProjectsForRole(13);
+                    return GetAvailableProjectsForRole((int)UserRoles.WebLaunch);
                 case StationType.WebVerification:
                 {
                     var allProjects = _projectCacheService.GetProjects(_appServerProxy, currentUserId);
                     return allProjects.Select(p => p.Project).ToArray();
                 }
                 case StationType.WebScanning:
-                    return GetAvailableProjectsForRole(1);
+                    return GetAvailableProjectsForRole((int)UserRoles.WebScanning);
                 default:
                     throw new ArgumentOutOfRangeException();
             }
