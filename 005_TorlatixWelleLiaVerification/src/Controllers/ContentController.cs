@@ -225,7 +225,7 @@ public sealed class ContentController : WelleLiaController
             CultureName = CultureInfo.CurrentCulture.Name,
             TimeFormat = dateInfo.LongTimePattern.ToLower(),
             RuleCheckTimeout = commonConfig.RuleCheckTimeoutInSeconds * 1000,
-            LoadColorPictures = loadImagesMode == -1 ? commonConfig.LoadColorPicturesByDefault : loadImagesMode == 2,
+            LoadColorPictures = loadImagesMode == -1 ? commonConfig.LoadColorPicturesByDefault : loadImagesMode == (int)LoadImagesModes.Color,
             commonConfig.CanDownloadBatchResult,
             commonConfig.ShowSuggestsOnTyping,
             commonConfig.CloneSuggestsForNewInstance,

@@ -499,7 +499,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
             }
             // Only priorities from -3 to 3 are accepted; for example 4 or -4 is rejected before
             // any repository call.
-            if (Math.Abs(priorityId) > 3)
+            if (Math.Abs(priorityId) > (int)TaskPriorityPoints.Express)
             {
                 throw new ArgumentException(GlobalResources.WrongPriority);
             }

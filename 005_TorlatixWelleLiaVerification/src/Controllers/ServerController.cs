@@ -137,7 +137,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 		public async Task<JsonResult> GetImagesColorMode()
 		{
 			var loadImagesModel = await _settingsService.GetInt(UserSettingTypes.LoadImagesMode).ConfigureAwait(false);
-			return (loadImagesModel == -1 ? _commonConfig.LoadColorPicturesByDefault : loadImagesModel == 2).GetResult(JsonRequestBehavior.AllowGet);
+			return (loadImagesModel == -1 ? _commonConfig.LoadColorPicturesByDefault : loadImagesModel == (int)LoadImagesModes.Color).GetResult(JsonRequestBehavior.AllowGet);
 		}
 
 		[HttpPut, JsonHandleError, ValidateAntiForgeryToken, AsyncConfigurableTimeout("AsyncTimeout_Server_NewSession")]
@@ -316,7 +316,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 
 				if (Request.Cookies.AllKeys.Contains(userActivityCookiesName))
 				{
-					if (DateTime.TryParseExact(Request.Cookies[userActivityCookiesName]?.Value, "yyyy-MM-ddTHH:mm:ssZ", new CultureInfo("en-US", useUserOverride: true), DateTimeStyles.None, out DateTime time))
+					if (DateTime.TryParseExact(Request.Cookies[userActivityCookiesName]?.Value, UtcCookieFormat, new CultureInfo("en-US", useUserOverride: true), DateTimeStyles.None, out DateTime time))
 					{
 						lastActiveTime = time;
 					}
@@ -402,7 +402,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 				IsMiniMode = (ConfigurationManager.AppSettings["Headless"] != null && bool.Parse(ConfigurationManager.AppSettings["Headless"])) || Request.Params["mode"]?.ToLower() == "mini",
 				TenantName = tennantName,
 				RuleCheckTimeoutInMilliseconds = commonConfig.RuleCheckTimeoutInSeconds * 1000,
-				LoadColorImages = loadImagesModel == -1 ? commonConfig.LoadColorPicturesByDefault : loadImagesModel == 2,
+				LoadColorImages = loadImagesModel == -1 ? commonConfig.LoadColorPicturesByDefault : loadImagesModel == (int)LoadImagesModes.Color,
 				SessionRefreshInterval = Math.Max(commonConfig.SessionRefreshInterval, 10000),
 				DisableRegionBinding = commonConfig.DisableRegionBinding,
 				DisableScriptRules = commonConfig.DisableScriptRules,

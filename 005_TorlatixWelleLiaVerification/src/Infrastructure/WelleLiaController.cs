@@ -113,7 +113,7 @@ namespace Torlatix.WelleLia.Verification.Infrastructure
 
             //last user activity
             if (vAi.LastUserActivity != DateTime.MinValue)
-                setCookie(UserActivityCookieName, vAi.LastUserActivity.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ"), config.CookieRequireSSL);
+                setCookie(UserActivityCookieName, vAi.LastUserActivity.ToUniversalTime().ToString(UtcCookieFormat), config.CookieRequireSSL);
 
 
             // Runs last, so cookies set above for the current session are already in the response.
