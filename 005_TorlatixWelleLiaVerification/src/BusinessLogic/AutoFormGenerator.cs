@@ -70,7 +70,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
         /// </summary>
         public static SubForm GenerateField(FieldDef field, FormControlStyle fontSettings)
         {
-            List<MultiItemSection> iparents = new List<MultiItemSection>();
+            List<MultiItemSection> sections = new List<MultiItemSection>();
             List<FieldDef> simpleFields = new List<FieldDef>();
 
             if (field.Field != null)
@@ -86,7 +86,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                     if ((f.Type == FieldType.Group || f.Type == FieldType.Table)
                         && simpleFields.Count > 0)
                     {
-                        iparents.Add(
+                        sections.Add(
                             new MultiItemSection()
                             {
                                 IsInNewLineSbyte = -1,
@@ -106,7 +106,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                             simpleFields.Add(f);
                             break;
                         case FieldType.Group:
-                            iparents.Add(new MultiItemSection()
+                            sections.Add(new MultiItemSection()
                             {
                                 IsInNewLineSbyte = -1,
                                 StaticText = staticText,
@@ -117,7 +117,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                             {
                                 var table = GenerateTable(f, fontSettings.Font);
                                 table.LeftSidePropSerialized = DockedMiddleSpace;
-                                iparents.Add(new MultiItemSection()
+                                sections.Add(new MultiItemSection()
                                 {
                                     IsInNewLineSbyte = -1,
                                     Table = table
@@ -127,7 +127,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                             {
                                 var form = GenerateField(f, fontSettings);
                                 form.LeftSidePropSerialized = DockedMiddleSpace;
-                                iparents.Add(new MultiItemSection()
+                                sections.Add(new MultiItemSection()
                                 {
                                     IsInNewLineSbyte = -1,
                                     SubForm = form
@@ -136,14 +136,14 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
 
                             break;
                         case FieldType.Table:
-                            iparents.Add(new MultiItemSection()
+                            sections.Add(new MultiItemSection()
                             {
                                 IsInNewLineSbyte = -1,
                                 StaticText = staticText,
                             });
                             var tableT = GenerateTable(f, fontSettings.Font);
                             tableT.LeftSidePropSerialized = DockedMiddleSpace;
-                            iparents.Add(new MultiItemSection()
+                            sections.Add(new MultiItemSection()
                             {
                                 IsInNewLineSbyte = -1,
                                 Table = tableT
@@ -161,7 +161,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
             // yields a sub form whose panel has no sections.
             if (simpleFields.Any())
             {
-                iparents.Add(new MultiItemSection()
+                sections.Add(new MultiItemSection()
                 {
                     IsInNewLineSbyte = -1,
                     Panel = GenerateSimpleList(simpleFields, fontSettings),
@@ -202,7 +202,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                                         UseAutoTabOrderSbyte = -1,
                                         MinSizeSerialized = UndefinedSize,
                                         MaxSizeSerialized = UndefinedSize,
-                                        MultiItemSection = iparents.ToArray()
+                                        MultiItemSection = sections.ToArray()
                                     }
                                 }
                             }

@@ -101,13 +101,13 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                         // check below counts as false, so a document with no pages can still get
                         // Recognize. Such a document is then dropped by the final filter unless it
                         // is deleted.
-                        var iSAllPagesForRecognize = doc.PagesDescriptions?.All(page => page.NeedRecognize)
+                        var isAllPagesForRecognize = doc.PagesDescriptions?.All(page => page.NeedRecognize)
                                                      ?? true;
                         // True when every page marked for recognition already names a client
                         // template. In that case whole-document recognition is skipped and each
                         // page is recognized with its own template. An empty selection also gives
                         // true.
-                        var iSAllClientPagesForRecognize = doc.PagesDescriptions?.Where(page => page.NeedRecognize)
+                        var isAllClientPagesForRecognize = doc.PagesDescriptions?.Where(page => page.NeedRecognize)
                                                              .All(page => !string.IsNullOrEmpty(page.TemplateName))
                                                          ?? false;
 
@@ -122,7 +122,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                         {
                             documentCommand = BatchOperationScheme.DocumentRecognitionCommand.UpdateVersion;
                         }
-                        else if (iSAllPagesForRecognize && !iSAllClientPagesForRecognize && doRecognition)
+                        else if (isAllPagesForRecognize && !isAllClientPagesForRecognize && doRecognition)
                         {
                             documentCommand = BatchOperationScheme.DocumentRecognitionCommand.Recognize;
                         }
@@ -228,9 +228,9 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                     var documentCommand = BatchOperationScheme.DocumentRecognitionCommand.NoCommand;
                     if (doc.ProcessTemplate && !doc.IsDeleted)
                     {
-                        var iSAllPagesForRecognize = doc.PagesDescriptions?.All(page => page.NeedRecognize)
+                        var isAllPagesForRecognize = doc.PagesDescriptions?.All(page => page.NeedRecognize)
                                                      ?? true;
-                        var iSAllClientPagesForRecognize = doc.PagesDescriptions?.Where(page => page.NeedRecognize)
+                        var isAllClientPagesForRecognize = doc.PagesDescriptions?.Where(page => page.NeedRecognize)
                                                              .All(page => !string.IsNullOrEmpty(page.TemplateName))
                                                          ?? false;
 
@@ -242,7 +242,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                         {
                             documentCommand = BatchOperationScheme.DocumentRecognitionCommand.UpdateVersion;
                         }
-                        else if (iSAllPagesForRecognize && !iSAllClientPagesForRecognize && doRecognition)
+                        else if (isAllPagesForRecognize && !isAllClientPagesForRecognize && doRecognition)
                         {
                             documentCommand = BatchOperationScheme.DocumentRecognitionCommand.Recognize;
                         }
@@ -379,9 +379,9 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
             var users = await _batchRepository.GetBatchUsersAsync(sessionId, projectId, batchId, target.Id, currentUserId, string.Empty, currentRole).ConfigureAwait(false);
 
             // True when userId is not among the users allowed for the target stage.
-            var user = users.All(u => u.Id != userId);
+            var userNotAllowed = users.All(u => u.Id != userId);
 
-            if (user)
+            if (userNotAllowed)
             {
                 throw new ArgumentException(GlobalResources.InvalidUser);
             }

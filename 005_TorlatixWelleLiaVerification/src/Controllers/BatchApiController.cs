@@ -242,13 +242,12 @@ namespace Torlatix.WelleLia.Verification.Controllers
             var documentPropertiesFull = await Task.WhenAll(sourceDocuments
                 .Where(d => d.Id != 0)
                 .OrderBy(d => d.DocIndex)
-                .Select(async (d2, index) =>
+                .Select(async (document, index) =>
                 {
-                    if (!stageNames.TryGetValue(d2.StageExternalId, out var name))
+                    if (!stageNames.TryGetValue(document.StageExternalId, out var name))
                         name = string.Empty;
-                    var canBeOpened = await _taskRepository.TaskCanBeOpenedAsync(d2.TaskId);
-                    var docProp = new DocumentProperties(index + 1, d2, name, canBeOpened);
-                    return docProp;
+                    var canBeOpened = await _taskRepository.TaskCanBeOpenedAsync(document.TaskId);
+                    return new DocumentProperties(index + 1, document, name, canBeOpened);
                 })).ConfigureAwait(false);
             return JsonTools.GetResult(documentPropertiesFull, JsonRequestBehavior.AllowGet);
         }

@@ -42,7 +42,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 			// A null angle returns the image exactly as loaded, with no decode or re-encode.
 			if (angle != null)
 			{
-				var rotateFlib = RotateFlipType.RotateNoneFlipNone;
+				var rotateFlip = RotateFlipType.RotateNoneFlipNone;
 				if (angle != null)
 				{
 					// Only 90, 180 and 270 rotate; any other value, including 0 or negative
@@ -50,24 +50,24 @@ namespace Torlatix.WelleLia.Verification.Controllers
 					switch (angle.Value)
 					{
 						case 90:
-							rotateFlib = RotateFlipType.Rotate90FlipNone;
+							rotateFlip = RotateFlipType.Rotate90FlipNone;
 							break;
 						case 180:
-							rotateFlib = RotateFlipType.Rotate180FlipNone;
+							rotateFlip = RotateFlipType.Rotate180FlipNone;
 							break;
 						case 270:
-							rotateFlib = RotateFlipType.Rotate270FlipNone;
+							rotateFlip = RotateFlipType.Rotate270FlipNone;
 							break;
 					}
 				}
 				// Decoding and saving happen only when a rotation applies, so unrotated images
 				// keep their original bytes.
-				if (rotateFlib != RotateFlipType.RotateNoneFlipNone)
+				if (rotateFlip != RotateFlipType.RotateNoneFlipNone)
 				{
 					using (var ms = new MemoryStream(image))
 					{
 						var bitmap = new Bitmap(ms);
-						bitmap.RotateFlip(rotateFlib);
+						bitmap.RotateFlip(rotateFlip);
 						using (var msRaw = new MemoryStream())
 						{
 							// Re-encodes in the same format the service returned, so the content
@@ -126,28 +126,28 @@ namespace Torlatix.WelleLia.Verification.Controllers
 			// Rotation follows the same rules as GetImage: only 90, 180 and 270 have an effect.
 			if(angle != null)
 			{
-				var rotateFlib = RotateFlipType.RotateNoneFlipNone;
+				var rotateFlip = RotateFlipType.RotateNoneFlipNone;
 				if (angle != null)
 				{
 					switch (angle.Value)
 					{
 						case 90:
-							rotateFlib = RotateFlipType.Rotate90FlipNone;
+							rotateFlip = RotateFlipType.Rotate90FlipNone;
 							break;
 						case 180:
-							rotateFlib = RotateFlipType.Rotate180FlipNone;
+							rotateFlip = RotateFlipType.Rotate180FlipNone;
 							break;
 						case 270:
-							rotateFlib = RotateFlipType.Rotate270FlipNone;
+							rotateFlip = RotateFlipType.Rotate270FlipNone;
 							break;
 					}
 				}
-				if (rotateFlib != RotateFlipType.RotateNoneFlipNone)
+				if (rotateFlip != RotateFlipType.RotateNoneFlipNone)
 				{
 					using (var ms = new MemoryStream(pageThumbnail))
 					{
 						var bitmap = new Bitmap(ms);
-						bitmap.RotateFlip(rotateFlib);
+						bitmap.RotateFlip(rotateFlip);
 						using (var msRaw = new MemoryStream())
 						{
 							// Saved as PNG so the bytes still match the fixed content type below.

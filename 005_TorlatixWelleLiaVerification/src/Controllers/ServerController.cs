@@ -136,8 +136,8 @@ namespace Torlatix.WelleLia.Verification.Controllers
 		[JsonHandleError]
 		public async Task<JsonResult> GetImagesColorMode()
 		{
-			var loadImagesModel = await _settingsService.GetInt(UserSettingTypes.LoadImagesMode).ConfigureAwait(false);
-			return (loadImagesModel == -1 ? _commonConfig.LoadColorPicturesByDefault : loadImagesModel == (int)LoadImagesModes.Color).GetResult(JsonRequestBehavior.AllowGet);
+			var loadImagesMode = await _settingsService.GetInt(UserSettingTypes.LoadImagesMode).ConfigureAwait(false);
+			return (loadImagesMode == -1 ? _commonConfig.LoadColorPicturesByDefault : loadImagesMode == (int)LoadImagesModes.Color).GetResult(JsonRequestBehavior.AllowGet);
 		}
 
 		[HttpPut, JsonHandleError, ValidateAntiForgeryToken, AsyncConfigurableTimeout("AsyncTimeout_Server_NewSession")]
@@ -371,7 +371,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 		{
 			var commonConfig = DependencyResolver.Current.GetService<ICommonConfig>();
 
-			var loadImagesModel = await _settingsService.GetInt(UserSettingTypes.LoadImagesMode).ConfigureAwait(false);
+			var loadImagesMode = await _settingsService.GetInt(UserSettingTypes.LoadImagesMode).ConfigureAwait(false);
 
 			string tennantName = string.Empty;
 			if(Request.RequestContext.RouteData.Values.TryGetValue("tennant", out object tennantValue))
@@ -402,7 +402,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 				IsMiniMode = (ConfigurationManager.AppSettings["Headless"] != null && bool.Parse(ConfigurationManager.AppSettings["Headless"])) || Request.Params["mode"]?.ToLower() == "mini",
 				TenantName = tennantName,
 				RuleCheckTimeoutInMilliseconds = commonConfig.RuleCheckTimeoutInSeconds * 1000,
-				LoadColorImages = loadImagesModel == -1 ? commonConfig.LoadColorPicturesByDefault : loadImagesModel == (int)LoadImagesModes.Color,
+				LoadColorImages = loadImagesMode == -1 ? commonConfig.LoadColorPicturesByDefault : loadImagesMode == (int)LoadImagesModes.Color,
 				SessionRefreshInterval = Math.Max(commonConfig.SessionRefreshInterval, 10000),
 				DisableRegionBinding = commonConfig.DisableRegionBinding,
 				DisableScriptRules = commonConfig.DisableScriptRules,
@@ -419,23 +419,23 @@ namespace Torlatix.WelleLia.Verification.Controllers
 		[HttpPost]
 		public ActionResult CheckRegexp(string regexp, string value)
 		{
-			var _regexp = HttpUtility.HtmlDecode(regexp);
-			var _value = HttpUtility.HtmlDecode(value);
+			var decodedRegexp = HttpUtility.HtmlDecode(regexp);
+			var decodedValue = HttpUtility.HtmlDecode(value);
 
-			if (string.IsNullOrEmpty(_value))
+			if (string.IsNullOrEmpty(decodedValue))
 			{
 				return Ok(true);
 			}
 
-			if (string.IsNullOrEmpty(_regexp))
+			if (string.IsNullOrEmpty(decodedRegexp))
 			{
 				return BadRequest();
 			}
 
 			try
 			{
-				var match = new Regex(@"^" + _regexp + @"$");
-				return Ok(match.IsMatch(_value));
+				var match = new Regex(@"^" + decodedRegexp + @"$");
+				return Ok(match.IsMatch(decodedValue));
 			}
 			catch (Exception ex)
 			{

@@ -12,7 +12,7 @@ namespace Torlatix.WelleLia.Verification.Models
 	{
 		#region Private fields
 
-		private const int DataVerificationStageId = 900;
+		private const int ProcessedStageId = 900;
 
 		private readonly Batch _batchInfo;
 		private readonly ProcessingStage _stageInfo;
@@ -91,16 +91,16 @@ namespace Torlatix.WelleLia.Verification.Models
 		/// <summary>
 		/// Batches at the data verification stage, external id 900, are never reported as expired.
 		/// </summary>
-		public bool IsExpired => _batchInfo.StageExternalId != DataVerificationStageId && ExpirationDate.HasValue && ExpirationDate.Value < DateTime.Now;
+		public bool IsExpired => _batchInfo.StageExternalId != ProcessedStageId && ExpirationDate.HasValue && ExpirationDate.Value < DateTime.Now;
 
-		public bool ExpireSoon => _batchInfo.StageExternalId != DataVerificationStageId && ExpirationDate.HasValue && ExpirationDate.Value > DateTime.Now && ExpirationDate.Value.AddSeconds(-_batchInfo.ElapsedProcessingSeconds) < DateTime.Now;
+		public bool ExpireSoon => _batchInfo.StageExternalId != ProcessedStageId && ExpirationDate.HasValue && ExpirationDate.Value > DateTime.Now && ExpirationDate.Value.AddSeconds(-_batchInfo.ElapsedProcessingSeconds) < DateTime.Now;
 
 		public string ExpirationDateString => ExpirationDate.HasValue ? ExpirationDate.Value.ToShortDateString() + " " + ExpirationDate.Value.ToShortTimeString() : string.Empty;
 
 		/// <summary>
 		/// Document results count only while the batch is at the data verification stage.
 		/// </summary>
-		public bool HasDocumentResults => _batchInfo.StageExternalId == DataVerificationStageId && _batchInfo.HasDocumentResults;
+		public bool HasDocumentResults => _batchInfo.StageExternalId == ProcessedStageId && _batchInfo.HasDocumentResults;
 
 		public DateTime? LastDownloadTime { get; }
 

@@ -1951,16 +1951,16 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 		{
 			// The start comes back as the return value and the end as the out parameter. Both
 			// bounds are inclusive, so the range 100..102 yields { 100, 101, 102 }.
-			int starBatchId           = _fcServiceProxy.GetBatchIdsRange(batchId, newIdsCount, out int endBatchId);
+			int startBatchId          = _fcServiceProxy.GetBatchIdsRange(batchId, newIdsCount, out int endBatchId);
 			// The array is sized from the requested count, not from the returned range. Any slots
 			// the loop does not reach stay 0.
 			int[] nextAttachmentIdsArr = new int[newIdsCount];
 			int idIndex               = 0;
 			// Walks the range one id at a time. If the end is below the start, nothing is copied.
-			while(starBatchId <= endBatchId)
+			while(startBatchId <= endBatchId)
 			{
-				nextAttachmentIdsArr[idIndex] = starBatchId;
-				starBatchId++;
+				nextAttachmentIdsArr[idIndex] = startBatchId;
+				startBatchId++;
 				idIndex++;
 			}
 
@@ -1979,13 +1979,13 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 				{
 					// Runs on the callback thread. Any exception, including one from filling the
 					// array, goes into the task rather than being lost on that thread.
-					int starBatchId           = _fcServiceProxy.EndGetBatchIdsRange(iar, out int endBatchId);
+					int startBatchId          = _fcServiceProxy.EndGetBatchIdsRange(iar, out int endBatchId);
 					int[] nextAttachmentIdsArr = new int[newIdsCount];
 					int idIndex               = 0;
-					while (starBatchId <= endBatchId)
+					while (startBatchId <= endBatchId)
 					{
-						nextAttachmentIdsArr[idIndex] = starBatchId;
-						starBatchId++;
+						nextAttachmentIdsArr[idIndex] = startBatchId;
+						startBatchId++;
 						idIndex++;
 					}
 					tcs.SetResult(nextAttachmentIdsArr);

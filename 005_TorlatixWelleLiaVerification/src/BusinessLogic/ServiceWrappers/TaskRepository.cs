@@ -893,16 +893,16 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
                             continue;
                         }
 
-                        var lvPage = await CreatePageAsync(currentPage, pageInfo, fileDocumentInfo, doc, sessionId, projectId, doc.BatchId)
+                        var createdPage = await CreatePageAsync(currentPage, pageInfo, fileDocumentInfo, doc, sessionId, projectId, doc.BatchId)
                             .ConfigureAwait(false);
-                        Logger.Debug("Page was created with Id={0}", lvPage.Id);
+                        Logger.Debug("Page was created with Id={0}", createdPage.Id);
 
-                        batchItems.TryAdd(lvPage.Id, lvPage);
+                        batchItems.TryAdd(createdPage.Id, createdPage);
 
                         batchItemMapElement = new BatchItemMapElement()
                         {
                             ParentItemId = documentInfo.Id,
-                            ChildItemId = lvPage.Id,
+                            ChildItemId = createdPage.Id,
                             Order = i
                         };
 
