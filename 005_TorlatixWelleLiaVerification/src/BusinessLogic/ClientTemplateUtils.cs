@@ -16,11 +16,11 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
             // Lazy: each default template is produced anew on every enumeration, by calling the
             // definition's delegate.
             return InstalledTemplates
-                .Select(getTemplateFromDefenition);
+                .Select(getTemplateFromDefinition);
         }
-        private static ClientTemplate getTemplateFromDefenition(ClientTemplateDefinition def)
+        private static ClientTemplate getTemplateFromDefinition(ClientTemplateDefinition def)
         {
-            return new ClientTemplate(def.Name, def.GetDefaultTamplate());
+            return new ClientTemplate(def.Name, def.GetDefaultTemplate());
         }
         // Predefined types; none is installed with this station.
         private static readonly ClientTemplateDefinition[] InstalledTemplates = new ClientTemplateDefinition[0];
@@ -33,7 +33,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
             public ClientTemplateDefinition(string name, Func<string> getDefaultTemplate)
             {
                 Name = name;
-                GetDefaultTamplate = getDefaultTemplate;
+                GetDefaultTemplate = getDefaultTemplate;
             }
 
             public ClientTemplateDefinition(string name, Func<string> getDefaultTemplate, string customFileName)
@@ -43,7 +43,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
             }
 
             public string Name { get; }
-            public Func<string> GetDefaultTamplate { get; }
+            public Func<string> GetDefaultTemplate { get; }
             public string CustomTemplateFileName { get; }
         }
     }

@@ -321,11 +321,11 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
     public DateTime? GetResultDownloadTime(Batch batch)
     {
       // Missing properties, or a blank value, mean the results were never downloaded.
-      var rp = batch.Properties?.FirstOrDefault(p => p.Name == BatchDownloadSettingsName);
+      var downloadTimeProperty = batch.Properties?.FirstOrDefault(p => p.Name == BatchDownloadSettingsName);
 
-      return rp == null || string.IsNullOrWhiteSpace(rp.Value)
+      return downloadTimeProperty == null || string.IsNullOrWhiteSpace(downloadTimeProperty.Value)
         ? (DateTime?)null
-        : DateTime.ParseExact(rp.Value, DownloadDateFormatString, new CultureInfo("en-US", true));
+        : DateTime.ParseExact(downloadTimeProperty.Value, DownloadDateFormatString, new CultureInfo("en-US", true));
     }
 
     public async Task SetResultDownloadTime(int batchId, int sessionId, DateTime date)
@@ -335,14 +335,14 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
       if (batch == null)
         return;
 
-      var rp = batch.Properties?.FirstOrDefault(p => p.Name == BatchDownloadSettingsName);
+      var downloadTimeProperty = batch.Properties?.FirstOrDefault(p => p.Name == BatchDownloadSettingsName);
 
       // The property is added the first time only; after that the existing value is overwritten,
       // so there is never more than one.
-      if (rp == null)
+      if (downloadTimeProperty == null)
       {
-        rp = new RegistrationProperty() { Name = BatchDownloadSettingsName, };
-        RegistrationProperty[] regParams = new[] { rp };
+        downloadTimeProperty = new RegistrationProperty() { Name = BatchDownloadSettingsName, };
+        RegistrationProperty[] regParams = new[] { downloadTimeProperty };
         batch.Properties = batch.Properties == null
           ? regParams
           : batch.Properties.Concat(regParams).ToArray();
@@ -351,7 +351,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
       // The trailing Z is a literal and the date is not converted, so the caller has to pass a
       // time that is already UTC for the value to be correct.
       string dateString = date.ToString(DownloadDateFormatString);
-      rp.Value = dateString;
+      downloadTimeProperty.Value = dateString;
 
       await _appServerProxy.RunServiceMethod(async service =>
       {
