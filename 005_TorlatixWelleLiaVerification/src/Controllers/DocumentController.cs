@@ -572,10 +572,10 @@ namespace Torlatix.WelleLia.Verification.Controllers
                 _fileService.LoadPageTextAsync(_authInfoStorage.CurrentRequestSessionId,
                     projectId, batchId, documentId, page.Id)
             );
-            var textDatas = await Task.WhenAll(textDataTasks).ConfigureAwait(false);
+            var pageTexts = await Task.WhenAll(textDataTasks).ConfigureAwait(false);
             // Pages whose text is null are left out; two texts with the same PageId would make
             // ToDictionary throw.
-            var regions = textDatas?
+            var regions = pageTexts?
                 .Where(pt => pt != null)
                 .ToDictionary(pt => pt.PageId, pt => _regionFactory.Create(pt));
             return Ok(regions);

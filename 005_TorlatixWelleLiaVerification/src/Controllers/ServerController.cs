@@ -188,8 +188,8 @@ namespace Torlatix.WelleLia.Verification.Controllers
 				{
 					var projectRepository = DependencyResolver.Current.GetService<IProjectRepository>();
 
-					var prj = projectRepository.GetAvailableProjects(false, user.Id)?.FirstOrDefault(p => p.Id == projectId);
-					if (prj != null)
+					var project = projectRepository.GetAvailableProjects(false, user.Id)?.FirstOrDefault(p => p.Id == projectId);
+					if (project != null)
 					{
 						var role = WelleLiaAuthorize.getRole(user.Id, projectId.Value, roleId ?? 0);
 

@@ -14,7 +14,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces
 
 		Task CloseProjectAsync(int sessionId, int projectId);
 
-		Task<ProjectInformation[]> GetAvailableProjectsForRoleAsync(int roleId);
+		Task<ProjectInformation[]> GetAvailableProjectsForRoleAsync(int roleType);
 
 		Task<ProjectInformation[]> GetAvailableProjectsAsync(bool useCache, int currentUserId);
 
@@ -37,6 +37,6 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces
 		
 		ProjectInformation[] GetAvailableProjects(bool useCache, int currentUserId);
 
-		ProjectInformation[] GetAvailableProjectsForRole(int roleId);
+		ProjectInformation[] GetAvailableProjectsForRole(int roleType);
 	}
 }

@@ -64,7 +64,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
         }
 
 
-        public async Task<ProjectInformation[]> GetAvailableProjectsForRoleAsync(int roleId)
+        public async Task<ProjectInformation[]> GetAvailableProjectsForRoleAsync(int roleType)
         {
             // Makes sure the operator exists on the server and gets its id before the projects for
             // that id and role are queried.
@@ -74,7 +74,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             });
             var projects = await _appServerProxy.RunServiceMethod(async s =>
             {
-                return await s.GetProjectsForUserAsync(userId, roleId).ConfigureAwait(false);
+                return await s.GetProjectsForUserAsync(userId, roleType).ConfigureAwait(false);
             }).ConfigureAwait(false);
             // A null reply becomes an empty array, so callers here never receive null.
             return projects ?? new ProjectInformation[0];
@@ -191,10 +191,10 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             }
         }
         
-        public ProjectInformation[] GetAvailableProjectsForRole(int roleId)
+        public ProjectInformation[] GetAvailableProjectsForRole(int roleType)
         {
             var userId = _appServerProxy.RunServiceMethod(s => s.AddUserIfNotExist());
-            var projects = _appServerProxy.RunServiceMethod(s => s.GetProjectsForUser(userId, roleId));
+            var projects = _appServerProxy.RunServiceMethod(s => s.GetProjectsForUser(userId, roleType));
             return projects ?? new ProjectInformation[0];
         }
     }
