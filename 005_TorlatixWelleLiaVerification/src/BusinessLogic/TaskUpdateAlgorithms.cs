@@ -347,9 +347,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                 throw new ArgumentException(GlobalResources.InvalidStage);
 
             // Exception tasks are created at priority 2 with principal 0.
-            var taskId = await _taskRepository.CreateTaskAsync(sessionId, batchId, stageId, 2, comment, 0, documentIds, false).ConfigureAwait(false);
-
-            return taskId;
+            return await _taskRepository.CreateTaskAsync(sessionId, batchId, stageId, 2, comment, 0, documentIds, false).ConfigureAwait(false);
         }
 
         public async Task<int> GetStageIdAsync(int sessionId, int projectId, BusinessModels.ServiceModels.Batch batch, BusinessModels.BatchTypeScheme.ProcessingStageType stageType)
@@ -386,9 +384,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic
                 throw new ArgumentException(GlobalResources.InvalidUser);
             }
 
-            var newTaskId = await _taskRepository.CreateTaskAsync(sessionId, batchId, stageId, (int)priority, comment, userId, docIds, false).ConfigureAwait(false);
-
-            return newTaskId;
+            return await _taskRepository.CreateTaskAsync(sessionId, batchId, stageId, (int)priority, comment, userId, docIds, false).ConfigureAwait(false);
         }
 
         private async System.Threading.Tasks.Task saveRouting(int sessionId, ApplyDocChangesModel[] documents, int stageId, bool sendOnlyChangedDocs, bool createTask, int taskUserId, int taskPriority, string comment, Task task)

@@ -200,9 +200,7 @@ namespace Torlatix.WelleLia.Verification.Controllers
 
 							var sessionRepository = DependencyResolver.Current.GetService<ISessionRepository>();
 
-							var sessionId = await sessionRepository.OpenSessionAsync(-1, projectId.Value, role.Type, user.Id);
-
-							return sessionId;
+							return await sessionRepository.OpenSessionAsync(-1, projectId.Value, role.Type, user.Id);
 						}
 					}
 				}

@@ -38,8 +38,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.Serializers
 
       try
       {
-        var role = JsonConvert.DeserializeObject<Role>(roleString);
-        return role;
+        return JsonConvert.DeserializeObject<Role>(roleString);
       }
       catch (Exception error)
       {

@@ -80,11 +80,10 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 
             try
             {
-                var xml = _customFormFactory.GenerateDescription(
+                return _customFormFactory.GenerateDescription(
                                 desktopCustomForm,
                                 template.Section?.Select(x => x.Id).ToArray(),
                                 template.DefaultStyle);
-                return xml;
             }
             catch(Exception e)
             {

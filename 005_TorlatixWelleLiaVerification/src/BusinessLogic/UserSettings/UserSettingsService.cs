@@ -257,8 +257,7 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.UserSettings
         return null;
       }
 
-      var attributes = memInfo[0].GetCustomAttribute<UserSettingAttribute>(false);
-      return attributes;
+      return memInfo[0].GetCustomAttribute<UserSettingAttribute>(false);
     }
 
     /// <summary>
