@@ -8,7 +8,7 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 
 /// <summary>
-/// J22: a custom script rule run as the verification editor runs it. The rule's compiled assembly is a
+/// A custom script rule run as the verification editor runs it. The rule's compiled assembly is a
 /// file of the template on the file service; the editor posts its document to the site, which runs
 /// the script in a domain of its own and answers with the changed document and the check's errors.
 /// </summary>
@@ -32,7 +32,7 @@ public class CustomScriptTests
     }
 
     [Fact]
-    public async Task J22_custom_script_changes_its_field_and_fails_the_check()
+    public async Task custom_script_changes_its_field_and_fails_the_check()
     {
         await SaveTemplateFile(1, 1, 1, "NumberOnFile.dll", ScriptRulesTests.Compile(
             "var number = context.Field(\"number\"); number.Text = number.Text + \"/2024\"; context.CheckSucceeded = false; context.ErrorMessage = \"Invoice \" + number.Value + \" is not on file\";"));

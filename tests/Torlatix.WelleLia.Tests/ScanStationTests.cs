@@ -119,7 +119,7 @@ namespace Torlatix.WelleLia.Tests
         }
 
         [Fact]
-        public async Task J28_project_list_links_each_project_of_the_web_launch_role()
+        public async Task project_list_links_each_project_of_the_web_launch_role()
         {
             var projects = JArray.Parse(await Text("admin", "/Project/GetAllProjects?projectGuid=" + Invoices.ToUpperInvariant()));
 
@@ -132,7 +132,7 @@ namespace Torlatix.WelleLia.Tests
         }
 
         [Fact]
-        public async Task J29_batches_page_of_a_project_and_who_may_edit_its_settings()
+        public async Task batches_page_of_a_project_and_who_may_edit_its_settings()
         {
             var html = await Text("senior", "/Batches/Index?projectGuid=" + Invoices.ToUpperInvariant());
             Assert.Contains("<p id=\"projectGuid\">" + Invoices.ToUpperInvariant() + "</p>", html);
@@ -145,7 +145,7 @@ namespace Torlatix.WelleLia.Tests
         }
 
         [Fact]
-        public async Task J30_open_or_create_a_batch_of_a_project()
+        public async Task open_or_create_a_batch_of_a_project()
         {
             var guid = Invoices.ToUpperInvariant();
             var html = await Text("admin", "/Manage/OpenOrCreate?projectId=1&batchTypeName=Invoices&batchName=B7&regParam=Supplier:ACME");
@@ -165,14 +165,14 @@ namespace Torlatix.WelleLia.Tests
         [InlineData("admin", "/Manage/Create?projectId=1", "Parameter batchTypeName is missing.")]
         [InlineData("admin", "/Manage/OpenOrCreate?projectId=x&batchTypeName=Invoices&regParam=Supplier", "Parameter projectId is missing.\nWrong value")]
         [InlineData("senior", "/Manage/Open?projectId=1", "Invalid project ID &quot;1&quot;!")]
-        public async Task J30_batch_settings_refused_show_the_error_page(string login, string url, string message)
+        public async Task batch_settings_refused_show_the_error_page(string login, string url, string message)
         {
             var html = await Text(login, url);
             Assert.Contains("<p id=\"errorMessage\">" + message.Replace("\n", Environment.NewLine) + "</p>", html);
         }
 
         [Fact]
-        public async Task J31_scan_plugin_session_info_and_close()
+        public async Task scan_plugin_session_info_and_close()
         {
             var info = JToken.Parse(await Text("admin", "/ScanPlugin/StartPluginSessionInfo?projectGuid=" + Invoices));
             Assert.Equal("1.0.0.0", (string)info["pluginVersion"]);

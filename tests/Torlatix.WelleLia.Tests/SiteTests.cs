@@ -77,7 +77,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J01_home_lists_the_users_projects_and_roles()
+    public async Task home_lists_the_users_projects_and_roles()
     {
         using (var browser = new Browser(ajax: false))
         {
@@ -92,7 +92,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J01_a_user_with_one_project_and_role_goes_straight_to_its_queues()
+    public async Task a_user_with_one_project_and_role_goes_straight_to_its_queues()
     {
         using (var browser = new Browser("senior", ajax: false))
         {
@@ -128,7 +128,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J02_queue_list_opens_a_session_for_the_project_and_role()
+    public async Task queue_list_opens_a_session_for_the_project_and_role()
     {
         using (var browser = new Browser(ajax: false))
         {
@@ -145,7 +145,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J03_task_lists()
+    public async Task task_lists()
     {
         using (var browser = new Browser())
         {
@@ -158,7 +158,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J04_batch_lists()
+    public async Task batch_lists()
     {
         using (var browser = new Browser())
         {
@@ -169,7 +169,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J05_batch_details()
+    public async Task batch_details()
     {
         using (var browser = new Browser())
         {
@@ -183,7 +183,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J06_verification_page_holds_the_editor_modules()
+    public async Task verification_page_holds_the_editor_modules()
     {
         using (var browser = new Browser(ajax: false))
         {
@@ -194,7 +194,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J32_module_bundles_of_the_verification_page_are_served()
+    public async Task module_bundles_of_the_verification_page_are_served()
     {
         using (var browser = new Browser(ajax: false))
         {
@@ -213,7 +213,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J07_capture_main_page()
+    public async Task capture_main_page()
     {
         using (var browser = new Browser(ajax: false))
         {
@@ -224,7 +224,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J08_localization_and_script_environment()
+    public async Task localization_and_script_environment()
     {
         using (var browser = new Browser())
         {
@@ -239,7 +239,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J09_licence_agreement_is_accepted()
+    public async Task licence_agreement_is_accepted()
     {
         using (var browser = new Browser())
         {
@@ -249,7 +249,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J10_session_lifecycle()
+    public async Task session_lifecycle()
     {
         using (var browser = new Browser())
         {
@@ -263,7 +263,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J11_user_info_and_preferences()
+    public async Task user_info_and_preferences()
     {
         using (var browser = new Browser())
         {
@@ -279,7 +279,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J12_health_check_and_error_page()
+    public async Task health_check_and_error_page()
     {
         using (var browser = new Browser(null))
         {
@@ -294,7 +294,7 @@ public class SiteTests
     [InlineData("\\d+", "", "true")]       // an empty value always matches
     [InlineData("", "1", null)]            // no expression: bad request
     [InlineData("[", "1", null)]           // an invalid expression: bad request
-    public async Task J12_regular_expression_check(string regexp, string value, string expected)
+    public async Task regular_expression_check(string regexp, string value, string expected)
     {
         using (var browser = new Browser())
         {
@@ -306,7 +306,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J13_projects_roles_queues()
+    public async Task projects_roles_queues()
     {
         using (var browser = new Browser())
         {
@@ -318,7 +318,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J14_next_task_is_refused_without_a_licence()
+    public async Task next_task_is_refused_without_a_licence()
     {
         using (var browser = new Browser())
         {
@@ -328,7 +328,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J23_definitions_and_template_texts()
+    public async Task definitions_and_template_texts()
     {
         using (var browser = new Browser())
         {
@@ -339,7 +339,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J24_page_image_and_text()
+    public async Task page_image_and_text()
     {
         using (var browser = new Browser())
         {
@@ -353,7 +353,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J25_database_lookup_cache()
+    public async Task database_lookup_cache()
     {
         using (var browser = new Browser())
         {
@@ -368,7 +368,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J26_batch_priority_is_set()
+    public async Task batch_priority_is_set()
     {
         using (var browser = new Browser("senior"))
         {
@@ -383,7 +383,7 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task J27_batch_results_download_as_a_zip()
+    public async Task batch_results_download_as_a_zip()
     {
         using (var browser = new Browser("senior"))
         {

@@ -11,7 +11,7 @@ using Document = Torlatix.WelleLia.Verification.BusinessModels.ServiceModels.Doc
 using Xunit;
 
 /// <summary>
-/// J15-J21, the jobs on an opened task. Task/GetTask opens a task only with a licence, which the
+/// The jobs on an opened task. Task/GetTask opens a task only with a licence, which the
 /// stand-in always refuses; the actions of these jobs check none. So each test opens a fresh task
 /// of its own in the session of the operator's queue page through the program's client
 /// (TaskRepository: CreateTask, then OpenTaskWithStageCheck) and does the job over HTTP as the
@@ -82,7 +82,7 @@ public class TaskJobsTests
     [InlineData("SendToExceptionsUrgently", 3, 1000)]
     [InlineData("Postpone", 4, 500)]
     [InlineData("Reject", 1, 500)]
-    public async Task J15_task_is_routed_or_closed(string action, int status, int stage, bool changes = true)
+    public async Task task_is_routed_or_closed(string action, int status, int stage, bool changes = true)
     {
         using (var desk = await Desk.Open())
         {
@@ -93,7 +93,7 @@ public class TaskJobsTests
     }
 
     [Fact]
-    public async Task J15_new_documents_follow_their_new_predecessors()
+    public async Task new_documents_follow_their_new_predecessors()
     {
         using (var desk = await Desk.Open())
         {
@@ -108,7 +108,7 @@ public class TaskJobsTests
     }
 
     [Fact]
-    public async Task J16_changes_are_applied_and_documents_recognized()
+    public async Task changes_are_applied_and_documents_recognized()
     {
         using (var desk = await Desk.Open())
         {
@@ -129,14 +129,14 @@ public class TaskJobsTests
     }
 
     [Fact]
-    public async Task J17_document_loads_with_its_values()
+    public async Task document_loads_with_its_values()
     {
         using (var desk = await Desk.Open())
             Assert.Equal("Northwind Traders", (string)(await desk.LoadDocument())["fieldValueChunks"]["1"]["3"]["value"]);
     }
 
     [Fact]
-    public async Task J18_saved_document_loads_back_changed()
+    public async Task saved_document_loads_back_changed()
     {
         using (var desk = await Desk.Open())
         {
@@ -149,7 +149,7 @@ public class TaskJobsTests
     }
 
     [Fact]
-    public async Task J19_rules_are_checked_in_a_subtask()
+    public async Task rules_are_checked_in_a_subtask()
     {
         using (var desk = await Desk.Open())
         {
@@ -161,7 +161,7 @@ public class TaskJobsTests
     }
 
     [Fact]
-    public async Task J20_rows_are_extrapolated_in_a_subtask_and_taken_into_the_document()
+    public async Task rows_are_extrapolated_in_a_subtask_and_taken_into_the_document()
     {
         using (var desk = await Desk.Open())
         {
@@ -176,7 +176,7 @@ public class TaskJobsTests
     }
 
     [Fact]
-    public async Task J21_document_operations()
+    public async Task document_operations()
     {
         using (var desk = await Desk.Open(withTask: false))
         {
