@@ -24,7 +24,7 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
         /// Lowercasing the upper set keeps both sets in step. Lowercasing ß leaves it unchanged, so
         /// it appears in both.
         /// </summary>
-        private static readonly string UpperLetters = "A-Z" + "А-Я" + "ÄÖÜß";
+        private static readonly string UpperLetters = UpperLettersEn + UpperLettersRu + UpperLettersGe;
         private static readonly string LowerLetters = UpperLetters.ToLower();
         private static readonly string Letters = UpperLetters + LowerLetters;
 

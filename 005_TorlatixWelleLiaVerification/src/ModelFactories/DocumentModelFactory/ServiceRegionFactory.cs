@@ -108,7 +108,7 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
                 // A region is kept only when it is a VariantRegion whose VariantId equals the
                 // requested one, so a variantId that no region has gives an empty sequence.
                 return (variantRegion == null || variantRegion.VariantId != variantId) ?
-                        (Region)null
+                        null
                         : new Region()
                         {
                             Id = RegionUtils.GenerateId(r.OriginalId, r.IsNew),
@@ -171,7 +171,7 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
             // Null coordinate entries are skipped, so the array can be shorter than Coordinates;
             // null Coordinates gives a null array, not an empty one.
             return rects?.Select(rect => rect == null
-                ? (Rect) null
+                ? null
                 : new Rect
                 {
                     Value = $"[{rect.X1},{rect.Y1},{rect.X2},{rect.Y2}]"

@@ -725,7 +725,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 
         private string ProcessDateWithoutSeparators(string value, DateComponentsOrder order)
         {
-            if (value.Except(Digits).Any() || (value.Length != 6 && value.Length != 8))
+            if (value.Except(Digits).Any() || (value.Length != TwoDigitsYearDateLen && value.Length != FourDigitsYearDateLen))
             {
                 return value;
             }
@@ -734,7 +734,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
             // and 061218 becomes 06/12/18.
             if (order != DateComponentsOrder.MonthDayYear
                 && order != DateComponentsOrder.DayMonthYear
-                && value.Length != 6)
+                && value.Length != TwoDigitsYearDateLen)
             {
                 // YYYYMMDD
                 return value.Insert(4, _defaultDateDelimiter.ToString()).Insert(7, _defaultDateDelimiter.ToString());

@@ -17,8 +17,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 	public class NumberFormatParser : AbstractNumericFormatParser, IFormatParser<NumberValue>
 	{
 		/// <summary>
-		/// Matches the integer bound checked inline in FindErrorTryConvertIntegerNumber, 10^15 in
-		/// both directions.
+		/// Integer bound checked in FindErrorTryConvertIntegerNumber, 10^15 in both directions.
 		/// </summary>
 		private const long MaximumInt = 1000000000000000l;
 		private const double MaximumDouble = 1000000000000.0;
@@ -154,7 +153,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 			numberConversionResult.NormalizedString = currencyComponents.ToString();
 
 			//iif it is not an error - fill some fields and check other errors
-			if (dResult < -1000000000000 || dResult > 1000000000000)
+			if (dResult < -MaximumDouble || dResult > MaximumDouble)
 			{
 				if (!numberConversionResult.HasFormatError)
 				{
@@ -215,7 +214,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 			currencyComponents.ValueString = normalizedString;
 			numberConversionResult.NormalizedString = currencyComponents.ToString();
 			//iif it is not an error - fill some fields and check other errors
-			if (iResult < -1000000000000000 || iResult > 1000000000000000)
+			if (iResult < -MaximumInt || iResult > MaximumInt)
 			{
 				if (!numberConversionResult.HasFormatError)
 				{
@@ -303,7 +302,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 			{
 				return $@"[0-9]{{1,{num}}}";
 			}
-			const string optionalWhiteSpaceRegex = @"[+-]?\s*";
+			const string optionalSignRegex = @"[+-]?\s*";
 
 			string regexByGroupSeparator;
 			if (format.GroupSeparator.HasValue)
@@ -338,7 +337,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 				regexByPercentSign += @"\s*%?";
 			}
 
-			return "^" + optionalWhiteSpaceRegex + regexByPercentSign + "$";
+			return "^" + optionalSignRegex + regexByPercentSign + "$";
 		}
 
 		/// <summary>
@@ -358,7 +357,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 					var parseResult = TryNormalizeStringAndConvertToDouble(suggestion, true, out var dRes, out var resString, out var _, out var __);
 					return new { parseResult, res = dRes, resString };
 				})
-				.Where(triple => (triple.res >= -1000000000000 && triple.res <= 1000000000000))
+				.Where(triple => (triple.res >= -MaximumDouble && triple.res <= MaximumDouble))
 				.Where(triple => CheckNumberConstraint(triple.res));
 
 			// Count() and Single() each re-run the deferred query, which parses every suggestion
@@ -373,11 +372,11 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 			return true;
 		}
 
-		private NumberParseResult TryNormalizeStringAndConvertToDouble(string value, bool IsPercentEnabled, out double result, out string resultString, out string normalizedString, out IList<string> suggestions)
+		private NumberParseResult TryNormalizeStringAndConvertToDouble(string value, bool isPercentEnabled, out double result, out string resultString, out string normalizedString, out IList<string> suggestions)
 		{
 			result = 0;
 
-			var parseResult = TryGetStringToConvertToNumber(value, IsPercentEnabled, out resultString, out normalizedString, out suggestions);
+			var parseResult = TryGetStringToConvertToNumber(value, isPercentEnabled, out resultString, out normalizedString, out suggestions);
 			if (parseResult != NumberParseResult.Ok)
 			{
 				return parseResult;
@@ -393,10 +392,10 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 			return NumberParseResult.Ok;
 		}
 
-		private NumberParseResult TryNormalizeStringAndConvertToInt(string value, bool IsPercentEnabled, out long result, out string resultString, out string normalizedString, out IList<string> suggestions)
+		private NumberParseResult TryNormalizeStringAndConvertToInt(string value, bool isPercentEnabled, out long result, out string resultString, out string normalizedString, out IList<string> suggestions)
 		{
 			result = 0;
-			var parseResult = TryGetStringToConvertToNumber(value, IsPercentEnabled, out resultString, out normalizedString, out suggestions);
+			var parseResult = TryGetStringToConvertToNumber(value, isPercentEnabled, out resultString, out normalizedString, out suggestions);
 			if (parseResult != NumberParseResult.Ok)
 			{
 				return parseResult;

@@ -9,7 +9,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.RunnerContext
 	{
 		public void Dispose()
 		{
-			//No disposing is needed for ApplicationDomainCreationInfo authentication type
+			//No disposing is needed for forms (Fc) authentication
 		}
 	}
 }

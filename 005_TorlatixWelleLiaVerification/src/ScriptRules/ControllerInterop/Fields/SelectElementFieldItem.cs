@@ -36,7 +36,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
             {
                 ExecutionBundle = creationParams.ExecutionBundle,
                 UniqueId = (GetChoiceField(creationParams.ExecutionBundle, creationParams.UniqueId) ??
-                           throw new ArgumentException("Incorrect type of field", nameof(creationParams))).UniqueId
+                           throw new ArgumentException(WrongItemTypeMessage, nameof(creationParams))).UniqueId
             })
         {
             VariantFieldId = creationParams.UniqueId;
