@@ -29,7 +29,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules
 		public async Task<ScriptDomain> GetDomain(DomainCreationOptions domainCreationOptions, IFileServiceWrapper fileService,
 			IHttpContextProvider httpContextProvider)
 		{
-			ScriptUniqueId ruleId = new ScriptUniqueId
+			ScriptUniqueId scriptId = new ScriptUniqueId
 			{
 				ProjectId = domainCreationOptions.ProjectId,
 				RuleId = domainCreationOptions.RuleId,
@@ -38,20 +38,20 @@ namespace Torlatix.WelleLia.Verification.ScriptRules
 			};
 			// A separate semaphore per rule lets different rules be built in parallel, while
 			// concurrent requests for the same rule wait and then reuse the first one's domain.
-			SemaphoreSlim ruleSemaphore = await GetRuleSemaphore(ruleId);
+			SemaphoreSlim ruleSemaphore = await GetRuleSemaphore(scriptId);
 			await ruleSemaphore.WaitAsync();
 			try
 			{
-				if (_scriptDomains.ContainsKey(ruleId))
+				if (_scriptDomains.ContainsKey(scriptId))
 				{
-					return _scriptDomains[ruleId];
+					return _scriptDomains[scriptId];
 				}
 				// The creation context stays open until the domain is built and cached, so it
 				// wraps both CreateDomain and Add.
 				using (_appDomainCreationContextFactory.GetAppDomainCreationContext(httpContextProvider))
 				{
-					ScriptDomain scriptDomain = await CreateDomain(ruleId, domainCreationOptions, fileService);
-					_scriptDomains.Add(ruleId, scriptDomain);
+					ScriptDomain scriptDomain = await CreateDomain(scriptId, domainCreationOptions, fileService);
+					_scriptDomains.Add(scriptId, scriptDomain);
 					return scriptDomain;
 				}
 			}
@@ -78,16 +78,16 @@ namespace Torlatix.WelleLia.Verification.ScriptRules
 		/// The global semaphore makes the check and add a single step, so two callers cannot end up
 		/// with different semaphores for one rule.
 		/// </summary>
-		private async Task<SemaphoreSlim> GetRuleSemaphore(ScriptUniqueId ruleId)
+		private async Task<SemaphoreSlim> GetRuleSemaphore(ScriptUniqueId scriptId)
 		{
 			await _semaphore.WaitAsync();
 			try
 			{
-				if (!_scriptSemaphores.ContainsKey(ruleId))
+				if (!_scriptSemaphores.ContainsKey(scriptId))
 				{
-					_scriptSemaphores.TryAdd(ruleId, new SemaphoreSlim(1, 1));
+					_scriptSemaphores.TryAdd(scriptId, new SemaphoreSlim(1, 1));
 				}
-				return _scriptSemaphores[ruleId];
+				return _scriptSemaphores[scriptId];
 			}
 			finally
 			{
@@ -95,13 +95,13 @@ namespace Torlatix.WelleLia.Verification.ScriptRules
 			}
 		}
 
-		private async Task<ScriptDomain> CreateDomain(ScriptUniqueId ruleId, DomainCreationOptions domainCreationOptions,
+		private async Task<ScriptDomain> CreateDomain(ScriptUniqueId scriptId, DomainCreationOptions domainCreationOptions,
 			IFileServiceWrapper fileService)
 		{
 			LoadedAssemblies loadedAssemblies = await LoadAssemblies(domainCreationOptions, fileService);
 			// The new domain reuses the current domain's evidence and setup, so it sees the same
 			// base directory and configuration.
-			AppDomain appDomain = AppDomain.CreateDomain($"ScriptRuleDomain_{ruleId}", AppDomain.CurrentDomain.Evidence,
+			AppDomain appDomain = AppDomain.CreateDomain($"ScriptRuleDomain_{scriptId}", AppDomain.CurrentDomain.Evidence,
 				AppDomain.CurrentDomain.SetupInformation);
 			try
 			{

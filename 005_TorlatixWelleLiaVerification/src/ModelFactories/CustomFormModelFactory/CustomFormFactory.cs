@@ -14,7 +14,7 @@ public class CustomFormFactory(
     IHtmlComponentsFactory htmlComponentsFactory,
     ITorlatixComponentsFactory torlatixComponentsFactory) : ICustomFormFactory
 {
-    private int _uniquieId = 1;
+    private int _uniqueId = 1;
 
     public BaseNode GenerateDescription(
         FormLayouts formLayouts,
@@ -101,7 +101,7 @@ public class CustomFormFactory(
                     if (subForm.GridPanel is not null)
                         groupNode.InnerNodes =
                         [
-                            htmlComponentsFactory.GenerateGridPanel(subForm.GridPanel, GenerateElement, ++_uniquieId)
+                            htmlComponentsFactory.GenerateGridPanel(subForm.GridPanel, GenerateElement, ++_uniqueId)
                         ];
                     generalNode = groupNode;
                     break;

@@ -9,7 +9,7 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.CustomFormModelFactory;
 
 public class HtmlComponentsFactory : IHtmlComponentsFactory
 {
-    private int _uniquieId = 1;
+    private int _uniqueId = 1;
 
     public HtmlNode GenerateMultiItemPanel(MultiItemPanel multiItemPanel, Func<FormElement, int, BaseNode> childGenerator, int parentId)
     {
@@ -47,7 +47,7 @@ public class HtmlComponentsFactory : IHtmlComponentsFactory
 
                 return new HtmlNode
                 {
-                    UniqueId = _uniquieId++,
+                    UniqueId = _uniqueId++,
                     HtmlTag = "div",
                     InnerNodes = x.ToArray(),
                     Styles = new Dictionary<string, string>
@@ -61,7 +61,7 @@ public class HtmlComponentsFactory : IHtmlComponentsFactory
 
         return new HtmlNode
         {
-            UniqueId = _uniquieId++,
+            UniqueId = _uniqueId++,
             HtmlTag = "div",
             InnerNodes = divNodes.Cast<BaseNode>().ToArray()
         };
@@ -127,7 +127,7 @@ public class HtmlComponentsFactory : IHtmlComponentsFactory
 
         return new HtmlNode
         {
-            UniqueId = _uniquieId++,
+            UniqueId = _uniqueId++,
             HtmlTag = nodeName,
             InnerNodes = element is null ? null : [childGenerator(element, parentId)],
             Styles = new Dictionary<string, string>
@@ -144,7 +144,7 @@ public class HtmlComponentsFactory : IHtmlComponentsFactory
         Func<FormElement, int, BaseNode> childGenerator) =>
         new()
         {
-            UniqueId = _uniquieId++,
+            UniqueId = _uniqueId++,
             HtmlTag = "div",
             InnerNodes = pagesAndCaptions.ExistedElements
                 .OrderBy(x => sectionsOrder is null ? 0 : Array.IndexOf(sectionsOrder, x.Id))
@@ -161,7 +161,7 @@ public class HtmlComponentsFactory : IHtmlComponentsFactory
         // the row.
         var containerNode = new HtmlNode
         {
-            UniqueId = _uniquieId++,
+            UniqueId = _uniqueId++,
             HtmlTag = "table",
             Styles = new Dictionary<string, string>
             {
@@ -173,7 +173,7 @@ public class HtmlComponentsFactory : IHtmlComponentsFactory
             [
                 new HtmlNode // tbody
                 {
-                    UniqueId = _uniquieId++,
+                    UniqueId = _uniqueId++,
                     HtmlTag = "tbody",
                     Styles = new Dictionary<string, string>(),
                     InnerNodes = gridPanel?.GridPanelRow?.Where(row =>
@@ -200,7 +200,7 @@ public class HtmlComponentsFactory : IHtmlComponentsFactory
             i += cell.Colspan;
         }
 
-        return new HtmlNode { UniqueId = _uniquieId++, HtmlTag = "tr", InnerNodes = cellNodes.ToArray() };
+        return new HtmlNode { UniqueId = _uniqueId++, HtmlTag = "tr", InnerNodes = cellNodes.ToArray() };
     }
 
     private HtmlNode GenerateGridPanelCell(

@@ -275,9 +275,9 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.CustomFormModelFactory
 		/// Maps 1, 2 and 3 to collapse modes. Zero and every other value fall back to
 		/// DefaultExpanded.
 		/// </summary>
-		private static CollapseMode GetCollapseMode(int collpaseMode)
+		private static CollapseMode GetCollapseMode(int collapseMode)
 		{
-			switch (collpaseMode)
+			switch (collapseMode)
 			{
 				case 1:
 					return CollapseMode.ExpandedIfError;

@@ -202,14 +202,14 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 
             // Rules must already be built for rule errors to be matched; if BuildRules has not
             // run, null is passed instead.
-            var error = _mapsBuilder.BuildErrors(maps, _serviceDocument.Errors, Document.Rules?.Values.ToArray(),
+            var errorMaps = _mapsBuilder.BuildErrors(maps, _serviceDocument.Errors, Document.Rules?.Values.ToArray(),
                 _template, _serviceDocument);
-            if (error == null)
+            if (errorMaps == null)
                 return;
 
             // Duplicate error Ids make ToDictionary throw.
-            Document.Errors = error.Errors?.ToDictionary(e => e.Id, e => e);
-            Document.FieldErrorsMap = error.FieldErrorMap?.ToArray();
+            Document.Errors = errorMaps.Errors?.ToDictionary(e => e.Id, e => e);
+            Document.FieldErrorsMap = errorMaps.FieldErrorMap?.ToArray();
         }
 
         public void BuildRulesMap()

@@ -11,13 +11,13 @@ public static class FieldHelpers
     /// Picks the input kind for a field from its data type; anything unrecognised or untyped
     /// becomes plain text.
     /// </summary>
-    public static TextFieldType MapTextFieldType(this FieldValueDef fieldDataType)
+    public static TextFieldType MapTextFieldType(this FieldValueDef valueDef)
     {
-        if(fieldDataType.BasicValueInfo?.Type is { } type)
+        if(valueDef.BasicValueInfo?.Type is { } type)
         {
             // Read only for typed fields; a DateTime field with no format object falls back to
             // a date-time input.
-            var dateTimeFormat = fieldDataType.DateTimeFormat;
+            var dateTimeFormat = valueDef.DateTimeFormat;
 
             switch(type)
             {

@@ -132,12 +132,12 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
                 FieldNamePrefix = field.FieldNamePath,
                 FieldIdTemplatePathPrefix = field.FieldIdTemplatePath
             };
-            var serviceField = _fieldFactory.Create(tableRow, fieldTemplate, prefixes);
-            if (serviceField == null) return null;
+            var rowField = _fieldFactory.Create(tableRow, fieldTemplate, prefixes);
+            if (rowField == null) return null;
 
             // Rows go straight into the field list, with no value, regions or suggestions.
-            fieldRegionMaps.Fields.Add(serviceField);
-            return serviceField;
+            fieldRegionMaps.Fields.Add(rowField);
+            return rowField;
         }
 
         public FieldBase CreateInstance(FieldRegionMaps fieldRegionMaps, Field serviceInstance,

@@ -10,10 +10,10 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
     public interface IRuleExtractor
     {
         /// <summary>
-        /// Returns rules of document with template <paramref name="t"/> in specified validation order.
+        /// Returns rules of document with template <paramref name="template"/> in specified validation order.
         /// </summary>
-        /// <param name="t">A <see cref="DocumentDefinition"/> object.</param>
-        IEnumerable<RuleBase> Extract(DocumentDefinition t);
+        /// <param name="template">A <see cref="DocumentDefinition"/> object.</param>
+        IEnumerable<RuleBase> Extract(DocumentDefinition template);
 
         /// <summary>
         /// Extracts actual rules applied for current document. 

@@ -20,20 +20,20 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
             _ruleFactory = ruleFactory;
         }
 
-        public IEnumerable<RuleBase> Extract(DocumentDefinition t)
+        public IEnumerable<RuleBase> Extract(DocumentDefinition template)
         {
             var rules = new List<RuleBase>();
-            if (t?.Section == null)
+            if (template?.Section == null)
             {
                 return rules;
             }
 
-            foreach (var section in t.Section)
+            foreach (var section in template.Section)
             {
                 ExtractFieldRules(section, new string[0], rules);
             }
 
-            var keyFieldRule = _ruleFactory.CreateKeyFieldRule(t.Section);
+            var keyFieldRule = _ruleFactory.CreateKeyFieldRule(template.Section);
             if (keyFieldRule != null)
             {
                 rules.Add(keyFieldRule);

@@ -22,16 +22,13 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
         public RuleBase[] CreateFormat(FieldValueDef valueDef, IEnumerable<string> currentPath)
         {
             var path = currentPath as string[] ?? currentPath.ToArray();
-            // The variable holds the negation of TreatErrorsAsWarnings, so it is true when the
-            // flag is false or missing; it is passed as isError to the choice rules, and line 30
-            // passes the same value to the text rules.
-            var treatErrorsAsWarnings = !(valueDef?.BasicValueInfo?.TreatErrorsAsWarnings ?? false);
+            var isError = !(valueDef?.BasicValueInfo?.TreatErrorsAsWarnings ?? false);
             // The last argument is true only when CanBeEmpty is explicitly false; a missing value
             // definition counts as "can be empty".
             var formats = CreateTextFormat(valueDef?.TextFormat, path, !(valueDef?.BasicValueInfo?.TreatErrorsAsWarnings ?? false),
                 !(valueDef?.BasicValueInfo?.CanBeEmpty ?? true));
 
-            var choiceFormat = CreateChoiceFormat(valueDef?.ChoiceFormat, path, treatErrorsAsWarnings);
+            var choiceFormat = CreateChoiceFormat(valueDef?.ChoiceFormat, path, isError);
             if (choiceFormat != null)
                 formats = formats != null ? formats.Union(choiceFormat) : choiceFormat;
 

@@ -103,14 +103,14 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 					continue;
 				}
 
-				var frontChunkValues = fieldValueChunks[fieldMap.ParentFieldId];
-				if (!frontChunkValues.ContainsKey(recordFieldDescription.UniqueId))
+				var chunkValues = fieldValueChunks[fieldMap.ParentFieldId];
+				if (!chunkValues.ContainsKey(recordFieldDescription.UniqueId))
 				{
 					continue;
 				}
 
 				// The lock applies only when the record field holds a non-empty text value.
-				if (!(frontChunkValues[recordFieldDescription.UniqueId] is TextFieldValue value) || string.IsNullOrEmpty(value.Value))
+				if (!(chunkValues[recordFieldDescription.UniqueId] is TextFieldValue value) || string.IsNullOrEmpty(value.Value))
 				{
 					continue;
 				}
@@ -228,16 +228,16 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 			var fieldsInfo = new Dictionary<string, List<FieldRuleInfo>>();
 			foreach (var r in dbCheckRules)
 			{
-				var recordField = r.RecordField.FieldIdPath;
+				var recordFieldIdPath = r.RecordField.FieldIdPath;
 				foreach (var f in r.Fields)
 				{
 					if (fieldsInfo.ContainsKey(f.FieldIdPath))
 					{
-						fieldsInfo[f.FieldIdPath].Add(new FieldRuleInfo { RecordFieldIdPath = recordField, RuleId = r.Id });
+						fieldsInfo[f.FieldIdPath].Add(new FieldRuleInfo { RecordFieldIdPath = recordFieldIdPath, RuleId = r.Id });
 					}
 					else
 					{
-						fieldsInfo.Add(f.FieldIdPath, new List<FieldRuleInfo> { new FieldRuleInfo { RecordFieldIdPath = recordField, RuleId = r.Id } });
+						fieldsInfo.Add(f.FieldIdPath, new List<FieldRuleInfo> { new FieldRuleInfo { RecordFieldIdPath = recordFieldIdPath, RuleId = r.Id } });
 					}
 				}
 			}

@@ -161,13 +161,13 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 		private Field CreateChoiceField(FieldBase field, Document document)
 		{
 			var result = CreateBaseField(field, document);
-			if (!(field is ChoiceField choiceFiled))
+			if (!(field is ChoiceField choiceField))
 				throw new InvalidOperationException("not choice field");
 
 			result.ChoiceValue = new ChoiceValue
 			{
-				MinSelectedCount = choiceFiled.MinSelectedCount,
-				MaxSelectedCount = choiceFiled.MaxSelectedCount
+				MinSelectedCount = choiceField.MinSelectedCount,
+				MaxSelectedCount = choiceField.MaxSelectedCount
 			};
 			// With no stored value, the result keeps only the min and max selected counts, has no
 			// variant children, and IsVerified is left at its default.
@@ -178,7 +178,7 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
 			result.ChoiceValue.IsVerified = value.IsVerified;
 			result.Children = new Fields()
 			{
-				Field = choiceFiled.Variants?.Select(v =>
+				Field = choiceField.Variants?.Select(v =>
 				{
 					var variant = new Field
 					{

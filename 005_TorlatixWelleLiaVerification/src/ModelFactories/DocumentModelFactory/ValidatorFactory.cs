@@ -168,11 +168,11 @@ namespace Torlatix.WelleLia.Verification.ModelFactories.DocumentModelFactory
         /// Returns null only for CultureNotFoundException. Other exceptions from the constructor
         /// reach the caller.
         /// </summary>
-        private CultureInfo GetCulture(int culture)
+        private CultureInfo GetCulture(int lcid)
         {
             try
             {
-                return new CultureInfo(culture);
+                return new CultureInfo(lcid);
             }
             catch (CultureNotFoundException)
             {

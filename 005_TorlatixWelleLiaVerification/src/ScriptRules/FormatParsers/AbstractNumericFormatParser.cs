@@ -34,16 +34,16 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 
             currencyComponents.ValueString = valueString;
 
-            var cc = ParseSignFromValue(currencyComponents);
-            if(string.IsNullOrEmpty(cc.ValueString))
+            var signedComponents = ParseSignFromValue(currencyComponents);
+            if(string.IsNullOrEmpty(signedComponents.ValueString))
             {
                 return currencyComponents;
             }
             // If the first sign pass shortened the string, a leading sign was already taken, and
             // later passes must not take a second one.
-            var signAlreadyParsed = cc.ValueString != currencyComponents.ValueString;
-            currencyComponents = cc;
-            valueString = cc.ValueString;
+            var signAlreadyParsed = signedComponents.ValueString != currencyComponents.ValueString;
+            currencyComponents = signedComponents;
+            valueString = signedComponents.ValueString;
             // Text outside digits (and parentheses, when allowed) is treated as a possible
             // currency symbol. Without the parentheses here, "(€5)" would read "(€" as the prefix.
             IEnumerable<char> symbols = Digits;
@@ -80,10 +80,10 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
             currencyComponents.ValueString = valueString;
             // A sign after the symbol, as in "€-5", is only reached once the symbol is removed, so
             // the sign is parsed again here.
-            var parseSignFromValue = signAlreadyParsed ? currencyComponents : ParseSignFromValue(currencyComponents);
-            if (!string.IsNullOrEmpty(parseSignFromValue.CurrencySymbol) || !string.IsNullOrEmpty(parseSignFromValue.ValueString))
+            var finalSignedComponents = signAlreadyParsed ? currencyComponents : ParseSignFromValue(currencyComponents);
+            if (!string.IsNullOrEmpty(finalSignedComponents.CurrencySymbol) || !string.IsNullOrEmpty(finalSignedComponents.ValueString))
             {
-                return parseSignFromValue;
+                return finalSignedComponents;
             }
 
             return currencyComponents;
@@ -427,20 +427,20 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
             }
             else
             {
-                var lastHappendecSepIdx = testString.LastIndexOf(decSep.Value);
-                if (lastHappendecSepIdx == -1)
+                var lastDecSepIdx = testString.LastIndexOf(decSep.Value);
+                if (lastDecSepIdx == -1)
                 {
                     return false;
                 }
 
                 // More than one decimal mark makes the string not a number.
-                if (lastHappendecSepIdx != 0 && testString.LastIndexOf(decSep.Value, lastHappendecSepIdx - 1) != -1)
+                if (lastDecSepIdx != 0 && testString.LastIndexOf(decSep.Value, lastDecSepIdx - 1) != -1)
                 {
                     return false;
                 }
 
-                integerPart = testString.Substring(0, lastHappendecSepIdx);
-                fractionalPart = testString.Substring(lastHappendecSepIdx + 1);
+                integerPart = testString.Substring(0, lastDecSepIdx);
+                fractionalPart = testString.Substring(lastDecSepIdx + 1);
             }
 
             return true;
@@ -600,7 +600,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 
         private bool IsValueAmbiguous(string value, int decPos, IList<string> suggestions)
         {
-            var integerDegit = Utils.RemoveWhitespace(value.Substring(0, decPos));
+            var integerDigits = Utils.RemoveWhitespace(value.Substring(0, decPos));
             var fractionDigit = Utils.RemoveWhitespace(value.Substring(decPos + 1));
             var firstDigitGroupSpanLength = GetSpanLength(this.Digits, value);
             var intDigitGroupSpanLength = GetSpanLength(this.Digits, value);
@@ -611,7 +611,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
                 return false;
             }
 
-            if (intDigitGroupSpanLength == 1 && integerDegit.Last() == '0')
+            if (intDigitGroupSpanLength == 1 && integerDigits.Last() == '0')
             {
                 return false;
             }

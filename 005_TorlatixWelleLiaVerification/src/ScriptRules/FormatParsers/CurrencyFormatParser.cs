@@ -126,13 +126,13 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers
 
             // "#,0.##" groups the integer part, keeps at least one integer digit, and drops
             // trailing zero decimals. For 1234.5 with ',' and '.' marks, that gives "1,234.5".
-            var format2 = $"#{new string('0', Math.Max(0, format.MinNumberOfDigitsInIntegerPart - 1))},0.{new string('#', maxDigitsAfterDecimal)}";
+            var formatString = $"#{new string('0', Math.Max(0, format.MinNumberOfDigitsInIntegerPart - 1))},0.{new string('#', maxDigitsAfterDecimal)}";
             var numberFormatInfo = new NumberFormatInfo
             {
                 NumberDecimalSeparator = decimalSymbol,
                 NumberGroupSeparator = digitGroupingSymbol
             };
-            var result = absValue.ToString(format2, numberFormatInfo);
+            var result = absValue.ToString(formatString, numberFormatInfo);
             // The value is formatted as a magnitude, and ToString adds the minus or parentheses.
             return new CurrencyComponents
             {

@@ -169,11 +169,11 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.FormatParsers {
           case DateTimeElement.Splitter:
             // A splitter is any run of non-letter, non-digit characters and may be empty; an empty
             // run leaves Element null, so GetResult omits it.
-            var netLength = _value.Skip(pos).TakeWhile(c => !char.IsLetterOrDigit(c)).Count();
-            if (netLength != 0) {
+            var splitterLength = _value.Skip(pos).TakeWhile(c => !char.IsLetterOrDigit(c)).Count();
+            if (splitterLength != 0) {
               elem.Value = 0;
-              elem.Element = _value.Substring(pos, netLength);
-              pos += netLength;
+              elem.Element = _value.Substring(pos, splitterLength);
+              pos += splitterLength;
             }
             break;
           case DateTimeElement.MonthPrefix:

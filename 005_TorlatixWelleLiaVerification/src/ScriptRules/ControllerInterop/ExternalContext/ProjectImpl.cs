@@ -120,8 +120,8 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalC
             {
                 // A null properties object or null variable list gives an empty collection, so
                 // scripts get Count 0 instead of a null reference.
-                var projectMockProperties = ProjectProperties?.EnvironmentVariables?.Select(@var => (@var.Name, @var.Value)) ?? Enumerable.Empty<(string Name, string Value)>();
-                return new Properties(projectMockProperties);
+                var environmentVariables = ProjectProperties?.EnvironmentVariables?.Select(@var => (@var.Name, @var.Value)) ?? Enumerable.Empty<(string Name, string Value)>();
+                return new Properties(environmentVariables);
             }
         }
 

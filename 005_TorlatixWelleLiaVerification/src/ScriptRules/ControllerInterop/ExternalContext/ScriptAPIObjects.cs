@@ -19,10 +19,10 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalC
     {
         private readonly Property[] _properties;
 
-        public Properties(IEnumerable<(string Name, string Value)> localizationDict)
+        public Properties(IEnumerable<(string Name, string Value)> properties)
         {
             // The source is enumerated once into an array, so later changes to it are not seen.
-            _properties = localizationDict.Select(pair => new Property(pair.Name, pair.Value)).ToArray();
+            _properties = properties.Select(pair => new Property(pair.Name, pair.Value)).ToArray();
         }
 
         public IEnumerator GetEnumerator()

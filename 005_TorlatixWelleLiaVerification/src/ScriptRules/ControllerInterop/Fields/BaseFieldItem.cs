@@ -711,12 +711,12 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
                     $"{nameof(IField)}.{nameof(this.AddRegion)}(Object _page, String _rect)");
             }
 
-            if (!Rectangle.TryParse(rect, out var _rectangle))
+            if (!Rectangle.TryParse(rect, out var rectangle))
             {
                 throw new ScriptRuleException(new ArgumentException(), $"{nameof(IField)}.{nameof(this.AddRegion)}(Object _page, String _rect)", true);
             }
 
-            var region = this.CreateRegion(page, _rectangle);
+            var region = this.CreateRegion(page, rectangle);
             this.DocumentModel.Regions.Add(region.Id, region);
 
             // The new link uses FieldId, while Regions reads by SourceFieldId.

@@ -75,11 +75,11 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
 
                 // Gathers the regions of all direct children in map order. A null FieldRegionsMap
                 // yields a null sequence, which FieldRegions turns into an empty collection.
-                var innerRegions = DocumentModel.FieldRegionsMap?
+                var regionIds = DocumentModel.FieldRegionsMap?
                     .Where(frm => _fieldIds.Contains(frm.FieldId))
                     .Select(fieldRegion => fieldRegion.RegionId);
 
-                return new FieldRegions(ExecutionBundle, innerRegions, MaxRects, ReadOnly);
+                return new FieldRegions(ExecutionBundle, regionIds, MaxRects, ReadOnly);
             }
         }
     }

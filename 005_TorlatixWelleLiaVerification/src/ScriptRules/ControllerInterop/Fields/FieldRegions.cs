@@ -15,13 +15,13 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
         protected ExecutionBundle ExecutionBundle { get; }
         protected FieldRegion[] InnerRegions { get; }
 
-        public FieldRegions(ExecutionBundle executionBundle, IEnumerable<int> innerRegions, int maxRects, bool isReadOnly)
+        public FieldRegions(ExecutionBundle executionBundle, IEnumerable<int> regionIds, int maxRects, bool isReadOnly)
         {
             ExecutionBundle = executionBundle;
             // A null id sequence leaves InnerRegions null. Count then reports 0, but enumeration
             // throws.
-            InnerRegions = innerRegions?
-                .Select(region => new FieldRegion(ExecutionBundle, region, maxRects, isReadOnly))
+            InnerRegions = regionIds?
+                .Select(regionId => new FieldRegion(ExecutionBundle, regionId, maxRects, isReadOnly))
                 .ToArray();
         }
 

@@ -21,9 +21,9 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Infrastru
     {
         private readonly ExecutionContext _executionContext;
 
-        public ScriptRulesSpecificModule(ExecutionContext commonExecutionContext)
+        public ScriptRulesSpecificModule(ExecutionContext executionContext)
         {
-            _executionContext = commonExecutionContext;
+            _executionContext = executionContext;
         }
 
 
@@ -185,10 +185,10 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Infrastru
                 .As<IScriptCacheStorage<int, ProjectInformation>>().SingleInstance();
             builder.RegisterType<ScriptCacheStorage<int, Torlatix.WelleLia.Verification.BusinessModels.ProjectPropertiesScheme.ProjectProperties>>()
                 .As<IScriptCacheStorage<int, Torlatix.WelleLia.Verification.BusinessModels.ProjectPropertiesScheme.ProjectProperties>>().SingleInstance();
-            // The key is the triple of template, parent group and template version, so two
+            // The key is the triple of template id, template version and language code, so two
             // versions of one template get separate cache entries.
-            builder.RegisterType<ScriptCacheStorage<(int templateId, int parentGroupId, int templateVersion), System.Collections.Generic.Dictionary<string, string>>>()
-                .As<IScriptCacheStorage<(int templateId, int parentGroupId, int templateVersion), System.Collections.Generic.Dictionary<string, string>>>().SingleInstance();
+            builder.RegisterType<ScriptCacheStorage<(int templateId, int templateVersion, int languageCode), System.Collections.Generic.Dictionary<string, string>>>()
+                .As<IScriptCacheStorage<(int templateId, int templateVersion, int languageCode), System.Collections.Generic.Dictionary<string, string>>>().SingleInstance();
             builder.RegisterType<ScriptCacheStorage<int, Template[]>>()
                 .As<IScriptCacheStorage<int, Template[]>>().SingleInstance();
             builder.RegisterType<ScriptCacheStorage<int, ProcessingStage>>()
