@@ -40,7 +40,7 @@ namespace Torlatix.WelleLia.BatchLayout
 
         private static void configureRoutes()
         {
-            var namespaceDefaults = new RouteValueDictionary()
+            var constraints = new RouteValueDictionary()
             {
                     { "moduleName", "BatchLayout" }
             };
@@ -48,7 +48,7 @@ namespace Torlatix.WelleLia.BatchLayout
 
             // Inserted at index 0 so the catch-all pattern wins over routes registered earlier;
             // moduleName is constrained to "BatchLayout", so other first segments fall through.
-            RouteTable.Routes.Insert(0, new Route("{moduleName}/{*file}", new RouteValueDictionary(), namespaceDefaults,
+            RouteTable.Routes.Insert(0, new Route("{moduleName}/{*file}", new RouteValueDictionary(), constraints,
                      new EmbeddedResourceRouteHandler()));
         }       
     }

@@ -34,18 +34,18 @@ namespace Torlatix.WelleLia.ContextMenu
         {
             //razor generator was set up to provide files from "ContextMenu" folder
             //in order to properly map resources we also need to remember about changing the folder in routes,
-            RouteValueDictionary defaultValues = new RouteValueDictionary();
-            // The default applies only when the URL leaves the first segment out; it must match
-            // the folder Razor Generator embeds from.
-            defaultValues.Add("moduleName", "ContextMenu");
+            RouteValueDictionary constraints = new RouteValueDictionary();
+            // The constraint limits the first segment to "ContextMenu"; it must match the folder
+            // Razor Generator embeds from.
+            constraints.Add("moduleName", "ContextMenu");
 
             // Inserted at index 0 so this catch-all pattern is tried before the host's own routes.
-            // Any two-segment-or-longer path, whatever its first segment, is matched and handed to
-            // the embedded resource handler.
+            // Only paths whose first segment is "ContextMenu" (the constraint above) are matched and
+            // handed to the embedded resource handler.
             RouteTable.Routes.Insert(0, new Route(
                 "{moduleName}/{*file}",
                 new RouteValueDictionary(),
-                defaultValues,
+                constraints,
                 new EmbeddedResourceRouteHandler()));
         }
     }

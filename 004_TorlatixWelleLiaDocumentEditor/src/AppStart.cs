@@ -65,7 +65,7 @@ namespace Torlatix.WelleLia.DocumentEditor {
 		private static void ConfigureRoutes() {
 
 			// Маршрут по умолчанию для поиска страниц (обрабатывает путь вида ModuleName/*)
-			var RouteValuesPredefined = new RouteValueDictionary() {
+			var constraints = new RouteValueDictionary() {
 				{ "moduleName", "DocumentEditor" }
 			};
 
@@ -75,7 +75,7 @@ namespace Torlatix.WelleLia.DocumentEditor {
 				new Route(
 					url: "{moduleName}/{*file}",
 					defaults: new RouteValueDictionary(),
-					constraints: RouteValuesPredefined,
+					constraints: constraints,
 					routeHandler: new EmbeddedResourceRouteHandler()
 				)
 			);

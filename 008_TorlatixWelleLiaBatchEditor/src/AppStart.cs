@@ -56,11 +56,11 @@ namespace Torlatix.WelleLia.BatchEditor {
 		}
 
 		private static void configureRoutes() {
-			var additionalData = new RouteValueDictionary();
-			additionalData.Add("moduleName", "BatchEditor");
+			var constraints = new RouteValueDictionary();
+			constraints.Add("moduleName", "BatchEditor");
 			// Inserted at index 0 so this route is matched before routes registered earlier; the
 			// moduleName constraint limits it to paths starting with "BatchEditor".
-			RouteTable.Routes.Insert(0, new Route("{moduleName}/{*file}", new RouteValueDictionary(), additionalData, new EmbeddedResourceRouteHandler()));
+			RouteTable.Routes.Insert(0, new Route("{moduleName}/{*file}", new RouteValueDictionary(), constraints, new EmbeddedResourceRouteHandler()));
 		}
 
 

@@ -253,14 +253,14 @@ namespace Torlatix.WelleLia.WebCommonNew
 
         private static void configureRoutes()
         {
-            var defaults = new System.Web.Routing.RouteValueDictionary();
-            defaults.Add("moduleName", "WebCommonNew");
+            var constraints = new System.Web.Routing.RouteValueDictionary();
+            constraints.Add("moduleName", "WebCommonNew");
             // Inserted at position 0 so that this catch-all pattern is matched before any route
-            // the host application registers. Any first path segment fills {moduleName}, with
-            // "WebCommonNew" as the default, and the rest of the path goes into {file}.
+            // the host application registers. The {moduleName} constraint limits the first path
+            // segment to "WebCommonNew", and the rest of the path goes into {file}.
             System.Web.Routing.RouteTable.Routes.Insert(0, new System.Web.Routing.Route("{moduleName}/{*file}",
                 new System.Web.Routing.RouteValueDictionary(),
-                defaults,
+                constraints,
                 new Torlatix.WelleLia.WebCommon.EmbeddedResourceRouteHandler()
             ));
         }
