@@ -107,15 +107,15 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
             // Get all controller types from controllers assembly and try to get controller with this name
             var type = controllersAssembly.GetTypes().Where(x => typeof(Controller).IsAssignableFrom(x)).FirstOrDefault(
                 x => x.Name.Replace("Controller", "").Equals(controllerName, StringComparison.InvariantCultureIgnoreCase));
-            MethodInfo method = null;
+            MethodInfo actionMethod = null;
             if (type != null)
             {
                 // Get type methods and try to find required method
-                method = type.GetMethods().Where(
-                        method_ => method_.IsPublic && !method_.IsDefined(typeof(NonActionAttribute)))
+                actionMethod = type.GetMethods().Where(
+                        method => method.IsPublic && !method.IsDefined(typeof(NonActionAttribute)))
                             .FirstOrDefault(x => x.Name.Equals(actionName, StringComparison.InvariantCultureIgnoreCase));
             }
-            return (type != null) && (method != null);
+            return (type != null) && (actionMethod != null);
         }
 
         // Find controller and action

@@ -142,9 +142,9 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
             if (absoluteCurrentPath.StartsWith("/"))
                 absoluteCurrentPath = absoluteCurrentPath.Substring(1);
 
-            var isWithTwoSegments = !Url.StartsWith("{controller}/{action}");
-            var hasTableReverse = Url.StartsWith("{action}/{controller}");
-            var hasActionControllerToken = Url.StartsWith("{action}") && !hasTableReverse;
+            var defaultAction = !Url.StartsWith("{controller}/{action}");
+            var actionControllerUrl = Url.StartsWith("{action}/{controller}");
+            var actionDefaultUrl = Url.StartsWith("{action}") && !actionControllerUrl;
 
             tennant = String.Empty;
             if (httpContext.Request.Url == null)
@@ -160,14 +160,14 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                 var controller = String.Empty;
                 var action = String.Empty;
 
-                if (hasActionControllerToken || (hasTableReverse && (slugs.Length < 2)))
+                if (actionDefaultUrl || (actionControllerUrl && (slugs.Length < 2)))
                 {
                     if (Defaults != null)
                     {
-                        object co;
-                        if (Defaults.TryGetValue("controller", out co))
+                        object controllerObj;
+                        if (Defaults.TryGetValue("controller", out controllerObj))
                         {
-                            controller = Convert.ToString(co);
+                            controller = Convert.ToString(controllerObj);
                         }
                         else
                         {
@@ -179,15 +179,15 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                 }
                 else
                 {
-                    controller = slugs[hasTableReverse ? 1 : 0];
+                    controller = slugs[actionControllerUrl ? 1 : 0];
                 }
 
-                if ((!hasActionControllerToken && (slugs.Length < 2)) || isWithTwoSegments)
+                if ((!actionDefaultUrl && (slugs.Length < 2)) || defaultAction)
                 {
-                    object a;
-                    if (Defaults != null && Defaults.TryGetValue("action", out a))
+                    object actionObj;
+                    if (Defaults != null && Defaults.TryGetValue("action", out actionObj))
                     {
-                        action = Convert.ToString(a);
+                        action = Convert.ToString(actionObj);
                     }
                     if (String.IsNullOrEmpty(action))
                     {
@@ -196,18 +196,18 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                 }
                 else
                 {
-                    action = slugs[hasActionControllerToken ? 0 : 1];
+                    action = slugs[actionDefaultUrl ? 0 : 1];
                 }
 
                 if (!checkControllerActionExistance(controller, action))
                 {
                     tennant = slugs[0];
                     var origUrl = absoluteCurrentPath;
-                    var ctrl = absoluteCurrentPath.IndexOf("/", StringComparison.Ordinal);
+                    var slashPos = absoluteCurrentPath.IndexOf("/", StringComparison.Ordinal);
                     var newUrl = String.Empty;
-                    if (ctrl > 0 && ctrl != (absoluteCurrentPath.Length - 1))
+                    if (slashPos > 0 && slashPos != (absoluteCurrentPath.Length - 1))
                     {
-                        newUrl = absoluteCurrentPath.Substring(ctrl + 1);
+                        newUrl = absoluteCurrentPath.Substring(slashPos + 1);
                     }
                     var pathPos = absoluteUrl.IndexOf(origUrl, httpContext.Request.Url.GetLeftPart(UriPartial.Authority).Length, StringComparison.Ordinal);
                     if (pathPos >= 0)
@@ -226,12 +226,12 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
             tennant = string.Empty;
             if (routeData != null)
             {
-                object c;
-                routeData.Values.TryGetValue("controller", out c);
-                object a;
-                routeData.Values.TryGetValue("action", out a);
-                var controller = Convert.ToString(c);
-                var action = Convert.ToString(a);
+                object controllerObj;
+                routeData.Values.TryGetValue("controller", out controllerObj);
+                object actionObj;
+                routeData.Values.TryGetValue("action", out actionObj);
+                var controller = Convert.ToString(controllerObj);
+                var action = Convert.ToString(actionObj);
                 if (String.IsNullOrEmpty(controller))
                 {
                     routeData = null;
@@ -262,15 +262,15 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                     absoluteCurrentPath = Regex.Replace(absoluteCurrentPath, "winauth/", "", RegexOptions.IgnoreCase);
                     if (absoluteCurrentPath.Length > 0)
                     {
-                        var ctrl = absoluteCurrentPath.IndexOf("/", StringComparison.Ordinal);
+                        var slashPos = absoluteCurrentPath.IndexOf("/", StringComparison.Ordinal);
                         var newUrl = String.Empty;
-                        if (ctrl > 0 && ctrl != (absoluteCurrentPath.Length - 1))
+                        if (slashPos > 0 && slashPos != (absoluteCurrentPath.Length - 1))
                         {
-                            newUrl = absoluteCurrentPath.Substring(ctrl + 1);
+                            newUrl = absoluteCurrentPath.Substring(slashPos + 1);
                         }
-                        if(ctrl > 0)
+                        if(slashPos > 0)
                         {
-                            tennant = absoluteCurrentPath.Substring(0, ctrl);
+                            tennant = absoluteCurrentPath.Substring(0, slashPos);
                         }
 
                         var pathPos = absoluteUrl.IndexOf(absoluteCurrentPath, httpContext.Request.Url.GetLeftPart(UriPartial.Authority).Length, StringComparison.Ordinal);
@@ -289,11 +289,11 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                     var absoluteCurrentPath = httpContext.Request.AppRelativeCurrentExecutionFilePath.Substring(2);
                     if (absoluteCurrentPath.Length > 0 && absoluteCurrentPath.Contains("WebForms"))
                     {
-                        var newVirtCurrentPath = absoluteCurrentPath.Substring(0, absoluteCurrentPath.IndexOf("WebForms", StringComparison.Ordinal));
+                        var applicationName = absoluteCurrentPath.Substring(0, absoluteCurrentPath.IndexOf("WebForms", StringComparison.Ordinal));
                         absoluteCurrentPath = Regex.Replace(absoluteCurrentPath, "winauth/", "", RegexOptions.IgnoreCase);
                         tennant = absoluteCurrentPath.Substring(0, absoluteCurrentPath.IndexOf("WebForms", StringComparison.Ordinal));
                         tennant = tennant.Replace("/", "");
-                        absoluteUrl = Regex.Replace(absoluteUrl, Regex.Escape(newVirtCurrentPath), "", RegexOptions.IgnoreCase);
+                        absoluteUrl = Regex.Replace(absoluteUrl, Regex.Escape(applicationName), "", RegexOptions.IgnoreCase);
                         var newHttpRequest = new HttpRequest(physicalFilePath, absoluteUrl, httpContext.Request.QueryString.ToString());
                         var newHttpResponse = new HttpResponse(new StreamWriter(new MemoryStream()));
                         var newHttpContext = new HttpContextWrapper(new HttpContext(newHttpRequest, newHttpResponse));

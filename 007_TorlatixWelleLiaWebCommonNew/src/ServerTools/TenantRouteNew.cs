@@ -190,24 +190,24 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
 				if (httpContext.Request.Url == null)
 					return null;
 				string urlStr = httpContext.Request.Url.ToString();
-				var urlTenant = httpContext.Request.AppRelativeCurrentExecutionFilePath.Substring(2);
-				if (urlTenant.Length > 0)
+				var appRelativePath = httpContext.Request.AppRelativeCurrentExecutionFilePath.Substring(2);
+				if (appRelativePath.Length > 0)
 				{
-					int tennantValueSpliterPos = urlTenant.IndexOf("/", StringComparison.Ordinal);
+					int tennantValueSpliterPos = appRelativePath.IndexOf("/", StringComparison.Ordinal);
 					string urlWithoutTenant;
-					if (tennantValueSpliterPos > 0 && tennantValueSpliterPos != urlTenant.Length - 1)
+					if (tennantValueSpliterPos > 0 && tennantValueSpliterPos != appRelativePath.Length - 1)
 					{
-						urlWithoutTenant = urlTenant.Substring(tennantValueSpliterPos + 1);
-						tennant = urlTenant.Substring(0, tennantValueSpliterPos);
+						urlWithoutTenant = appRelativePath.Substring(tennantValueSpliterPos + 1);
+						tennant = appRelativePath.Substring(0, tennantValueSpliterPos);
 					}
 					else
 					{
 						urlWithoutTenant = "";
-						tennant = tennantValueSpliterPos != urlTenant.Length - 1 ? urlTenant : urlTenant.Substring(0, urlTenant.Length - 1);
+						tennant = tennantValueSpliterPos != appRelativePath.Length - 1 ? appRelativePath : appRelativePath.Substring(0, appRelativePath.Length - 1);
 					}
-					var tenantPos = urlStr.IndexOf(urlTenant, httpContext.Request.Url.GetLeftPart(UriPartial.Authority).Length, StringComparison.Ordinal);
+					var tenantPos = urlStr.IndexOf(appRelativePath, httpContext.Request.Url.GetLeftPart(UriPartial.Authority).Length, StringComparison.Ordinal);
 					if (tenantPos >= 0)
-						urlStr = urlStr.Remove(tenantPos, urlTenant.Length).Insert(tenantPos, urlWithoutTenant);
+						urlStr = urlStr.Remove(tenantPos, appRelativePath.Length).Insert(tenantPos, urlWithoutTenant);
 					var request = new HttpRequest(httpContext.Request.FilePath, urlStr, httpContext.Request.QueryString.ToString());
 					var response = new HttpResponse(new StreamWriter(new MemoryStream()));
 					var newContext = new HttpContextWrapper(new HttpContext(request, response));
