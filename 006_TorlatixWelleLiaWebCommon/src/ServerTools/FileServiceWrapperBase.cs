@@ -63,8 +63,7 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 			Logger.Debug($"LoadObject sessionId:{sessionId} projectId:{projectId} batchId:{batchId} "
 				+ $"objectType:{objectType} streamName:{streamName} objectId:{objectId}"
 				+ $" objectVersion:{objectVersion} parentId:{parentId}");
-			var result = _serviceProxy.ExecuteRequest(requestParameters, FileServiceLoadObjectContentType);
-			return result;
+			return _serviceProxy.ExecuteRequest(requestParameters, FileServiceLoadObjectContentType);
 		}
 
 		protected async Task<byte[]> LoadObjectAsync(int sessionId, int projectId, int batchId,
@@ -75,9 +74,8 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 			Logger.Debug($"LoadObjectAsync sessionId:{sessionId} projectId:{projectId} batchId:{batchId} "
 				+ $"objectType:{objectType} streamName:{streamName} objectId:{objectId}"
 				+ $" objectVersion:{objectVersion} parentId:{parentId}");
-			var result = await _serviceProxy.ExecuteRequestAsync(requestParameters
+			return await _serviceProxy.ExecuteRequestAsync(requestParameters
 				, FileServiceLoadObjectContentType).ConfigureAwait(false);
-			return result;
 		}
 
 		protected void SaveObject(int sessionId, int projectId, int batchId, FileServiceObjectType objectType
@@ -86,30 +84,30 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 			var builder = new StringBuilder();
 			// Ticks serve as the multipart boundary, e.g. 637000000000000000; the same number must
 			// appear in every part, in the terminator and in the Content-Type header.
-			var boundaryGuid = DateTime.Now.Ticks;
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "Action", "Save");
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "sessionId", sessionId);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "projectId", projectId);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "batchId", batchId);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "objectType", (int)objectType);
+			var boundaryTicks = DateTime.Now.Ticks;
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "Action", "Save");
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "sessionId", sessionId);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "projectId", projectId);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "batchId", batchId);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "objectType", (int)objectType);
 			// streamName is Base64-encoded in the multipart form, so names with quotes or line
 			// breaks cannot break the part layout.
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "streamName",
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "streamName",
 				EncodingTools.ConvertToBase64(streamName));
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "objectId", objectId);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "version", objectVersion);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "parentId", parentId);
-			builder.AppendFormat(SaveRequestBlobFormat, boundaryGuid);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "objectId", objectId);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "version", objectVersion);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "parentId", parentId);
+			builder.AppendFormat(SaveRequestBlobFormat, boundaryTicks);
 			// The body must not contain the line "--" plus the boundary, or the server would read
 			// the part as ended early.
 			builder.Append(objectBody);
-			builder.AppendFormat(SaveRequestEndFormat, boundaryGuid);
+			builder.AppendFormat(SaveRequestEndFormat, boundaryTicks);
 			Logger.Debug($"SaveObject sessionId:{sessionId} projectId:{projectId} batchId:{batchId} "
 				+ $"objectType:{objectType} streamName:{streamName} objectId:{objectId}"
 				+ $" objectVersion:{objectVersion} parentId:{parentId}");
 			// The save response bytes are discarded; failures surface only as exceptions from the
 			// request.
-			_serviceProxy.ExecuteRequest(builder.ToString(), string.Format(MultipartContentTypeFormat, boundaryGuid));
+			_serviceProxy.ExecuteRequest(builder.ToString(), string.Format(MultipartContentTypeFormat, boundaryTicks));
 		}
 
 		protected async Task SaveObjectAsync(int sessionId, int projectId, int batchId, FileServiceObjectType objectType
@@ -117,25 +115,25 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 		{
 			var builder = new StringBuilder();
 			// Same layout as SaveObject; keep the two bodies in step when adding fields.
-			var boundaryGuid = DateTime.Now.Ticks;
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "Action", "Save");
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "sessionId", sessionId);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "projectId", projectId);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "batchId", batchId);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "objectType", (int)objectType);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "streamName",
+			var boundaryTicks = DateTime.Now.Ticks;
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "Action", "Save");
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "sessionId", sessionId);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "projectId", projectId);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "batchId", batchId);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "objectType", (int)objectType);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "streamName",
 				EncodingTools.ConvertToBase64(streamName));
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "objectId", objectId);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "version", objectVersion);
-			builder.AppendFormat(SaveRequestBodyFormat, boundaryGuid, "parentId", parentId);
-			builder.AppendFormat(SaveRequestBlobFormat, boundaryGuid);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "objectId", objectId);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "version", objectVersion);
+			builder.AppendFormat(SaveRequestBodyFormat, boundaryTicks, "parentId", parentId);
+			builder.AppendFormat(SaveRequestBlobFormat, boundaryTicks);
 			builder.Append(objectBody);
-			builder.AppendFormat(SaveRequestEndFormat, boundaryGuid);
+			builder.AppendFormat(SaveRequestEndFormat, boundaryTicks);
 			Logger.Debug($"SaveObjectAsync sessionId:{sessionId} projectId:{projectId} batchId:{batchId} "
 				+ $"objectType:{objectType} streamName:{streamName} objectId:{objectId}"
 				+ $" objectVersion:{objectVersion} parentId:{parentId}");
 			await _serviceProxy.ExecuteRequestAsync(builder.ToString(),
-				string.Format(MultipartContentTypeFormat, boundaryGuid)).ConfigureAwait(false);
+				string.Format(MultipartContentTypeFormat, boundaryTicks)).ConfigureAwait(false);
 		}
 	}
 	

@@ -50,8 +50,8 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 
 			// Rejects any two adjacent separators, for example "a..b" or "a@.b", not only repeated
 			// dots.
-			var moreThanOneDot = new Regex(@"[^a-zA-Z0-9_\-][^a-zA-Z0-9_\-]");
-			if (moreThanOneDot.IsMatch(userName))
+			var doubleSymbols = new Regex(@"[^a-zA-Z0-9_\-][^a-zA-Z0-9_\-]");
+			if (doubleSymbols.IsMatch(userName))
 			{
 				return false;
 			}

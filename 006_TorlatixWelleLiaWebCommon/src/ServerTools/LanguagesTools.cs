@@ -41,7 +41,7 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
         /// <summary>
         /// Modificator added at the end of resource technology GUI resources.
         /// </summary>
-        private const string TechWriteResourcerModificator = "[TechWriter]";
+        private const string TechWriterResourceModificator = "[TechWriter]";
 
         /// <summary>
         /// Returns list of avaliable languages
@@ -108,14 +108,14 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
             var techLanguages = new LanguageInfo[resultLanguages.Length * 2];
             for (var i = 0; i < resultLanguages.Length; i++)
             {
-                var resource = resultLanguages[i];
-                techLanguages[i * 2] = resource;
+                var language = resultLanguages[i];
+                techLanguages[i * 2] = language;
                 techLanguages[i * 2 + 1] = new LanguageInfo
                 {
-                    FineObjectsCode = resource.FineObjectsCode,
-                    Id = resource.Id + TechWriterModificator,
-                    Name = resource.Name + TechWriteResourcerModificator,
-                    TranslatedName = resource.TranslatedName + TechWriteResourcerModificator
+                    FineObjectsCode = language.FineObjectsCode,
+                    Id = language.Id + TechWriterModificator,
+                    Name = language.Name + TechWriterResourceModificator,
+                    TranslatedName = language.TranslatedName + TechWriterResourceModificator
                 };
             }
             return techLanguages;

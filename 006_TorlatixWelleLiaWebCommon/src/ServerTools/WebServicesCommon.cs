@@ -52,11 +52,11 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 		/// <returns></returns>
 		public static string GetServiceUrl(string appServer, string urlSuffixWindows, string urlSuffixCustom, bool useTenant = true)
 		{
-			var wa = HttpContext.Current.Request.IsWindowsAuthentication();
+			var isWinAuth = HttpContext.Current.Request.IsWindowsAuthentication();
 			string url = HttpContext.Current.Request.Url.Scheme + Uri.SchemeDelimiter + appServer;
 			// The suffix is appended directly to the host, so it must begin with "/" if a path is
 			// meant.
-			url += wa ? urlSuffixWindows : urlSuffixCustom;
+			url += isWinAuth ? urlSuffixWindows : urlSuffixCustom;
 			if (useTenant)
 			{
 				var tenant = HttpContext.Current.Request.GetTenant();
@@ -115,12 +115,12 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 		public static void SetBasicCredentials<T>(T proxy, string appServer, string userName, string password) where T : SoapHttpClientProtocol
 		{
 			string domain = string.Empty;
-			string _userName = userName;
-			var slashPos = _userName.IndexOf('\\');
+			string login = userName;
+			var slashPos = login.IndexOf('\\');
 			if (slashPos != -1)
 			{
-				domain = _userName.Substring(0, slashPos);
-				_userName = _userName.Substring(slashPos + 1);
+				domain = login.Substring(0, slashPos);
+				login = login.Substring(slashPos + 1);
 			}
 
 			proxy.UseDefaultCredentials = false;
@@ -130,7 +130,7 @@ namespace Torlatix.WelleLia.WebCommon.ServerTools
 			CredentialCache creds = new CredentialCache();
 			// Credentials apply only to URIs under the app server root with the current request's
 			// scheme.
-			creds.Add(new Uri(HttpContext.Current.Request.Url.Scheme + Uri.SchemeDelimiter + appServer + "/"), "Basic", new NetworkCredential(_userName, password, domain));
+			creds.Add(new Uri(HttpContext.Current.Request.Url.Scheme + Uri.SchemeDelimiter + appServer + "/"), "Basic", new NetworkCredential(login, password, domain));
 			proxy.Credentials = creds;
 		}
 	}

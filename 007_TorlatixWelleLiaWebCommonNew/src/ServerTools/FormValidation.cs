@@ -35,13 +35,13 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                 return false;
             if (userName.Length < 3)
                 return false;
-            var okSymbolsRegex = new Regex(@"[^a-zA-Z0-9_@\.\\\-]");
+            var badSymbolsRegex = new Regex(@"[^a-zA-Z0-9_@\.\\\-]");
             if (allowComputerName)
-                okSymbolsRegex = new Regex(@"[^a-zA-Z0-9_@\.\\\-\$]");
-            if (okSymbolsRegex.IsMatch(userName))
+                badSymbolsRegex = new Regex(@"[^a-zA-Z0-9_@\.\\\-\$]");
+            if (badSymbolsRegex.IsMatch(userName))
                 return false;
-            var isContainsLetersRegex = new Regex(@"[a-zA-Z]");
-            if (!isContainsLetersRegex.IsMatch(userName))
+            var containLetterRegex = new Regex(@"[a-zA-Z]");
+            if (!containLetterRegex.IsMatch(userName))
                 return false;
             // Two non-word characters in a row are rejected, e.g. "dom\\.user".
             var doubleSymbolsRegex = new Regex(@"[^a-zA-Z0-9_][^a-zA-Z0-9_]");

@@ -27,18 +27,18 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools {
             // Drops any partly written output so the JSON error is the only body.
             filterContext.HttpContext.Response.Clear();
             var ex = filterContext.Exception;
-            var rex = ex as RedirectingException;
+            var redirectingException = ex as RedirectingException;
             // Redirects are handled before logging, so they are not written to the error log.
-            var result = GetRedirectingResult(rex, allowGet);
-            if (result != null) {
-                filterContext.Result = result;
+            var redirectingResult = GetRedirectingResult(redirectingException, allowGet);
+            if (redirectingResult != null) {
+                filterContext.Result = redirectingResult;
                 return;
             }
             Logger.Error(ex, $"Request {filterContext.HttpContext.Request.Url} message: {ex.Message} stack: {ex.StackTrace}");
-            var ex1 = ex as HttpException;
-            var result1 = GetHttpExceptionResult(ex1, allowGet);
-            if (result1 != null) {
-                filterContext.Result = result1;
+            var httpException = ex as HttpException;
+            var httpExceptionResult = GetHttpExceptionResult(httpException, allowGet);
+            if (httpExceptionResult != null) {
+                filterContext.Result = httpExceptionResult;
                 return;
             }
             filterContext.Result = GetExceptionResult(ex, allowGet);

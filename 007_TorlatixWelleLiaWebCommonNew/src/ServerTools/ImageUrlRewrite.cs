@@ -19,10 +19,10 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
             // Everything before the first "WebCommonNew" is dropped. For example
             // "../../WebCommonNew/img/a.png" becomes "~/WebCommonNew/img/a.png", resolved against
             // the app root.
-            var wwwIndex = url.IndexOf("WebCommonNew", System.StringComparison.Ordinal);
-            if (wwwIndex > -1)
+            var begin = url.IndexOf("WebCommonNew", System.StringComparison.Ordinal);
+            if (begin > -1)
             {
-                return VirtualPathUtility.ToAbsolute("~/" + url.Substring(wwwIndex));
+                return VirtualPathUtility.ToAbsolute("~/" + url.Substring(begin));
             }
             return url;
         }

@@ -25,18 +25,18 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools {
             // Forces 200 so that the JSON body, not the status code, carries the error.
             filterContext.HttpContext.Response.StatusCode = 200;
             var ex = filterContext.Exception;
-            var rex = ex as RedirectingException;
+            var redirectingException = ex as RedirectingException;
             // Redirects skip error logging and return RedirectUrl with an optional message.
-            var result = getRedirectingResult(rex, allowGet);
-            if (result != null) {
-                filterContext.Result = result;
+            var redirectingResult = getRedirectingResult(redirectingException, allowGet);
+            if (redirectingResult != null) {
+                filterContext.Result = redirectingResult;
                 return;
             }
             Logger.Error(ex, $"Request {filterContext.HttpContext.Request.Url} message: {ex.Message} stack: {ex.StackTrace}");
-            var ex1 = ex as HttpException;
-            var result1 = getHttpExceptionResult(ex1, allowGet);
-            if (result1 != null) {
-                filterContext.Result = result1;
+            var httpException = ex as HttpException;
+            var httpExceptionResult = getHttpExceptionResult(httpException, allowGet);
+            if (httpExceptionResult != null) {
+                filterContext.Result = httpExceptionResult;
                 return;
             }
             filterContext.Result = getExceptionResult(ex, allowGet);

@@ -17,7 +17,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
         public const string FineObjectsInFlexiRegistryPath = @"\Software\TORLATIX\WelleLia\12.0\Fine Objects";
         public const string TechWriterModificator = "-techwriter";
 
-        private const string TechWriteResourcerModificator = "[TechWriter]";
+        private const string TechWriterResourceModificator = "[TechWriter]";
 
         /// <summary>
         /// Получение списка поддерживаемых языков
@@ -148,8 +148,8 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                 {
                     FineObjectsCode = currentLang.FineObjectsCode,
                     Id = currentLang.Id + TechWriterModificator,
-                    Name = currentLang.Name + TechWriteResourcerModificator,
-                    TranslatedName = currentLang.TranslatedName + TechWriteResourcerModificator
+                    Name = currentLang.Name + TechWriterResourceModificator,
+                    TranslatedName = currentLang.TranslatedName + TechWriterResourceModificator
                 };
             }
 

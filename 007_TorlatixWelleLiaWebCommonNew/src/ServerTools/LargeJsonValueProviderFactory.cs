@@ -22,9 +22,9 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
                 return null;
             }
 
-            var inputStream = new StreamReader(controllerContext.HttpContext.Request.InputStream).ReadToEnd();
+            var bodyText = new StreamReader(controllerContext.HttpContext.Request.InputStream).ReadToEnd();
 
-            if (String.IsNullOrEmpty(inputStream))
+            if (String.IsNullOrEmpty(bodyText))
             {
                 return null;
             }
@@ -32,7 +32,7 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
             var serializer = new JavaScriptSerializer();
             serializer.MaxJsonLength = Int32.MaxValue;
 
-            object jsonData = serializer.DeserializeObject(inputStream);
+            object jsonData = serializer.DeserializeObject(bodyText);
             if (jsonData == null)
             {
                 return null;

@@ -8,9 +8,9 @@ namespace Torlatix.WelleLia.WebCommonNew.ServerTools
     {
         public static string GetPasswordSha256Hash(string password)
         {
-            var inputString = Encoding.GetEncoding("UTF-16").GetBytes(password);
+            var passwordBytes = Encoding.GetEncoding("UTF-16").GetBytes(password);
             var sha256 = new SHA256CryptoServiceProvider();
-            return BitConverter.ToString(sha256.ComputeHash(inputString)).Replace("-", "");
+            return BitConverter.ToString(sha256.ComputeHash(passwordBytes)).Replace("-", "");
         }
 
         public static string GetPasswordHashWithSalt(string login, string password)

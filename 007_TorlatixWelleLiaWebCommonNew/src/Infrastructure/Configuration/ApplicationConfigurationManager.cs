@@ -14,12 +14,12 @@ namespace Torlatix.WelleLia.WebCommonNew.Infrastructure.Configuration
             var allProperties = type.GetProperties().Where(p => p.GetSetMethod(true) != null).ToArray();
 
             var result = new TConfiguration();
-            foreach (var allProperty in allProperties)
+            foreach (var property in allProperties)
             {
-                var fullPropName = configurationName + "_" + allProperty.Name;
+                var fullPropName = configurationName + "_" + property.Name;
                 var value = ConfigurationManager.AppSettings[fullPropName];
-                var convertedVal = TypeDescriptor.GetConverter(allProperty.PropertyType).ConvertFrom(value);
-                allProperty.SetValue(result, convertedVal);
+                var convertedVal = TypeDescriptor.GetConverter(property.PropertyType).ConvertFrom(value);
+                property.SetValue(result, convertedVal);
             }
             return result;
         }

@@ -187,9 +187,9 @@ namespace Torlatix.WelleLia.WebCommonNew.Concrete.Services.EncryptionService
         private static byte[] GetBytesFromHexString(string str)
         {
             var bytes = new byte[str.Length / 2];
-            int iIndex = 0;
+            int byteIndex = 0;
             for (int i = 0; i < str.Length - 1; i += 2)
-                bytes[iIndex++] =
+                bytes[byteIndex++] =
                     (byte)((byte.Parse(str[i].ToString(), System.Globalization.NumberStyles.HexNumber) << 4) +
                            byte.Parse(str[i + 1].ToString(), System.Globalization.NumberStyles.HexNumber));
 
@@ -198,12 +198,12 @@ namespace Torlatix.WelleLia.WebCommonNew.Concrete.Services.EncryptionService
 
         private static string GetHexStringFromBytes(byte[] bytes)
         {
-            StringBuilder strB = new StringBuilder(bytes.Length * 2);
+            StringBuilder builder = new StringBuilder(bytes.Length * 2);
             foreach (var b in bytes)
             {
-                strB.Append(b.ToString("X2"));
+                builder.Append(b.ToString("X2"));
             }
-            return strB.ToString();
+            return builder.ToString();
         }
     }
 }
