@@ -89,7 +89,7 @@ namespace Torlatix.WelleLia.Verification.Models
 		public DateTime? ExpirationDate => _batchInfo.SLAExpirationDate != default ? DateTime.FromFileTime(_batchInfo.SLAExpirationDate) : (DateTime?)null;
 
 		/// <summary>
-		/// Batches at the data verification stage, external id 900, are never reported as expired.
+		/// Processed batches, at the stage with external id 900, are never reported as expired.
 		/// </summary>
 		public bool IsExpired => _batchInfo.StageExternalId != ProcessedStageId && ExpirationDate.HasValue && ExpirationDate.Value < DateTime.Now;
 
@@ -98,7 +98,7 @@ namespace Torlatix.WelleLia.Verification.Models
 		public string ExpirationDateString => ExpirationDate.HasValue ? ExpirationDate.Value.ToShortDateString() + " " + ExpirationDate.Value.ToShortTimeString() : string.Empty;
 
 		/// <summary>
-		/// Document results count only while the batch is at the data verification stage.
+		/// Document results count only while the batch is at the processed stage.
 		/// </summary>
 		public bool HasDocumentResults => _batchInfo.StageExternalId == ProcessedStageId && _batchInfo.HasDocumentResults;
 
