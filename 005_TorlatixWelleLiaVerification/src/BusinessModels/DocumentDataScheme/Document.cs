@@ -190,7 +190,11 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
       }
     }
 
-    private static int ArrayHash<T>(T[] items)
+    /// <summary>
+    /// Hashes an array by its elements, in order, as the Equals methods of this scheme compare
+    /// arrays; a null array gives 0.
+    /// </summary>
+    internal static int ArrayHash<T>(T[] items)
     {
       if (items == null)
       {

@@ -172,7 +172,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
             unchecked
             {
                 // Hashes the array by content, matching how Equals compares it.
-                var hashCode = DocumentNodeRef?.Aggregate(0, (h, s) => (h * 397) ^ (s?.GetHashCode() ?? 0)) ?? 0;
+                var hashCode = Document.ArrayHash(DocumentNodeRef);
                 hashCode = (hashCode * 397) ^ (int) Type;
                 hashCode = (hashCode * 397) ^ (Description?.GetHashCode() ?? 0);
                 hashCode = (hashCode * 397) ^ Weight;
@@ -327,7 +327,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
             unchecked
             {
                 // The array is hashed by content, matching how Equals compares it.
-                var hashCode = DocumentNodeRef?.Aggregate(0, (h, s) => (h * 397) ^ (s?.GetHashCode() ?? 0)) ?? 0;
+                var hashCode = Document.ArrayHash(DocumentNodeRef);
                 hashCode = (hashCode * 397) ^ (int) Severity;
                 hashCode = (hashCode * 397) ^ (int) Type;
                 hashCode = (hashCode * 397) ^ (Message?.GetHashCode() ?? 0);

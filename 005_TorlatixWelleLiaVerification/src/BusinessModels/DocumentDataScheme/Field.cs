@@ -145,7 +145,7 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
 		{
 			unchecked // Overflow is fine, just wrap
 			{
-				int hashCode = ArrayHashCode(Regions);
+				int hashCode = Document.ArrayHash(Regions);
 				hashCode = (hashCode * 397) ^ (Pages?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ (Children?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ (Instances?.GetHashCode() ?? 0);
@@ -153,32 +153,13 @@ namespace Torlatix.WelleLia.Verification.BusinessModels.DocumentDataScheme
 				hashCode = (hashCode * 397) ^ (ChoiceValue?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ (PictureValue?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ (TextValue?.GetHashCode() ?? 0);
-				hashCode = (hashCode * 397) ^ ArrayHashCode(Suggests);
+				hashCode = (hashCode * 397) ^ Document.ArrayHash(Suggests);
 				hashCode = (hashCode * 397) ^ Id;
 				hashCode = (hashCode * 397) ^ (Name?.GetHashCode() ?? 0);
 				hashCode = (hashCode * 397) ^ DeleteMergeVersionsResults.GetHashCode();
 				hashCode = (hashCode * 397) ^ IsHidden.GetHashCode();
 				hashCode = (hashCode * 397) ^ IsReadOnly.GetHashCode();
 				hashCode = (hashCode * 397) ^ NeedRecognize.GetHashCode();
-				return hashCode;
-			}
-		}
-
-		private static int ArrayHashCode<T>(T[] items)
-		{
-			if (items == null)
-			{
-				return 0;
-			}
-
-			unchecked
-			{
-				int hashCode = 17;
-				foreach (T item in items)
-				{
-					hashCode = (hashCode * 397) ^ (item == null ? 0 : item.GetHashCode());
-				}
-
 				return hashCode;
 			}
 		}
