@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces
 {
@@ -10,5 +11,9 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces
 		T RunServiceMethod<T>(Func<IServiceProxy, T> action);
 
 		void RunServiceMethod(Action<IServiceProxy> action);
+
+		Task<T> RunServiceMethod<T>(Func<IServiceProxy, Task<T>> action);
+
+		Task RunServiceMethod(Func<IServiceProxy, Task> action);
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Torlatix.WelleLia.Verification.App_GlobalResources;
 using Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrapperInterfaces;
 using Torlatix.WelleLia.Verification.BusinessModels;
@@ -6,6 +7,7 @@ using Torlatix.WelleLia.Verification.BusinessModels.ServiceModels;
 using Torlatix.WelleLia.Verification.Models;
 using Torlatix.WelleLia.WebCommonNew.ServerTools;
 using NLog;
+using Task = System.Threading.Tasks.Task;
 
 namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
 {
@@ -48,9 +50,6 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
         {
             try
             {
-                // For an async delegate this returns the task as soon as it is created, so the
-                // catch sees only synchronous failures and the ticket is copied back before the
-                // awaited call finishes.
                 return action(ServiceProxy);
             }
             catch (Exception exc)
@@ -72,6 +71,44 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
             try
             {
                 action(ServiceProxy);
+            }
+            catch (Exception exc)
+            {
+                Logger.Error(exc, "ApplicationService error");
+                throw;
+            }
+            finally
+            {
+                refreshAuthTicket();
+            }
+        }
+
+        /// <summary>
+        /// For an async delegate: the failure is logged and the ticket copied back once the awaited
+        /// call has finished.
+        /// </summary>
+        public async Task<T> RunServiceMethod<T>(Func<IServiceProxy, Task<T>> action)
+        {
+            try
+            {
+                return await action(ServiceProxy).ConfigureAwait(false);
+            }
+            catch (Exception exc)
+            {
+                Logger.Error(exc, "ApplicationService error");
+                throw;
+            }
+            finally
+            {
+                refreshAuthTicket();
+            }
+        }
+
+        public async Task RunServiceMethod(Func<IServiceProxy, Task> action)
+        {
+            try
+            {
+                await action(ServiceProxy).ConfigureAwait(false);
             }
             catch (Exception exc)
             {
