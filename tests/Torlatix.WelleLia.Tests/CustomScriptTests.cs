@@ -35,7 +35,8 @@ public class CustomScriptTests
     public async Task custom_script_changes_its_field_and_fails_the_check()
     {
         await SaveTemplateFile(1, 1, 1, "NumberOnFile.dll", ScriptRulesTests.Compile(
-            "var number = context.Field(\"number\"); number.Text = number.Text + \"/2024\"; context.CheckSucceeded = false; context.ErrorMessage = \"Invoice \" + number.Value + \" is not on file\";"));
+            "var number = context.Field(\"number\"); number.Text = number.Text + \"/2024\"; context.CheckSucceeded = false; context.ErrorMessage = \"Invoice \" + number.Value + \" is not on file\"" +
+            " + (context.Document.Batch.Attachments.IsEmpty && context.Document.Attachments.Has(\"note.txt\") ? \", see its note\" : \"\");"));
         using (var browser = new SiteTests.Browser())
         {
             var page = "?sessionId=" + await browser.Open("/QueueList?projectId=1&roleId=11") + "&projectId=1&roleId=11";
@@ -47,7 +48,7 @@ public class CustomScriptTests
 
             Assert.Equal("INV-1001/2024", (string)result["document"]["fieldValueChunks"]["1"]["2"]["value"]);
             Assert.Contains(2, result["structureChanges"]["fieldsChanges"]["changedElementsIds"].Values<int>());
-            Assert.Equal("Invoice INV-1001/2024 is not on file", (string)result["structureChanges"]["errors"]["2"]["errorMessage"]);
+            Assert.Equal("Invoice INV-1001/2024 is not on file, see its note", (string)result["structureChanges"]["errors"]["2"]["errorMessage"]);
         }
     }
 }

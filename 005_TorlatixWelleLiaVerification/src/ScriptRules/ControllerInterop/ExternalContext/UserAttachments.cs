@@ -16,7 +16,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalC
 	/// </summary>
 	public class UserAttachments : IUserAttachments
 	{
-		private readonly IScriptCacheStorage<int, UserAttachmentName[]>   _cache;
+		private readonly IScriptCacheStorage<(int, FileServiceObjectType), UserAttachmentName[]> _cache;
 		private readonly IApplicationServer                               _applicationServer;
 		private readonly int                                              _batchId;
 		private readonly int                                              _projectId;
@@ -24,7 +24,7 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalC
 		private readonly int                                              _objectId;
 		private readonly FileServiceObjectType                            _type;
 
-		public UserAttachments(IApplicationServer applicationServer, RequestInfo requestInfo, IScriptCacheStorage<int, UserAttachmentName[]> cache,
+		public UserAttachments(IApplicationServer applicationServer, RequestInfo requestInfo, IScriptCacheStorage<(int, FileServiceObjectType), UserAttachmentName[]> cache,
 			Func<int, FileServiceObjectType, string, SpecificAttachment> currentBatchAttachmentFactory, int objectId, FileServiceObjectType type)
 		{
 			_applicationServer            = applicationServer;
@@ -40,22 +40,21 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.ExternalC
 		{
 			get
 			{
-				// The cache is keyed by batch id only, so the first object or type to load the
-				// names for a batch supplies them for every later instance that shares this cache.
-				if (!_cache.ContainsKey(_batchId))
+				// The cache is keyed by object id and type, so each object keeps its own names.
+				if (!_cache.ContainsKey((_objectId, _type)))
 				{
 					var names = _applicationServer.RunServiceMethod(
 						service => service.GetAttachmentNames(_objectId, _batchId, _projectId, (int)_type));
 					// A null result is stored as an empty array, so Has returns false and IsEmpty
 					// returns true instead of failing.
-					_cache.Add(_batchId, (names ?? new string[0])
+					_cache.Add((_objectId, _type), (names ?? new string[0])
 						.Select(name => new UserAttachmentName {Name = name})
 						.ToArray());
 				}
 
 				// A fresh string array is built on each access, so callers cannot change the
 				// cached entries.
-				return _cache[_batchId].Select(wrapper => wrapper.Name).ToArray();
+				return _cache[(_objectId, _type)].Select(wrapper => wrapper.Name).ToArray();
 			}
 		}
 

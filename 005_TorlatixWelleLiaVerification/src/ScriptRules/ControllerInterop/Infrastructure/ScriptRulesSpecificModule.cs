@@ -195,8 +195,8 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Infrastru
                 .As<IScriptCacheStorage<int, ProcessingStage>>().SingleInstance();
             builder.RegisterType<ScriptCacheStorage<int, Task>>()
                 .As<IScriptCacheStorage<int, Task>>().SingleInstance();
-            builder.RegisterType<ScriptCacheStorage<int, UserAttachmentName[]>>()
-                .As<IScriptCacheStorage<int, UserAttachmentName[]>>().SingleInstance();
+            builder.RegisterType<ScriptCacheStorage<(int, Torlatix.WelleLia.WebCommonNew.ServerTools.FileServiceObjectType), UserAttachmentName[]>>()
+                .As<IScriptCacheStorage<(int, Torlatix.WelleLia.WebCommonNew.ServerTools.FileServiceObjectType), UserAttachmentName[]>>().SingleInstance();
             builder.RegisterType<ScriptCacheStorage<(int, Torlatix.WelleLia.WebCommonNew.ServerTools.FileServiceObjectType, string), SpecificAttachmentContent>>()
                 .As<IScriptCacheStorage<(int, Torlatix.WelleLia.WebCommonNew.ServerTools.FileServiceObjectType, string), SpecificAttachmentContent>>().SingleInstance();
             builder.RegisterType<ScriptCacheStorage<(int, string), GlobalAttachmentContent>>()
