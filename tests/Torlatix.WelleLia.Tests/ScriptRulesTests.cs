@@ -112,6 +112,9 @@ public class ScriptRulesTests
         // A field the rule settings do not name fails the check with the script API's message.
         { "context.Field(\"supplier\").Text = \"Acme\";",
             "A-17", false, "Script: " + Rules.ScriptFieldWithNameXNotFound.Replace("%0", "supplier") + " at TORLATIX.WelleLia.IField.Field(String _name)" },
+        // The table's region leads to the table, whose items are its rows.
+        { "context.CheckSucceeded = false; context.ErrorMessage = \"Rows: \" + context.Field(\"items\").Regions[0].Field.Items.Count;",
+            "A-17", false, "Rows: 1" },
     };
 
     [Theory]

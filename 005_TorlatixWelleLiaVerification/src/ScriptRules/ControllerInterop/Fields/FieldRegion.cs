@@ -145,14 +145,15 @@ namespace Torlatix.WelleLia.Verification.ScriptRules.ControllerInterop.Fields
             get
             {
                 // Builds a new field item for the owning field on every access, using the type
-                // known to ItemsManager.
+                // known to ItemsManager; a repeatable field or group gets its children.
                 var fieldItem = ItemsManager[FieldId];
 
                 return FieldItemFactory.CreateFieldItem(new FieldCreationParams()
                 {
                     FieldType = fieldItem.Type,
                     ExecutionBundle = ExecutionBundle,
-                    UniqueId = fieldItem.Id
+                    UniqueId = fieldItem.Id,
+                    ChildrenIds = Document.FieldsMap?.Values.Where(fim => fim.ParentFieldId == fieldItem.Id).Select(fim => fim.ChildFieldId)
                 });
             }
         }
