@@ -49,14 +49,14 @@ namespace Torlatix.WelleLia.Verification.ScriptRules
                     .ToDictionary(assembly => assembly.FullName, assembly => assembly);
 
             _container = CreateContainer();
+            // The resolve handler is hooked before the main assembly's types are read, so their
+            // base types and constructors can use the support assemblies too.
+            AppDomain.CurrentDomain.AssemblyResolve += ResolveSupportAssemblies;
             // Only the first type defined in the main assembly is used, and it needs a public
             // parameterless constructor.
             var type = Assembly.Load(_mainDll).DefinedTypes.First();
             _scriptTypeInstance = Activator.CreateInstance(type);
             _executeMethod = type.GetMethod("Execute");
-            // The resolve handler is hooked after the main assembly loads, so it serves only
-            // dependencies requested afterwards, such as during Execute.
-            AppDomain.CurrentDomain.AssemblyResolve += ResolveSupportAssemblies;
         }
 
         /// <summary>
