@@ -165,7 +165,7 @@ namespace Torlatix.WelleLia.Verification
             var config = DependencyResolver.Current.GetService<ICommonConfig>();
             var langInfo = LanguagesTools.GetCurrentLanguage(new HttpContextWrapper(HttpContext.Current), config.TechWriterMode);
             // Tech-writer mode is active only when the config allows it and the current language
-            // asks for it. The value is written to the shared config object on every request.
+            // asks for it. The value is kept for this request only.
             config.TechWriterModeActive = config.TechWriterMode && langInfo.IsTechWriterMode();
 
             LanguagesTools.SetRequestLanguage(langInfo);

@@ -101,11 +101,18 @@ namespace Torlatix.WelleLia.Verification.Models
         [SettingValue(DefaultValue = "false")]
         public bool TechWriterMode { get; set; }
 
+        private static readonly System.Threading.AsyncLocal<bool> _techWriterModeActive = new System.Threading.AsyncLocal<bool>();
+
         /// <summary>
         /// This has no SettingValue attribute, so it is set at run time rather than read from
-        /// configuration.
+        /// configuration. The config object is shared, so the value is kept for the request that
+        /// set it and flows with it across awaits.
         /// </summary>
-        public bool TechWriterModeActive { get; set; }
+        public bool TechWriterModeActive
+        {
+            get { return _techWriterModeActive.Value; }
+            set { _techWriterModeActive.Value = value; }
+        }
 
         [SettingValue(DefaultValue = "100")]
         public int ScriptAppDomainCacheLimit { get; set; }
