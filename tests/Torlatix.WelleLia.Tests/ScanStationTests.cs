@@ -142,6 +142,8 @@ namespace Torlatix.WelleLia.Tests
 
             // A verification station keeps no administrator role, so nobody edits the settings here.
             Assert.Equal("false", await Text("admin", "/Batches/CheckUserCanEditSettings?projectGuid=" + Invoices));
+            // Nor in a project that the user has not got.
+            Assert.Equal("false", await Text("admin", "/Batches/CheckUserCanEditSettings?projectGuid=" + Guid.Empty));
         }
 
         [Fact]

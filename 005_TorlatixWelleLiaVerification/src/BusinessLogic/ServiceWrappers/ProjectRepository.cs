@@ -120,6 +120,8 @@ namespace Torlatix.WelleLia.Verification.BusinessLogic.ServiceWrappers
         public async Task<bool> IsAdminUserAsync(string projectGuid, int currentUserId)
         {
             var project = await this.GetProjectByGuidAsync(projectGuid, currentUserId).ConfigureAwait(false);
+            if (project == null)
+                return false;
             var roles = await _projectCacheService.GetRolesAsync(this._appServerProxy, project.Id, currentUserId).ConfigureAwait(false);
             // Admin means holding a role of type 10. This uses the unfiltered role list, so the
             // capture-station filter does not apply here.
